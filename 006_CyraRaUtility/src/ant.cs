@@ -1,0 +1,5 @@
+#region Using directives
+
+using System.Drawing.Imaging;
+
+#endregion

@@ -1,0 +1,45 @@
+using System.Runtime.CompilerServices;
+
+namespace ButtonStates
+{
+    /// <summary>
+    /// Typed set of button states. The number passed to the base is the value the theme receives,
+    /// and several fields here share a number.
+    /// </summary>
+    internal class ButtonState2 : a.ThemeElement
+    {
+        /// <summary>
+        /// Default state.
+        /// </summary>
+        public static ButtonState2 Normal = new ButtonState2(1);
+
+        /// <summary>
+        /// Mouse hovering ove the button.
+        /// </summary>
+        public static ButtonState2 Hot = new ButtonState2(2);
+
+        /// <summary>
+        /// State value 3.
+        /// </summary>
+        public static ButtonState2 Pressed = new ButtonState2(3);
+
+        /// <summary>
+        /// Disabled.
+        /// </summary>
+        public static ButtonState2 Disabled = new ButtonState2(1);
+
+        /// <summary>
+        /// State value 2, the same number Hot uses.
+        /// </summary>
+        public static ButtonState2 Default = new ButtonState2(2);
+
+        /// <summary>
+        /// Protected, so the fields above are the only instances.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        protected ButtonState2(int value)
+            : base(value)
+        {
+        }
+    }
+}

@@ -1,0 +1,44 @@
+using System.Runtime.CompilerServices;
+using a;
+
+namespace TabItemStates
+{
+	/// <summary>
+	/// Several names share a value, so equal values do not mean the same field.
+	/// </summary>
+	internal class TabItemState : ThemeElement
+	{
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		protected TabItemState(int b) : base(b)
+		{
+		}
+
+		public static TabItemState Normal;
+
+		public static TabItemState Hot;
+
+		public static TabItemState Selected;
+
+		public static TabItemState SelectedHot;
+
+		public static TabItemState Disabled;
+
+		public static TabItemState DisabledHot;
+
+		public static TabItemState Focused;
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		static TabItemState()
+		{
+			Normal = new TabItemState(1);
+			Hot = new TabItemState(2);
+			// Selected, Disabled and their hot forms reuse 1 and 2, so they paint exactly like
+			// Normal and Hot.
+			Selected = new TabItemState(1);
+			SelectedHot = new TabItemState(2);
+			Disabled = new TabItemState(1);
+			DisabledHot = new TabItemState(2);
+			Focused = new TabItemState(3);
+		}
+	}
+}
