@@ -8,7 +8,7 @@ namespace CyraRa.Addin
     /// The last argument names the configuration panel by string, so renaming that panel class
     /// requires updating it here.
     /// </summary>
-    [AddinAttribute("FTP", "Hard Disk", "Select this backup destination type if you're backing your files up to a local disk (internal or external).", "HardDiskBackupProvider2ConfigPanel")]
+    [AddinAttribute("FTP", "Hard Disk", "Select this backup destination type if you're backing your files up to a local disk (internal or external).", "HardDiskConfigPanel")]
     public class HardDiskProvider : NetworkProvider
     {
         #region Constructors

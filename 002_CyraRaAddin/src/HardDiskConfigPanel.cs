@@ -194,7 +194,7 @@ namespace CyraRa.Addin
 			{
 				//1.1 Load Commanly configurations
 				__backupSetName_value = settings.GetKeyString(this.GetType().Name,"BackupSpace",rm.GetString("DefaultBackupSpace",__pl));	//默认备份空间
-				mTxtStorePath.Text = settings.GetKeyString(this.GetType().Name,"StorePath",(string)null);		//存储点
+				mTxtStorePath.Text = settings.GetKeyString(this.GetType().Name,"BaseDirectory",(string)null);		//存储点
 
 				//存储点的调入
 				jobID = settings.GetKeyString(this.GetType().Name,"DestinationStore",(string)null);
@@ -410,7 +410,7 @@ namespace CyraRa.Addin
 			//这样写是由UserSettings的构造函数决定的，需要跟网络备份那边的Settings一样。
 			
 			//硬盘镜像备份插件设置节
-			settings.SaveKeyString(this.GetType().Name,"StorePath",mTxtStorePath.Text);	//硬盘备份点
+			settings.SaveKeyString(this.GetType().Name,"BaseDirectory",mTxtStorePath.Text);	//硬盘备份点
 			settings.SaveKeyString(this.GetType().Name,"BackupTask",this._backupTaskName);			//当前要创建的备份集
 
             settings.SaveKeyString(this.GetType().Name, "PasswordEncryption", this.mCbxEnablePassword.Checked.ToString());//是否需要密码设置
@@ -522,7 +522,7 @@ namespace CyraRa.Addin
 				// backup mode updates the change cache instead.
 				if(this._restore)
 				{
-                    Hashtable datainstance = CyraRa.Core.Providers.NetworkProvider.GetExistingStoreInstanceNamesEx(this.mTxtStorePath.Text);
+                    Hashtable datainstance = NetworkProvider.GetExistingStoreInstanceNamesEx(this.mTxtStorePath.Text);
 					if(datainstance.Count == 0)
 					{
 						System.Resources.ResourceManager _rMgr = new System.Resources.ResourceManager("CyraRa.Addin.FileSystemLocalDestProvider.i18n.Resource",CyraRa.Utility.ResourcesAssembly.instance);
@@ -595,7 +595,7 @@ namespace CyraRa.Addin
             if (null != this._currentSetting)
             {
                 // The user name comes from the loaded settings; it is empty when none are loaded.
-                _use = this._currentSetting.GetKeyString(CyraRa.Core.Providers.NetworkProvider.CONFIG_UseName, string.Empty);
+                _use = this._currentSetting.GetKeyString(NetworkProvider.CONFIG_UseName, string.Empty);
             }
             CyraRa.Core.UI.ActivityEventArgs args = new CyraRa.Core.UI.ActivityEventArgs(_use);
             this.PasswordChangHandler(this, args);
@@ -618,7 +618,7 @@ namespace CyraRa.Addin
             string _use = string.Empty;
             if (null != this._currentSetting)
             {
-                _use = this._currentSetting.GetKeyString(CyraRa.Core.Providers.NetworkProvider.CONFIG_UseName, string.Empty);
+                _use = this._currentSetting.GetKeyString(NetworkProvider.CONFIG_UseName, string.Empty);
             }
             this.PasswordFeedbackHandler(this, new CyraRa.Core.UI.ActivityEventArgs(_use));
         }

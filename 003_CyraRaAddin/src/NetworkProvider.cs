@@ -13,9 +13,10 @@ using System.Text.RegularExpressions;
 
 namespace CyraRa.Addin
 {
-	[Addin("FileCopy", "Network Places", "Select this backup destination type if you're backing up to a shared folder on your Windows network.  For more information about shared folders, see 'shared folders' in Windows Help.", "FileCopyBackupProvider2ConfigPanel")]
+	[Addin("FileCopy", "Network Places", "Select this backup destination type if you're backing up to a shared folder on your Windows network.  For more information about shared folders, see 'shared folders' in Windows Help.", "NetworkConfigPanel")]
 	public class NetworkProvider : BackupAddinBase
 	{
+		public const string CONFIG_UseName = "UserName";
 		protected string mBaseDir;
 		protected string mUserDir;
 

@@ -183,8 +183,8 @@ namespace CyraRa.Addin
                 // Drives are listed only when their name differs from the application home,
                 // ignoring case, and they are of the listed drive type.
                 if (
-                    string.Compare(d.Name, ConfigManager.Instance.ApplicationHome, true, System.Globalization.CultureInfo.InvariantCulture) != 0
-                    && d.DriveType == enumDriveType.本地硬盘)
+                    string.Compare(d.Name, ConfigManager.Instance.InstallDir, true, System.Globalization.CultureInfo.InvariantCulture) != 0
+                    && d.DriveType == enumDriveType.FIXED)
                 {
                     this.backupPathComboBox.Items.Add(d);
                 }
@@ -192,7 +192,7 @@ namespace CyraRa.Addin
             if (null != settings)
             {
                 _restoreTaskName = settings.GetKeyString("", "restore", _rmUSBConfig.GetString("defaultPassWord", _culture));
-                string driveLetter = settings.GetKeyString("RemovableDiskBackup", "BackupPath", null);
+                string driveLetter = settings.GetKeyString("RemovableDiskBackup", "BaseDirectory", null);
                 if (null != driveLetter)
                 {
                     // The saved drive is added even if it is not attached now, so the earlier
@@ -349,14 +349,14 @@ namespace CyraRa.Addin
         {
             // Only this event kind is handled, and only for drives of the listed type. Others are
             // ignored.
-            if (e.Event == enumDriveEvent.移除)
+            if (e.Event == enumDriveEvent.Removal)
             {
                 StringBuilder driverName = new StringBuilder();
                 // The drive letter becomes a root name, for example 'E' gives "E:".
                 driverName.AppendFormat("{0}:", e.DriveLetter);
                 DriveInfo drive = new DriveInfo(driverName.ToString());
 
-                if (drive.DriveType == enumDriveType.本地硬盘)
+                if (drive.DriveType == enumDriveType.FIXED)
                 {
                     _lastUsedDrive = drive;
                     AddDriveInfoToComboxBox(drive);
@@ -392,7 +392,7 @@ namespace CyraRa.Addin
             Settings settings = new Settings(fileName);
             // SelectedItem must be set. This line throws when no drive is selected, so
             // ValidateConfiguration should succeed first.
-            settings.SaveKeyString("RemovableDiskBackup", "BackupPath", ((DriveInfo)this.backupPathComboBox.SelectedItem).Name);
+            settings.SaveKeyString("RemovableDiskBackup", "BaseDirectory", ((DriveInfo)this.backupPathComboBox.SelectedItem).Name);
             settings.SaveKeyString("RemovableDiskBackup", "BackupTaskName", _backupTaskName);
             settings.SaveKeyString("RemovableDiskBackup", "UseDefaultPwd", this.removePasswordCheckBox.Checked.ToString());
             // The box text is used as a format string, so a plain number such as "3" comes out

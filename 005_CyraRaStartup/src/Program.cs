@@ -13,6 +13,7 @@ namespace CyraRa.Startup
 {
     class Program
     {
+        [STAThread]
         static void  Main(string[] args)
         {
             Launcher laun = new Launcher();

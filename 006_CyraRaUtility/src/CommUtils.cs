@@ -90,12 +90,12 @@ namespace CyraRa.Utility
         {
             byte[] initVector = null;
             byte[] key = null;
-            FileCrypto.GenVectorFromString(password, out initVector, out key);
+            CryptoHelper.GenerateKeyAndInit(password, out key, out initVector);
             DecryptFile(encryptedFile, clearFile, initVector, key);
         }
 
         /// <summary>
-        /// The stream is first copied to a temp file, because FileCrypto works on file names. The
+        /// The stream is first copied to a temp file, because CryptoHelper works on file names. The
         /// writer is closed before decrypting so the file is complete and not locked. If Decrypt
         /// throws, RemoveTempFile is skipped and the temp file stays behind.
         /// </summary>
@@ -112,27 +112,27 @@ namespace CyraRa.Utility
             {
                 stream2.Close();
             }
-            FileCrypto encrypt = new FileCrypto();
-            encrypt.Decrypt(tempFileName, clearFile, initVector, key);
+            CryptoHelper encrypt = new CryptoHelper();
+            encrypt.Decrypt(tempFileName, clearFile, key, initVector);
             RemoveTempFile(tempFileName);
         }
 
         private static void DecryptFile(string encryptedFile, string clearFile, byte[] initVector, byte[] key)
         {
-            FileCrypto encrypt = new FileCrypto();
-            encrypt.Decrypt(encryptedFile, clearFile, initVector, key);
+            CryptoHelper encrypt = new CryptoHelper();
+            encrypt.Decrypt(encryptedFile, clearFile, key, initVector);
         }
 
         public static string HashFromString(string valueToHash)
         {
-            return FileCrypto.ComputeHash(valueToHash);
+            return CryptoHelper.MD5(valueToHash);
         }
 
         public static void Encrypt(string clearFile, string encryptedFile, string password)
         {
             byte[] initVector = null;
             byte[] key = null;
-            FileCrypto.GenVectorFromString(password, out initVector, out key);
+            CryptoHelper.GenerateKeyAndInit(password, out key, out initVector);
             EncryptFile(clearFile, encryptedFile, initVector, key);
         }
 
@@ -142,17 +142,17 @@ namespace CyraRa.Utility
         /// </summary>
         private static Stream EncryptFile(string clearFile, byte[] initVector, byte[] key)
         {
-            FileCrypto encrypt = new FileCrypto();
+            CryptoHelper encrypt = new CryptoHelper();
             string tempFileName = GetTempFileName();
-            encrypt.Encrypt(clearFile, tempFileName, initVector, key);
+            encrypt.Encrypt(clearFile, tempFileName, key, initVector);
             FileInfo info = new FileInfo(tempFileName);
             return info.OpenRead();
         }
 
         private static void EncryptFile(string clearFile, string encryptFile, byte[] initVector, byte[] key)
         {
-            FileCrypto encrypt = new FileCrypto();
-            encrypt.Encrypt(clearFile, encryptFile, initVector, key);
+            CryptoHelper encrypt = new CryptoHelper();
+            encrypt.Encrypt(clearFile, encryptFile, key, initVector);
         }
 
         /// <summary>

@@ -14,6 +14,8 @@ namespace CyraRa.Utility
     public enum enumCopyAction
     {
         None = 0,
-        Restartable = 2
+        FailIfExists = 1,
+        Restartable = 2,
+        AllowDecryptedDestination = 8
     }
 }

@@ -125,7 +125,7 @@ namespace CyraRa.Utility {
         {
             int length = 0;
 
-            byte[] Seeds = HexEncoding.GetBytes("SALT_PLACEHOLDER", out length);
+            byte[] Seeds = HEX.HexToByteArray("SALT_PLACEHOLDER", out length);
 
             return Seeds;
         }
@@ -134,7 +134,7 @@ namespace CyraRa.Utility {
         {
             int length = 0;
 
-            byte[] Seeds = HexEncoding.GetBytes("KEY_PLACEHOLDER", out length);
+            byte[] Seeds = HEX.HexToByteArray("KEY_PLACEHOLDER", out length);
 
             return Seeds;
         }
@@ -153,7 +153,7 @@ namespace CyraRa.Utility {
             byte[] xbufferr = System.Text.Encoding.ASCII.GetBytes(strSource);
             MD5CryptoServiceProvider md5 = new MD5CryptoServiceProvider();
             byte[] hashByte = md5.ComputeHash(xbufferr);
-            string result = HexEncoding.ToString(hashByte);
+            string result = HEX.ByteArrayToHex(hashByte);
 
             return result;
         }

@@ -18,10 +18,10 @@ namespace CyraRa.Utility
         private Hashtable _ruleTable = new Hashtable();
         //프로바이더 리소스 IMAGES    
         private String[] providerResNames = {   
-            "disk_provider.png" , //1
-            "ftp_provider.png"  , //2
-            "peltevio_provider.png", //4
-            "cc_provider.png"   //5
+            "disk_provider.png" , //0
+            "ftp_provider.png"  , //1
+            "peltevio_provider.png", //2
+            "cc_provider.png"   //3
         };
 
         //PelteVio 기본 룰에 들어있는 리소스 IMAGES    
@@ -227,10 +227,10 @@ namespace CyraRa.Utility
         {
             //프로바이더 테이블 분류 프로바이더에 설정한 provider_id와 연동    
 
-            this._providerTable.Add("18829A6A-C86D-4a4f-B911-97FF6B99F899", 1);   //localdisk -> imageprovider.imagelist.images[1]    
-            this._providerTable.Add("18829A6A-C86D-4a4f-B911-97FF6B99F8FF", 2);   //ftp       -> imageprovider.imagelist.images[2]    
-            this._providerTable.Add("18829A6A-C86D-4a4f-B911-918273465444", 4);   //peltevio   -> imageprovider.imagelist.images[4]
-            this._providerTable.Add("18829A6A-C86D-4a4f-B911-97FF6B929393", 5);   //cc	      -> imageprovider.imagelist.images[5]
+            this._providerTable.Add("18829A6A-C86D-4a4f-B911-97FF6B99F899", 0);   //localdisk -> imageprovider.imagelist.images[0]    
+            this._providerTable.Add("18829A6A-C86D-4a4f-B911-97FF6B99F8FF", 1);   //ftp       -> imageprovider.imagelist.images[1]    
+            this._providerTable.Add("18829A6A-C86D-4a4f-B911-918273465444", 2);   //peltevio   -> imageprovider.imagelist.images[2]
+            this._providerTable.Add("18829A6A-C86D-4a4f-B911-97FF6B929393", 3);   //cc	      -> imageprovider.imagelist.images[3]
         }   //end setupProviderTable    
 	
 

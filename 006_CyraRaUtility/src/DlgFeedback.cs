@@ -243,7 +243,7 @@ namespace CyraRa.Utility
 		/// <summary>
 		/// The title argument is not used; the dialog's current Feedback is what gets sent.
 		/// </summary>
-		public void Send(string title)
+		public void Send(string title = null)
 		{        
             CurrentFeedback.Send();			
 		}

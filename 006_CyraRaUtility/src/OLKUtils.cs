@@ -110,8 +110,8 @@ namespace CyraRa.Utility
                     case enumOLKType.PST_FILE:
                         Tracer.WARNING("失敗! Try to calculate PST file full path! The kind of error is : " + ex.ToString());
                         retVal = System.Environment.GetFolderPath(System.Environment.SpecialFolder.LocalApplicationData);
-                        retVal = Path.Combine(retVal, @"Microsoft\Outlook");
-                        return retVal + @"\Outlook.pst";
+                        retVal = Path.Combine(retVal, "Microsoft", "Outlook");
+                        return Path.Combine(retVal, "Outlook.pst");
                     case enumOLKType.DISPLAY_NAME:
                         Tracer.WARNING("失敗! Try to calculate PST file display name! The kind of error is : " + ex.ToString());
                         return @"未臨" +

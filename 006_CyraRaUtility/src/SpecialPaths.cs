@@ -70,7 +70,7 @@ namespace CyraRa.Utility
         /// <returns></returns>
         static public string GetFriendlyName(string path)
             {
-            ResourceManager rm = new ResourceManager("CyraRa.Utility.Error.Wk2KGPeU.resources", ResourcesAssembly.instance);
+            ResourceManager rm = new ResourceManager("CyraRa.Utility.Error.Wk2KGPeU", ResourcesAssembly.instance);
             // A UICulture setting that is not a valid culture name makes the CultureInfo
             // constructor throw before any path is matched.
             CultureInfo ci = new CultureInfo(ConfigManager.Instance.GetSetting("UICulture", "en-US"));
@@ -126,7 +126,7 @@ namespace CyraRa.Utility
         /// <returns></returns>
         static public string GetSourcePathFriendlyName(string path)
             {
-            ResourceManager rm = new ResourceManager("CyraRa.Utility.Error.Wk2KGPeU.resources", ResourcesAssembly.instance);
+            ResourceManager rm = new ResourceManager("CyraRa.Utility.Error.Wk2KGPeU", ResourcesAssembly.instance);
             CultureInfo ci = new CultureInfo(ConfigManager.Instance.GetSetting("UICulture", "en-US"));
 
             switch (path)

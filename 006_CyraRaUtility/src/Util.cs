@@ -33,13 +33,13 @@ namespace CyraRa.Utility
 			if (size < 0)
 				return "";
 			else if (size == 0)
-				return "0 K";
+				return "0 KB";
 			else if (size > 0 && size < 1024)
-				return "1 K";
+				return "1 KB";
 			else if (size >= 1024 && size < 1048576)
 			{
 				float d = (float)size / 1024f;
-				display = d.ToString("0.0") + " K";
+				display = d.ToString("0.0") + " KB";
 			}
 			else if (size >= 1048576 && size < 1073741824)
 			{
@@ -392,6 +392,18 @@ namespace CyraRa.Utility
 				infoFields[field] = info;
 			else
 				infoFields.Add(field, info);
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public void SetEmailAddress(string email)
+		{
+			AddItem("EmailAddress", email);
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public void SetFax(string fax)
+		{
+			AddItem("Fax", fax);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]

@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using System.Resources;
 
 using CyraRa.Core;
-using CyraRa.Core.Config;
 using CyraRa.Utility.Config;
 using CyraRa.Core.UI;
 

@@ -40,7 +40,7 @@ namespace CyraRa.Utility
 
 			// The UI culture is set before InitializeComponent, so the localized resources load in
 			// the configured language.
-			Thread.CurrentThread.CurrentUICulture = new CultureInfo( CyraRa.Utility.Config.ConfigManager.Instance.GetSetting(ShellSettings.UI_CULTURE, ShellSettings.UI_CULTURE_default) );
+			Thread.CurrentThread.CurrentUICulture = new CultureInfo( CyraRa.Utility.ConfigManager.Instance.GetSetting(ShellSettings.UI_CULTURE, ShellSettings.UI_CULTURE_default) );
 
 			InitializeComponent();
 			// Placement uses the working area of the screen under the cursor, so the alert appears

@@ -37,7 +37,7 @@ namespace CyraRa.Utility
 			// lets the dialog show with whatever was gathered.
 			try
 			{
-				DlgErrorFeedBack df = new DlgErrorFeedBack(e.Exception);
+				DlgFeedback df = new DlgFeedback(e.Exception);
 
 				#region Config Info
 				try
@@ -147,7 +147,7 @@ namespace CyraRa.Utility
 
 			try
 			{
-				DlgErrorFeedBack df = new DlgErrorFeedBack((System.Exception)e.ExceptionObject);
+				DlgFeedback df = new DlgFeedback((System.Exception)e.ExceptionObject);
 
 				#region Config Info
 				try
@@ -253,7 +253,7 @@ namespace CyraRa.Utility
 
 		static void MainWork( string [] args )
 		{
-			Thread.CurrentThread.CurrentUICulture = new CultureInfo( CyraRa.Utility.Config.ConfigManager.Instance.GetSetting(ShellSettings.UI_CULTURE, ShellSettings.UI_CULTURE_default) );
+			Thread.CurrentThread.CurrentUICulture = new CultureInfo( CyraRa.Utility.ConfigManager.Instance.GetSetting(ShellSettings.UI_CULTURE, ShellSettings.UI_CULTURE_default) );
 
 			// Windows XP visual effects
 			ResourceManager resManager = new ResourceManager("CyraRa.Utility.Resources.Strings", ResourcesAssembly.instance);

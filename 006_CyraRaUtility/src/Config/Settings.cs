@@ -26,10 +26,9 @@ namespace CyraRa.Utility.Config
 				throw new System.ArgumentException ( "파일 이름이 입력되지 않았습니다." ) ;
 			}
 
-			// A backslash after the first character is taken as a full path. Otherwise the name is
-			// put under the current directory, and a name that starts with a backslash is also
-			// treated this way.
-			if ( fileName.IndexOf ( @"\" ) > 0 )
+			// A directory separator after the first character is taken as a full path. Otherwise
+			// the name is put under the current directory.
+			if ( fileName.IndexOf ( Path.DirectorySeparatorChar, 1 ) > 0 )
 			{
 				XMLFileName = fileName ;
 			}

@@ -40,7 +40,7 @@ namespace CyraRa.Utility.Drive {
 
 
     static DriveInfo() {
-      sTypeNames = new string[3];
+      sTypeNames = new string[6];
     }
 
     
@@ -55,10 +55,10 @@ namespace CyraRa.Utility.Drive {
 			this._freeSpace = 0;
 			this._isReadOnly = false;
 
-      sTypeNames[0] = rm.GetString("DriveInfo.Removable");
-      sTypeNames[0] = rm.GetString("DriveInfo.CDROM");
-      sTypeNames[0] = rm.GetString("DriveInfo.Fixed");
-      sTypeNames[0] = rm.GetString("DriveInfo.Network");
+      sTypeNames[2] = rm.GetString("DriveInfo.Removable");
+      sTypeNames[5] = rm.GetString("DriveInfo.CDROM");
+      sTypeNames[3] = rm.GetString("DriveInfo.Fixed");
+      sTypeNames[4] = rm.GetString("DriveInfo.Network");
 
       this._rootDirectory = rm.GetString("DriveInfo.Caption");
       this._volumeLabel = rm.GetString("DriveInfo.Unknown");

@@ -21,6 +21,7 @@ namespace CyraRa.Utility.Error
 
         public FileIOException(SerializationInfo info, StreamingContext context) : base(info, context)
         {
+            this.logEntry = info.GetString("LogEntry");
         }
 
         public FileIOException(string message, Exception inner) : base(message, inner)

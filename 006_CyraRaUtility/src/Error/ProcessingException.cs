@@ -21,6 +21,7 @@ namespace CyraRa.Utility.Error
         public ProcessingException(SerializationInfo info, StreamingContext context)
             : base(info, context)
         {
+            m_strLogEntry = info.GetString("LogEntry");
         }
         public ProcessingException(string message, Exception inner)
             : base(message, inner)
@@ -40,8 +41,8 @@ namespace CyraRa.Utility.Error
         } 
 
         /// <summary>
-        /// LogEntry is written into the serialized data, but the deserialization constructor does
-        /// not read it back, so it is null after a round trip.
+        /// LogEntry is written into the serialized data, and the deserialization constructor reads
+        /// it back.
         /// </summary>
         public override void GetObjectData(SerializationInfo info, StreamingContext context)
         {

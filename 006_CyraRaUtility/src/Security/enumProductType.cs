@@ -1,4 +1,4 @@
-using ProfManDLL;
+using ProfMan;
 
 namespace CyraRa.Utility.Security
 {

@@ -21,5 +21,19 @@ namespace Appearance
 		public Color DisabledColor = Color.Empty;
 
 		public Color ShadowColor = Color.Empty;
+
+		public Color FillColor = Color.Empty;
+
+		/// <summary>Second colour of the background gradient; empty means a flat background.</summary>
+		public Color GradientColor = Color.Empty;
+
+		public int GradientAngle;
+
+		/// <summary>The background colour under the name the painters use.</summary>
+		public Color BackColor
+		{
+			get { return BackgroundColor; }
+			set { BackgroundColor = value; }
+		}
 	}
 }

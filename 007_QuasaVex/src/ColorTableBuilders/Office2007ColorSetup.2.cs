@@ -284,9 +284,9 @@ namespace ColorTableBuilders
             tableButtonItems.Expanded.SplitBorderLight = new LinearGradientColorTable(cf.GetColor(16433300), cf.GetColor(16767147));
             tableButtonItems.Expanded.Text = cf.GetColor(0x000000);
 
-            // This runs after every state is filled, so the start-button setup sees the finished
+            // This runs after every state is filled, so the expand colour setup sees the finished
             // table. Moving it earlier would let the assignments above overwrite what it sets.
-            GenerateStartButton(tableButtonItems, cf);
+            ApplyAltExpandColors(tableButtonItems, cf);
 
             return tableButtonItems;
         }
@@ -409,9 +409,9 @@ namespace ColorTableBuilders
             tableButtonItems.Expanded.SplitBorderLight = new LinearGradientColorTable(cf.GetColor(10141941), cf.GetColor(12179455));
             tableButtonItems.Expanded.Text = cf.GetColor(0x000000);
 
-            // As in CreateButtonItemColors, this runs last so the start-button setup works on the
+            // As in CreateButtonItemColors, this runs last so the expand colour setup works on the
             // fully built table.
-            GenerateStartButton(tableButtonItems, cf);
+            ApplyAltExpandColors(tableButtonItems, cf);
 
             return tableButtonItems;
         }

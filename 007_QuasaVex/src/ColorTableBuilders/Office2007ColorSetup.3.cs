@@ -117,7 +117,7 @@ namespace ColorTableBuilders
 
 			// This runs after all five states exist, so it can read or overwrite any of them
 			// before the table is returned.
-			abjGbEHnF(colorTable, colorFactory);
+			ApplyAltExpandColors(colorTable, colorFactory);
 
 			return colorTable;
 		}

@@ -11,7 +11,7 @@ namespace ColorTableBuilders
 	/// states in that order, and every later state reads values from Default, so Default must
 	/// always be written first.
 	/// </summary>
-	internal class Office2007ColorSetup
+	internal partial class Office2007ColorSetup
 	{
 		/// <summary>
 		/// NoInlining keeps the JIT from inlining this method into its caller. It fills the blue

@@ -2,9 +2,6 @@ namespace ColorTableBuilders
 {
     using QuasaVex;
     using QuasaVex.AdvTree.Display;
-    using QuasaVex.AdvTree.Cells;
-    using QuasaVex.AdvTree.Editors;
-    using QuasaVex.AdvTree.Rendering;
     using QuasaVex.Rendering;
     using System;
     using System.Drawing;
@@ -182,7 +179,7 @@ namespace ColorTableBuilders
             // This entry goes into ButtonItemColors, not MenuButtonItemColors, even though it is
             // built inside the menu step. It still depends on the Clear done at the start of the
             // button step.
-            buttonItemColorTable = Office2007ColorSetup.CreateOffice2007WithBackgroundColors(factory);
+            buttonItemColorTable = Office2007ColorSetup.CreateBaseColorTableWithDefaultOverrides(factory);
             buttonItemColorTable.Name = Enum.GetName(typeof(eButtonColor), eButtonColor.Office2007WithBackground);
             colors.ButtonItemColors.Add(buttonItemColorTable);
             // The blue orb table is added without a Name being set here; its name comes from the

@@ -1,0 +1,25 @@
+using ColorTableBuilders;
+
+namespace QuasaVex.Rendering
+{
+	/// <summary>
+	/// Renderer of the Office 2007 look. It starts with a colour table filled by
+	/// Office2007ColorSetup.ApplyOffice2007Colors; setting ColorTable replaces it.
+	/// </summary>
+	public class Office2007Renderer : BaseRenderer
+	{
+		private Office2007ColorTable m_ColorTable;
+
+		public Office2007Renderer()
+		{
+			m_ColorTable = new Office2007ColorTable();
+			Office2007ColorSetup.ApplyOffice2007Colors(m_ColorTable, new ColorFactory());
+		}
+
+		public Office2007ColorTable ColorTable
+		{
+			get { return m_ColorTable; }
+			set { m_ColorTable = value; }
+		}
+	}
+}

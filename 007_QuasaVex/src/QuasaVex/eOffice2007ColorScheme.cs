@@ -1,0 +1,8 @@
+namespace QuasaVex
+{
+	/// <summary>The Office 2007 colour schemes.</summary>
+	public enum eOffice2007ColorScheme
+	{
+		Black
+	}
+}

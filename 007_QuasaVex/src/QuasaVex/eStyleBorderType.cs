@@ -1,0 +1,11 @@
+namespace QuasaVex
+{
+	/// <summary>How an element style border is drawn.</summary>
+	public enum eStyleBorderType
+	{
+		None,
+		Solid,
+		Etched,
+		Double
+	}
+}

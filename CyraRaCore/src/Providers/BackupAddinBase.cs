@@ -1,0 +1,114 @@
+using System;
+using System.Collections;
+using System.IO;
+using CyraRa.Core.DBase;
+using CyraRa.Utility;
+
+namespace CyraRa.Core.Providers
+{
+	/// <summary>
+	/// Base of a backup-destination provider: holds the job's settings and the connection to its
+	/// store. The provider creates the store and puts, restores and checks the items in it.
+	/// </summary>
+	public abstract class BackupAddinBase
+	{
+		protected Hashtable mConfig;
+		protected IFileStore2 mStore;
+		protected bool mSecure;
+		protected string mEncryptionPassword;
+		protected string mInstanceID = string.Empty;
+
+		/// <summary>
+		/// Takes the job's settings (the keys of its provider section).
+		/// </summary>
+		public virtual void SetInitializeData(Hashtable settings)
+		{
+			mConfig = settings;
+			if (settings.ContainsKey("JobIdentifier"))
+				mInstanceID = (string)settings["JobIdentifier"];
+		}
+
+		/// <summary>
+		/// Settings of a store attached from another machine carry its descriptor
+		/// (see NetworkProvider.SerializeExAttachedSettings).
+		/// </summary>
+		public bool IsExAttached()
+		{
+			return (mConfig != null) && mConfig.ContainsKey(Values.KEY_SETTINGS_VERSIONDESCRIPTOR);
+		}
+
+		/// <summary>
+		/// Opens the store when needed, connects with the hashed product key and checks that the
+		/// store belongs to this job.
+		/// </summary>
+		public bool ConnectStore()
+		{
+			if (IsConnected())
+				return true;
+
+			if (mStore == null)
+				mStore = CreateFileStore();
+			if (mStore == null)
+				return false;
+
+			string productKey = ConfigManager.Instance.ProductKey;
+			string hashedProductKey = (productKey.Length > 0) ? CommUtils.HashFromString(productKey) : string.Empty;
+			if (!mStore.Connect(hashedProductKey, IsExAttached()))
+				return false;
+
+			return ValidStoreDestination();
+		}
+
+		/// <summary>
+		/// Backs up the files of a folder, then its sub-folders.
+		/// </summary>
+		public virtual enumResult DoDirectory(string path)
+		{
+			foreach (string file in Directory.GetFiles(path))
+			{
+				FileInfo info = new FileInfo(file);
+				DBItemInstance inst = new DBItemInstance();
+				inst.Name = info.FullName;
+				inst.CRC = FileCRC.Calculate(file);
+				inst.CreationTimeUtc = info.CreationTimeUtc;
+				inst.LastWriteTimeUtc = info.LastWriteTimeUtc;
+				inst.Attributes = info.Attributes;
+				if (!DoAFile(file, inst))
+					return enumResult.Error;
+			}
+
+			foreach (string dir in Directory.GetDirectories(path))
+			{
+				enumResult r = DoDirectory(dir);
+				if (r != enumResult.OK)
+					return r;
+			}
+			return enumResult.OK;
+		}
+
+		public virtual Stream GetThumbImage()
+		{
+			return null;
+		}
+
+		protected abstract bool DoAFile(string fileToBackup, DBItemInstance inst);
+
+		protected abstract IFileStore2 CreateFileStore();
+
+		protected abstract bool RestoreAFile(DBItemInstance inst, string restoreFilePath);
+
+		protected virtual bool IsConnected()
+		{
+			return (mStore != null) && mStore.Ping();
+		}
+
+		/// <summary>
+		/// The store is this job's when it is tagged with the job's identifier.
+		/// </summary>
+		protected virtual bool ValidStoreDestination()
+		{
+			FSFileStore2 store = mStore as FSFileStore2;
+			return (store != null) && (store.GetJIM() == mInstanceID);
+		}
+	}
+}

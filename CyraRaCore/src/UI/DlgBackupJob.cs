@@ -1,0 +1,142 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
+using System.Windows.Forms;
+using CyraRa.Core.Providers;
+using CyraRa.Utility.Config;
+
+namespace CyraRa.Core.UI
+{
+	/// <summary>
+	/// Shows the settings panel of a backup job's add-in with OK and Cancel. OK validates,
+	/// serializes and applies the panel's settings, then saves them in the job file together with
+	/// the job's own keys (section Values.CYRARA_JOB_INFO). A refused entry keeps the dialog open
+	/// and saves nothing.
+	/// </summary>
+	public class DlgBackupJob : Form
+	{
+		public const string kJobIdentifier = "JobIdentifier";
+		public const string kProviderId = "ProviderId";
+		public const string kSourceFolder = "SourceFolder";
+
+		private Type provider;
+		private IDestinationConfigPanel panel;
+		private string jobFile;
+		private string jobIdentifier;
+		private string sourceFolder;
+		private Button btnOK;
+		private Button btnCancel;
+
+		/// <summary>
+		/// Opens the job file when it exists, otherwise a new job backing up sourceFolder.
+		/// </summary>
+		public DlgBackupJob(Type provider, string jobFile, string sourceFolder)
+		{
+			this.provider = provider;
+			this.jobFile = jobFile;
+			this.sourceFolder = sourceFolder;
+			jobIdentifier = Guid.NewGuid().ToString();
+			if (File.Exists(jobFile))
+			{
+				Settings job = new Settings(jobFile);
+				jobIdentifier = job.GetKeyString(Values.CYRARA_JOB_INFO, kJobIdentifier, jobIdentifier);
+				this.sourceFolder = job.GetKeyString(Values.CYRARA_JOB_INFO, kSourceFolder, sourceFolder);
+			}
+
+			panel = AddinAttribute.CreateConfigPanel(provider);
+			Control view = (Control)panel;
+			btnOK = new Button();
+			btnCancel = new Button();
+			btnOK.Text = "OK";
+			btnOK.SetBounds(view.Width - 170, view.Height + 8, 75, 23);
+			btnOK.Click += new EventHandler(btnOK_Click);
+			btnCancel.Text = "Cancel";
+			btnCancel.SetBounds(view.Width - 87, view.Height + 8, 75, 23);
+			btnCancel.DialogResult = DialogResult.Cancel;
+
+			ClientSize = new Size(view.Width, view.Height + 39);
+			Controls.Add(view);
+			Controls.Add(btnOK);
+			Controls.Add(btnCancel);
+			CancelButton = btnCancel;
+			FormBorderStyle = FormBorderStyle.FixedDialog;
+			StartPosition = FormStartPosition.CenterScreen;
+			Text = AddinAttribute.Of(provider).Name + " - " + JobName;
+		}
+
+		public IDestinationConfigPanel Panel
+		{
+			get { return panel; }
+		}
+
+		/// <summary>
+		/// The job file's name without extension.
+		/// </summary>
+		public string JobName
+		{
+			get { return Path.GetFileNameWithoutExtension(jobFile); }
+		}
+
+		/// <summary>
+		/// The provider among the add-ins whose id the job file names, or null.
+		/// </summary>
+		public static Type ProviderOf(string jobFile, List<Type> providers)
+		{
+			string id = new Settings(jobFile).GetKeyString(Values.CYRARA_JOB_INFO, kProviderId, string.Empty);
+			return providers.Find(delegate(Type t) { return AddinAttribute.Of(t).Id == id; });
+		}
+
+		protected override void OnLoad(EventArgs e)
+		{
+			base.OnLoad(e);
+			// The panel sits on this form now, which the removable-disk panel needs.
+			panel.SetBackupTaskName(JobName);
+			panel.SetInitializeData(File.Exists(jobFile) ? new Settings(jobFile) : null);
+		}
+
+		/// <summary>
+		/// Validates, serializes and applies the panel's settings and saves the job file. The
+		/// panel's own section gets the job's identifier and store user (its name), which the
+		/// provider reads.
+		/// </summary>
+		public bool Save()
+		{
+			if (!panel.ValidateConfiguration(new Hashtable(), jobIdentifier, JobName, false))
+				return false;
+
+			Settings settings = (Settings)panel.SerializeSettings();
+			foreach (string section in settings.GetSectionNames())
+			{
+				if (section == Values.CYRARA_JOB_INFO)
+					continue;
+				settings.SaveKeyString(section, kJobIdentifier, jobIdentifier);
+				settings.SaveKeyString(section, Values.KEY_VAL_USERDIRECTORY, JobName);
+			}
+			settings.SaveKeyString(Values.CYRARA_JOB_INFO, kJobIdentifier, jobIdentifier);
+			settings.SaveKeyString(Values.CYRARA_JOB_INFO, kProviderId, AddinAttribute.Of(provider).Id);
+			settings.SaveKeyString(Values.CYRARA_JOB_INFO, kSourceFolder, sourceFolder);
+
+			try
+			{
+				panel.ApplyConfiguration(settings);
+			}
+			catch (Exception x)
+			{
+				CyraRa.Utility.Tracer.ERROR(x.ToString());
+				MessageBox.Show(x.InnerException == null ? x.Message : x.InnerException.Message, Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+				return false;
+			}
+
+			File.Copy(settings.XMLFileName, jobFile, true);
+			return true;
+		}
+
+		private void btnOK_Click(object sender, EventArgs e)
+		{
+			if (Save())
+				DialogResult = DialogResult.OK;
+		}
+	}
+}

@@ -1,0 +1,109 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Reflection;
+using System.Threading;
+using CyraRa.Startup;
+using CyraRa.Utility;
+using Microsoft.Win32;
+using Xunit;
+
+namespace CyraRa.Tests.Startup
+{
+	public class StartupTests
+	{
+		[Fact]
+		public void CheckUpdateIsTrueOnlyWhenTheServerHasANewerVersion()
+		{
+			// The installer stand-in writes these; set them only when no run of it has.
+			string installed;
+			using (RegistryKey key = Registry.LocalMachine.CreateSubKey(ConfigManager.CONFIGREGPATH))
+			{
+				if (key.GetValue("installedVersion") == null)
+				{
+					key.SetValue("installedVersion", "1.0");
+					key.SetValue("productType", "11");
+				}
+				installed = (string)key.GetValue("installedVersion");
+			}
+			string file = Path.GetTempFileName();
+			int port = FreePort();
+			Launcher launcher = new Launcher();
+			// Point the launcher's own request (version, producttype, lang) at the stand-in's port.
+			FieldInfo url = typeof(Launcher).GetField("mURL", BindingFlags.NonPublic | BindingFlags.Instance);
+			string query = (string)url.GetValue(launcher);
+			url.SetValue(launcher, "http://127.0.0.1:" + port + query.Substring(query.IndexOf("/version.jsp")));
+
+			using (WebStandIn web = new WebStandIn(port, installed + ".1", file))
+				Assert.True(launcher.checkUpdate());
+			using (WebStandIn web = new WebStandIn(port, installed, file))
+				Assert.False(launcher.checkUpdate());
+			Assert.False(launcher.checkUpdate());
+			File.Delete(file);
+		}
+
+		[Fact]
+		public void FrmProgressSavesTheServedFileInTheDataFolder()
+		{
+			string file = Path.Combine(Path.GetTempPath(), "update-" + Guid.NewGuid().ToString("N") + ".bin");
+			byte[] data = new byte[300000];
+			new Random(5).NextBytes(data);
+			File.WriteAllBytes(file, data);
+			int port = FreePort();
+			using (WebStandIn web = new WebStandIn(port, "1.0", file))
+			using (frmProgress form = new frmProgress())
+			{
+				form.mDownLoadUrl = "http://127.0.0.1:" + port + "/" + Path.GetFileName(file);
+				form.ShowDialog();
+			}
+			string saved = ConfigManager.Instance.AppDataPath(Path.GetFileName(file));
+			Assert.Equal(data, File.ReadAllBytes(saved));
+			File.Delete(saved);
+			File.Delete(file);
+		}
+
+		private static int FreePort()
+		{
+			TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+			listener.Start();
+			int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+			listener.Stop();
+			return port;
+		}
+
+		/// <summary>
+		/// Runs stubs/web/webserver.py on the port until disposed.
+		/// </summary>
+		private class WebStandIn : IDisposable
+		{
+			private Process mProcess;
+
+			public WebStandIn(int port, string newest, string file)
+			{
+				string script = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "stubs", "web", "webserver.py");
+				string args = string.Format("\"{0}\" {1} {2} \"{3}\" \"{4}\"", script, port, newest, file, Path.GetTempPath());
+				mProcess = Process.Start(new ProcessStartInfo("python3", args) { UseShellExecute = false });
+				for (int i = 0; i < 100; i++)
+				{
+					try
+					{
+						using (TcpClient client = new TcpClient("127.0.0.1", port))
+							return;
+					}
+					catch (SocketException)
+					{
+						Thread.Sleep(100);
+					}
+				}
+			}
+
+			public void Dispose()
+			{
+				mProcess.Kill();
+				mProcess.WaitForExit();
+			}
+		}
+	}
+}
