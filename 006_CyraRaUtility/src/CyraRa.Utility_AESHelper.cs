@@ -125,7 +125,7 @@ namespace CyraRa.Utility {
         {
             int length = 0;
 
-            byte[] Seeds = HEX.HexToByteArray("SALT_PLACEHOLDER", out length);
+            byte[] Seeds = HEX.HexToByteArray("0000000000000000", out length);
 
             return Seeds;
         }

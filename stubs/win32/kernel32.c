@@ -280,7 +280,7 @@ int CopyFileEx(const char *existingFileName, const char *newFileName, CopyProgre
 	}
 	out = open(dest, O_WRONLY | O_CREAT | O_TRUNC | ((copyFlags & COPY_FILE_FAIL_IF_EXISTS) ? O_EXCL : 0), st.st_mode & 07777);
 	if (out < 0) {
-		got = win32_error(errno);
+		got = errno == ENOENT ? ERROR_PATH_NOT_FOUND : win32_error(errno);
 		close(in);
 		return fail((int)got);
 	}

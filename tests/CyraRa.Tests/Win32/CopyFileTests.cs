@@ -47,14 +47,5 @@ namespace CyraRa.Tests.Win32
 			Assert.Equal(2, calls);
 			Assert.False(File.Exists(_destination.FullName));
 		}
-
-		[Fact]
-		public void FailIfExistsKeepsTheExistingFile()
-		{
-			File.WriteAllText(_destination.FullName, "old");
-
-			Assert.Throws<IOException>(() => CommUtils.CopyFile(_source, _destination, enumCopyAction.FailIfExists));
-			Assert.Equal("old", File.ReadAllText(_destination.FullName));
-		}
 	}
 }

@@ -1,0 +1,169 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using CyraRa.Addin;
+using CyraRa.Core.Providers;
+using CyraRa.Core.UI;
+using CyraRa.Utility.Config;
+using CyraRa.Utility.Error;
+using Xunit;
+
+namespace CyraRa.Tests.Addins
+{
+	public class DestinationPanelTests
+	{
+		private static string NewFolder()
+		{
+			string dir = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
+			Directory.CreateDirectory(dir);
+			return dir;
+		}
+
+		private static Control Find(Control parent, string name)
+		{
+			return parent.Controls.Find(name, true)[0];
+		}
+
+		/// <summary>
+		/// Closes each message box the code under test shows and returns the captions.
+		/// </summary>
+		private static List<string> CloseMessageBoxes(Timer timer)
+		{
+			List<string> captions = new List<string>();
+			timer.Interval = 100;
+			timer.Tick += delegate
+			{
+				foreach (Form form in new ArrayList(Application.OpenForms))
+				{
+					if (form.GetType().Name == "MessageBoxForm")
+					{
+						captions.Add(form.Text);
+						form.Close();
+					}
+				}
+			};
+			timer.Start();
+			return captions;
+		}
+
+		[Fact]
+		public void AddinsAreFoundByAttributeWithTheirPanels()
+		{
+			List<Type> providers = AddinAttribute.FindProviders(AppDomain.CurrentDomain.BaseDirectory);
+			List<string> panels = providers.ConvertAll(delegate(Type t) { return AddinAttribute.CreateConfigPanel(t).GetType().Name; });
+			panels.Sort();
+			Assert.Equal(new[] { "HardDiskConfigPanel", "NetworkConfigPanel", "USBDeviceConfigPanel" }, panels);
+		}
+
+		[Fact]
+		public void ApplyConfigurationTagsTheStore()
+		{
+			string dest = NewFolder();
+			Hashtable config = new Hashtable();
+			config["BaseDirectory"] = dest;
+			config["UserDirectory"] = "Job1";
+			config["JobIdentifier"] = "id-1";
+			NetworkProvider.ApplyConfiguration(config);
+			Assert.Equal(new[] { "Job1" }, NetworkProvider.GetExistingStoreInstanceNames(dest));
+			Assert.Contains("id-1", NetworkProvider.GetExistingStoreInstanceNamesEx(dest).Values.Cast<string>());
+
+			// Another product key has set up the store: connecting is refused.
+			File.WriteAllText(Path.Combine(Path.Combine(dest, CyraRa.Core.RewritableFileStore2.kStoreRoot), "store.key"), "other");
+			Assert.Throws<TaskSetupException>(() => NetworkProvider.ApplyConfiguration(config));
+			config.Remove("BaseDirectory");
+			Assert.Throws<TaskSetupException>(() => NetworkProvider.ApplyConfiguration(config));
+		}
+
+		[Fact]
+		public void HardDiskJobIsSavedTaggedAndReopened()
+		{
+			string jobFile = Path.Combine(NewFolder(), "BckupJob1.xml");
+			string dest = NewFolder();
+			using (DlgBackupJob dlg = new DlgBackupJob(typeof(HardDiskProvider), jobFile, NewFolder()))
+			{
+				dlg.Show();
+				Find(dlg, "mTxtStorePath").Text = dest;
+				Find(dlg, "mTxtRestoreDays").Text = "14";
+				Assert.True(dlg.Save());
+			}
+			Assert.Equal(new[] { "BckupJob1" }, NetworkProvider.GetExistingStoreInstanceNames(dest));
+
+			using (DlgBackupJob dlg = new DlgBackupJob(typeof(HardDiskProvider), jobFile, null))
+			{
+				dlg.Show();
+				Assert.Equal(dest, Find(dlg, "mTxtStorePath").Text);
+				Assert.Equal("14", Find(dlg, "mTxtRestoreDays").Text);
+			}
+		}
+
+		[Fact]
+		public void NetworkJobIsSavedTaggedAndReopened()
+		{
+			string jobFile = Path.Combine(NewFolder(), "BckupJob2.xml");
+			string dest = NewFolder();
+			using (DlgBackupJob dlg = new DlgBackupJob(typeof(NetworkProvider), jobFile, NewFolder()))
+			{
+				dlg.Show();
+				Find(dlg, "tbPahtView").Text = dest;
+				Find(dlg, "tbCount").Text = "5";
+				Assert.True(dlg.Save());
+			}
+			Assert.Equal(new[] { "BckupJob2" }, NetworkProvider.GetExistingStoreInstanceNames(dest));
+
+			using (DlgBackupJob dlg = new DlgBackupJob(typeof(NetworkProvider), jobFile, null))
+			{
+				dlg.Show();
+				Assert.Equal(dest, Find(dlg, "tbPahtView").Text);
+				Assert.Equal("5", Find(dlg, "tbCount").Text);
+			}
+		}
+
+		[Fact]
+		public void UsbPanelListsDrivesAndReloadsItsSettings()
+		{
+			using (Form form = new Form())
+			{
+				USBDeviceConfigPanel first = new USBDeviceConfigPanel();
+				form.Controls.Add(first);
+				form.Show();
+				first.SetInitializeData(null);
+				ComboBox drives = (ComboBox)Find(first, "backupPathComboBox");
+				Assert.NotEmpty(drives.Items);
+				drives.SelectedIndex = 0;
+				Find(first, "maxBackSetsPageVariateTextBox").Text = "4";
+				Settings saved = (Settings)first.SerializeSettings();
+
+				USBDeviceConfigPanel second = new USBDeviceConfigPanel();
+				form.Controls.Add(second);
+				second.SetInitializeData(saved);
+				Assert.Equal(drives.Items[0].ToString(), ((ComboBox)Find(second, "backupPathComboBox")).SelectedItem.ToString());
+				Assert.Equal("4", Find(second, "maxBackSetsPageVariateTextBox").Text);
+			}
+		}
+
+		[Fact]
+		public void RefusedEntryShowsThePanelsMessageAndSavesNothing()
+		{
+			string jobFile = Path.Combine(NewFolder(), "BckupJob3.xml");
+			using (Timer timer = new Timer())
+			using (DlgBackupJob dlg = new DlgBackupJob(typeof(HardDiskProvider), jobFile, NewFolder()))
+			{
+				List<string> captions = CloseMessageBoxes(timer);
+				dlg.Show();
+				Find(dlg, "mTxtStorePath").Text = string.Empty;
+				Assert.False(dlg.Save());
+
+				Find(dlg, "mTxtStorePath").Text = NewFolder();
+				Find(dlg, "mTxtRestoreDays").Text = "x";
+				Assert.False(dlg.Save());
+				Assert.Equal("7", Find(dlg, "mTxtRestoreDays").Text);
+
+				Assert.Equal(new[] { "Hard Disk", "Hard Disk" }, captions);
+				Assert.False(File.Exists(jobFile));
+			}
+		}
+	}
+}
