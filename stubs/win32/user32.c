@@ -73,3 +73,39 @@ int TrackMouseEvent(TRACKMOUSEEVENT *tme)
 	errno = ERROR_INVALID_WINDOW_HANDLE;
 	return 0;
 }
+
+/* ---- Registered window messages (the tray program's quit message, BalloonShell.RegisterQuitMessage) ---- */
+
+#include <strings.h>
+#include <string.h>
+#include <stdlib.h>
+
+#define ERROR_NOT_ENOUGH_MEMORY 8
+#define FIRST_REGISTERED_MESSAGE 0xC000u
+#define LAST_REGISTERED_MESSAGE 0xFFFFu
+
+static char *registered_messages[LAST_REGISTERED_MESSAGE - FIRST_REGISTERED_MESSAGE + 1];
+static unsigned int registered_count;
+
+/*
+ * As Windows: the same name (case ignored) always gives the same number in 0xC000-0xFFFF, a new name
+ * the next free one; 0 when none is left. The table is this process's only: there are no Win32
+ * windows here, so no other process can send the message anyway.
+ */
+unsigned int RegisterWindowMessage(const char *name)
+{
+	unsigned int i;
+	if (name == NULL || *name == '\0') {
+		errno = ERROR_INVALID_PARAMETER;
+		return 0;
+	}
+	for (i = 0; i < registered_count; i++)
+		if (strcasecmp(registered_messages[i], name) == 0)
+			return FIRST_REGISTERED_MESSAGE + i;
+	if (registered_count > LAST_REGISTERED_MESSAGE - FIRST_REGISTERED_MESSAGE
+	    || (registered_messages[registered_count] = strdup(name)) == NULL) {
+		errno = ERROR_NOT_ENOUGH_MEMORY;
+		return 0;
+	}
+	return FIRST_REGISTERED_MESSAGE + registered_count++;
+}

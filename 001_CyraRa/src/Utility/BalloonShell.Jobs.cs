@@ -21,7 +21,7 @@ namespace CyraRa.Utility
 
 		partial void AddJobMenuItems( ContextMenu menu )
 		{
-			List<Type> providers = AddinAttribute.FindProviders( Application.StartupPath );
+			List<Type> providers = AddinAttribute.FindProviders( ConfigManager.Instance.PathToConfig("") );
 
 			MenuItem newJob = menu.MenuItems.Add( "New backup job" );
 			foreach( Type provider in providers )

@@ -84,12 +84,16 @@ namespace CyraRa.Utility
 
 		/// <summary>
 		/// True when the program is installed: backup.ini in the program folder and the
-		/// installer's registry key. Otherwise the user is told, and the result is false.
+		/// installer's registry key; the trial notice is then posted, to show once the message
+		/// loop runs. Otherwise the user is told, and the result is false.
 		/// </summary>
 		public bool CheckBackupInsExists()
 		{
 			if( InstallationExists( ConfigManager.Instance.PathToConfig("backup.ini"), ConfigManager.CONFIGREGPATH ) )
+			{
+				BeginInvoke( new MethodInvoker( ShowTrialNotice ) );
 				return true;
+			}
 
 			MessageBox.Show(null, Text + " is not installed. Please run its setup first.", Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
 			return false;
@@ -133,18 +137,12 @@ namespace CyraRa.Utility
 		}
 
 		/// <summary>
-		/// Registers the quit message; under Mono there is no user32, and Exit is the only way out.
+		/// Registers the message another process sends to make the program quit. Under Mono no
+		/// other process can send it to this window, and Exit is the way out.
 		/// </summary>
 		public void RegisterQuitMessage()
 		{
-			try
-			{
-				quitMessage = WinApi.RegisterWindowMessage( QuitMessageName );
-			}
-			catch( Exception e )
-			{
-				Tracer.WARNING( e.ToString() );
-			}
+			quitMessage = WinApi.RegisterWindowMessage( QuitMessageName );
 		}
 
 		protected override void WndProc( ref Message m )
@@ -155,15 +153,6 @@ namespace CyraRa.Utility
 				return;
 			}
 			base.WndProc( ref m );
-		}
-
-		/// <summary>
-		/// The trial notice is posted, so it shows once the message loop runs.
-		/// </summary>
-		protected override void OnLoad( EventArgs e )
-		{
-			base.OnLoad( e );
-			BeginInvoke( new MethodInvoker( ShowTrialNotice ) );
 		}
 
 		private void ShowTrialNotice()

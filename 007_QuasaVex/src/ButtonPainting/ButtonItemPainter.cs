@@ -7,8 +7,15 @@ using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using App.Rendering.ButtonItem;
 
+using Drawing2;
+using Drawing3;
+using Imaging2;
+using LayoutModel;
+using QuasaVex;
+using StringLookup;
+
 namespace ButtonPainting {
-  internal class ButtonItemPainter : App.Rendering.ButtonItem.ButtonItemRendererBase {
+  internal partial class ButtonItemPainter : App.Rendering.ButtonItem.ButtonItemRendererBase {
     [MethodImpl(MethodImplOptions.NoInlining)]
     protected virtual Color GetTextColor(QuasaVex.ButtonItem button,
       QuasaVex.ItemPaintArgs pa) {

@@ -1,6 +1,8 @@
 using System;
 using System.Drawing;
+using System.Drawing.Drawing2D;
 using System.IO;
+using System.Windows.Forms;
 
 namespace Drawing3
 {
@@ -30,6 +32,36 @@ namespace Drawing3
 			{
 				return null;
 			}
+		}
+	
+		/// <summary>
+		/// A linear gradient brush over the rectangle; a rectangle with no area gets a 1 pixel one.
+		/// </summary>
+		public static LinearGradientBrush CreateLinearBrush(Rectangle r, Color start, Color end, int angle)
+		{
+			if (r.Width <= 0)
+				r.Width = 1;
+			if (r.Height <= 0)
+				r.Height = 1;
+			return new LinearGradientBrush(r, start, end, angle);
+		}
+
+		/// <summary>
+		/// Whether the control can be measured and painted: it exists and is not disposed.
+		/// </summary>
+		public static bool I8CkYWqkG(Control c)
+		{
+			return c != null && !c.IsDisposed && !c.Disposing;
+		}
+
+		/// <summary>
+		/// A graphics to measure text for the control; the caller disposes it.
+		/// </summary>
+		public static Graphics hGNStQh3yb(Control c)
+		{
+			Graphics g = c.CreateGraphics();
+			g.TextRenderingHint = System.Drawing.Text.TextRenderingHint.SystemDefault;
+			return g;
 		}
 	}
 }

@@ -91,7 +91,7 @@ namespace ImageWidgets
 
             if (imageFile.StartsWith("resource:"))
             {
-                String restoFile = imageFile.Substring(8);
+                String restoFile = imageFile.Substring(9);
 
                 if (restoFile.Length > 0)
                 {

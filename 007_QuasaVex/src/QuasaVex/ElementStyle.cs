@@ -18,5 +18,77 @@ namespace QuasaVex
 		public int CornerDiameter { get; set; }
 		public eCornerType CornerType { get; set; } = eCornerType.Square;
 		public Color TextColor { get; set; } = Color.Empty;
+		public Color TextShadowColor { get; set; } = Color.Empty;
+		public Point TextShadowOffset { get; set; } = new Point(1, 1);
+		public eStyleTextAlignment TextAlignment { get; set; } = eStyleTextAlignment.Near;
+		public eStyleTextAlignment TextLineAlignment { get; set; } = eStyleTextAlignment.Center;
+		public bool WordWrap { get; set; }
+		public Font Font { get; set; }
+
+		public int MarginLeft { get; set; }
+		public int MarginRight { get; set; }
+		public int MarginTop { get; set; }
+		public int MarginBottom { get; set; }
+		public int PaddingLeft { get; set; }
+		public int PaddingRight { get; set; }
+		public int PaddingTop { get; set; }
+		public int PaddingBottom { get; set; }
+
+		/// <summary>Left and right margin together.</summary>
+		public int MarginHorizontal
+		{
+			get { return MarginLeft + MarginRight; }
+		}
+
+		/// <summary>Top and bottom margin together.</summary>
+		public int MarginVertical
+		{
+			get { return MarginTop + MarginBottom; }
+		}
+
+		// Each side's border takes Border and BorderWidth unless it is set on its own.
+		private eStyleBorderType? m_BorderTop, m_BorderBottom, m_BorderLeft, m_BorderRight;
+		private int? m_BorderTopWidth, m_BorderBottomWidth, m_BorderLeftWidth, m_BorderRightWidth;
+
+		public eStyleBorderType BorderTop { get { return m_BorderTop ?? Border; } set { m_BorderTop = value; } }
+		public eStyleBorderType BorderBottom { get { return m_BorderBottom ?? Border; } set { m_BorderBottom = value; } }
+		public eStyleBorderType BorderLeft { get { return m_BorderLeft ?? Border; } set { m_BorderLeft = value; } }
+		public eStyleBorderType BorderRight { get { return m_BorderRight ?? Border; } set { m_BorderRight = value; } }
+		public int BorderTopWidth { get { return m_BorderTopWidth ?? BorderWidth; } set { m_BorderTopWidth = value; } }
+		public int BorderBottomWidth { get { return m_BorderBottomWidth ?? BorderWidth; } set { m_BorderBottomWidth = value; } }
+		public int BorderLeftWidth { get { return m_BorderLeftWidth ?? BorderWidth; } set { m_BorderLeftWidth = value; } }
+		public int BorderRightWidth { get { return m_BorderRightWidth ?? BorderWidth; } set { m_BorderRightWidth = value; } }
+
+		public bool PaintTopBorder() { return BorderTop != eStyleBorderType.None && BorderTopWidth > 0; }
+		public bool PaintBottomBorder() { return BorderBottom != eStyleBorderType.None && BorderBottomWidth > 0; }
+		public bool PaintLeftBorder() { return BorderLeft != eStyleBorderType.None && BorderLeftWidth > 0; }
+		public bool PaintRightBorder() { return BorderRight != eStyleBorderType.None && BorderRightWidth > 0; }
+
+		/// <summary>
+		/// The size the style was last measured for (ElementStyleLayout.SetStyleHeight).
+		/// </summary>
+		public Size Size { get; private set; } = Size.Empty;
+
+		public void SetSize(Size size)
+		{
+			Size = size;
+		}
+
+		/// <summary>
+		/// The text format the style's alignment and wrapping give.
+		/// </summary>
+		public eTextFormat GetTextFormat()
+		{
+			eTextFormat format = WordWrap ? eTextFormat.WordBreak : eTextFormat.SingleLine | eTextFormat.EndEllipsis;
+			if (TextAlignment == eStyleTextAlignment.Center)
+				format |= eTextFormat.HorizontalCenter;
+			else if (TextAlignment == eStyleTextAlignment.Far)
+				format |= eTextFormat.Right;
+			if (TextLineAlignment == eStyleTextAlignment.Center)
+				format |= eTextFormat.VerticalCenter;
+			else if (TextLineAlignment == eStyleTextAlignment.Far)
+				format |= eTextFormat.Bottom;
+			return format;
+		}
 	}
 }

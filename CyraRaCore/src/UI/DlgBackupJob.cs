@@ -99,7 +99,7 @@ namespace CyraRa.Core.UI
 		/// <summary>
 		/// Validates, serializes and applies the panel's settings and saves the job file. The
 		/// panel's own section gets the job's identifier and store user (its name), which the
-		/// provider reads.
+		/// provider reads; the job's section gets the store location too, where GetSpaceInfo reads it.
 		/// </summary>
 		public bool Save()
 		{
@@ -113,7 +113,9 @@ namespace CyraRa.Core.UI
 					continue;
 				settings.SaveKeyString(section, kJobIdentifier, jobIdentifier);
 				settings.SaveKeyString(section, Values.KEY_VAL_USERDIRECTORY, JobName);
+				settings.SaveKeyString(Values.CYRARA_JOB_INFO, Values.KEY_VAL_BASEDIRECTORY, settings.GetKeyString(section, Values.KEY_VAL_BASEDIRECTORY, string.Empty));
 			}
+			settings.SaveKeyString(Values.CYRARA_JOB_INFO, Values.KEY_VAL_USERDIRECTORY, JobName);
 			settings.SaveKeyString(Values.CYRARA_JOB_INFO, kJobIdentifier, jobIdentifier);
 			settings.SaveKeyString(Values.CYRARA_JOB_INFO, kProviderId, AddinAttribute.Of(provider).Id);
 			settings.SaveKeyString(Values.CYRARA_JOB_INFO, kSourceFolder, sourceFolder);

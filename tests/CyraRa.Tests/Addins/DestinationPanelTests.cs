@@ -13,8 +13,11 @@ using Xunit;
 
 namespace CyraRa.Tests.Addins
 {
-	public class DestinationPanelTests
+	public class DestinationPanelTests : IDisposable
 	{
+		private Timer timer = new Timer();
+		private List<string> captions = new List<string>();
+
 		private static string NewFolder()
 		{
 			string dir = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
@@ -28,11 +31,10 @@ namespace CyraRa.Tests.Addins
 		}
 
 		/// <summary>
-		/// Closes each message box the code under test shows and returns the captions.
+		/// Each message box the code under test shows is closed at once and its caption kept.
 		/// </summary>
-		private static List<string> CloseMessageBoxes(Timer timer)
+		public DestinationPanelTests()
 		{
-			List<string> captions = new List<string>();
 			timer.Interval = 100;
 			timer.Tick += delegate
 			{
@@ -46,7 +48,11 @@ namespace CyraRa.Tests.Addins
 				}
 			};
 			timer.Start();
-			return captions;
+		}
+
+		public void Dispose()
+		{
+			timer.Dispose();
 		}
 
 		[Fact]
@@ -148,10 +154,8 @@ namespace CyraRa.Tests.Addins
 		public void RefusedEntryShowsThePanelsMessageAndSavesNothing()
 		{
 			string jobFile = Path.Combine(NewFolder(), "BckupJob3.xml");
-			using (Timer timer = new Timer())
 			using (DlgBackupJob dlg = new DlgBackupJob(typeof(HardDiskProvider), jobFile, NewFolder()))
 			{
-				List<string> captions = CloseMessageBoxes(timer);
 				dlg.Show();
 				Find(dlg, "mTxtStorePath").Text = string.Empty;
 				Assert.False(dlg.Save());

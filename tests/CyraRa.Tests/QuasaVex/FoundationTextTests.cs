@@ -26,7 +26,7 @@ namespace CyraRa.Tests.QuasaVex
 					Assert.True(longText.Width > shortText.Width);
 
 					string text = "one two three four five six";
-					Size wrapped = TextDrawingHelper.MeasureWrappedText(g, text, font, 60, eTextFormat.WordBreak);
+					Size wrapped = TextDrawingHelper.MeasureWrappedText(g, text, font, 60, eTextFormat.WordBreak | eTextFormat.SingleLine);
 					Size oneLine = TextDrawingHelper.MeasureTextBounds(g, text, font, new Size(60, 0), eTextFormat.SingleLine);
 					Assert.True(wrapped.Height >= 2 * oneLine.Height);
 

@@ -1,4 +1,5 @@
 using ColorTableBuilders;
+using Office2007Rendering;
 
 namespace QuasaVex.Rendering
 {
@@ -20,6 +21,13 @@ namespace QuasaVex.Rendering
 		{
 			get { return m_ColorTable; }
 			set { m_ColorTable = value; }
+		}
+	
+		public override void DrawButtonItem(ButtonItemRendererEventArgs e)
+		{
+			ShapePainter painter = new ShapePainter();
+			painter.ColorTable = m_ColorTable;
+			painter.PaintButtonFrame(e.ButtonItem, e.PaintArgs);
 		}
 	}
 }

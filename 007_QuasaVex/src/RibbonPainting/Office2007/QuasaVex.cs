@@ -1,6 +1,7 @@
 using System;
 using System.Drawing;
 using System.Drawing.Drawing2D;
+using Office2007Rendering;
 
 namespace RibbonPainting.Office2007
 {

@@ -1,0 +1,49 @@
+using System;
+using System.Drawing;
+using System.Drawing.Imaging;
+
+namespace Imaging2
+{
+	/// <summary>
+	/// The image a button paints. Disposing it releases only the copy it owns, never the button's
+	/// own image.
+	/// </summary>
+	internal class ButtonImage : IDisposable
+	{
+		private Image m_Image;
+		private bool m_Owned;
+
+		public ButtonImage(Image image, bool owned)
+		{
+			m_Image = image;
+			m_Owned = owned;
+		}
+
+		public void Draw(Graphics g, Rectangle bounds)
+		{
+			g.DrawImage(m_Image, bounds);
+		}
+
+		public void DrawImage(Graphics g, Rectangle bounds, int srcX, int srcY, int srcWidth, int srcHeight, GraphicsUnit unit, ImageAttributes attributes)
+		{
+			g.DrawImage(m_Image, bounds, srcX, srcY, srcWidth, srcHeight, unit, attributes);
+		}
+
+		public int GetWidth()
+		{
+			return m_Image.Width;
+		}
+
+		public int GetHeight()
+		{
+			return m_Image.Height;
+		}
+
+		public void Dispose()
+		{
+			if (m_Owned && m_Image != null)
+				m_Image.Dispose();
+			m_Image = null;
+		}
+	}
+}

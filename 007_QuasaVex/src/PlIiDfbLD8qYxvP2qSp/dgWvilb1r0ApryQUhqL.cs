@@ -1,0 +1,30 @@
+using System.Drawing;
+using Elements2;
+using LayoutModel;
+using QuasaVex.ContentManager;
+
+namespace PlIiDfbLD8qYxvP2qSp
+{
+	/// <summary>
+	/// Measures markup elements for the layout manager with the render context it was given.
+	/// </summary>
+	internal class dgWvilb1r0ApryQUhqL : IBlockLayout
+	{
+		private RenderContext m_Context;
+
+		/// <summary>
+		/// Sets the render context the elements are measured with.
+		/// </summary>
+		public void xo(RenderContext context)
+		{
+			m_Context = context;
+		}
+
+		public Rectangle Layout(IBlock block, Size availableSize)
+		{
+			ElementBase element = (ElementBase)block;
+			element.cQjKtLkESJ(availableSize, m_Context);
+			return element.Bounds;
+		}
+	}
+}

@@ -1,0 +1,403 @@
+using System;
+using System.ComponentModel;
+using System.Drawing;
+using System.Windows.Forms;
+using System.Xml;
+using Elements2;
+
+namespace QuasaVex
+{
+	/// <summary>
+	/// State and layout of an item: what Serialize writes, where the item sits, its parent and
+	/// sub-items, and the component plumbing.
+	/// </summary>
+	public abstract partial class BaseItem
+	{
+		private string m_Name = "";
+		private string HVOys8vBh = "";
+		private string m_Text = "";
+		private bool m_IsContainer;
+		private bool m_Visible = true;
+		private object m_ItemData;
+		private bool m_Enabled = true;
+		private bool m_BeginGroup;
+		private eDotNetBarStyle m_Style = eDotNetBarStyle.OfficeXP;
+		private string m_Description = "";
+		private string m_Tooltip = "";
+		private string m_Category = "";
+		private bool KvFQeQIfK;
+		private bool hrOz8qpJl;
+		private eItemAlignment DmQSoqWbc5 = eItemAlignment.Near;
+		private bool f3kSSB85fS;
+		private bool JxJSuWtVnw;
+		private bool m_ThemeAware;
+		private string KGWS7t0XYI = "";
+		private string Ky7SCEuYHK = "";
+		private string LfESA6h9qV = "";
+		private AccessibleRole RmMSWOfvsj = AccessibleRole.Default;
+		private bool pBpS5dI92s = true;
+		private bool AwnSdOqD9r;
+		private int csQS2USgGr = 600;
+		private Cursor Kg5SvOfAJu;
+		private ShortcutsCollection gz;
+
+		private SubItemsCollection m_SubItems;
+		private BaseItem m_Parent;
+		private object m_ContainerControl;
+		private Rectangle m_Rect = Rectangle.Empty;
+		private bool m_Displayed;
+		private bool m_Expanded;
+		private bool m_IsRightToLeft;
+		private bool m_SystemItem;
+		private eOrientation m_Orientation = eOrientation.Horizontal;
+		private object m_Tag;
+		private ISite m_Site;
+		private ControlBindingsCollection m_DataBindings;
+		private BindingContext m_BindingContext;
+
+		public event EventHandler Disposed;
+
+		protected BaseItem()
+		{
+			m_SubItems = new SubItemsCollection(this);
+		}
+
+		public string Name
+		{
+			get { return m_Name; }
+			set { m_Name = value == null ? "" : value; }
+		}
+
+		public string GlobalName
+		{
+			get { return HVOys8vBh; }
+			set { HVOys8vBh = value == null ? "" : value; }
+		}
+
+		public virtual string Text
+		{
+			get { return m_Text; }
+			set { m_Text = value == null ? "" : value; }
+		}
+
+		public bool Visible
+		{
+			get { return m_Visible; }
+			set { m_Visible = value; }
+		}
+
+		public bool Enabled
+		{
+			get { return m_Enabled; }
+			set { m_Enabled = value; }
+		}
+
+		public bool BeginGroup
+		{
+			get { return m_BeginGroup; }
+			set { m_BeginGroup = value; }
+		}
+
+		public eDotNetBarStyle Style
+		{
+			get { return m_Style; }
+			set { m_Style = value; }
+		}
+
+		public string Description
+		{
+			get { return m_Description; }
+			set { m_Description = value == null ? "" : value; }
+		}
+
+		public string Tooltip
+		{
+			get { return m_Tooltip; }
+			set { m_Tooltip = value == null ? "" : value; }
+		}
+
+		public string Category
+		{
+			get { return m_Category; }
+			set { m_Category = value == null ? "" : value; }
+		}
+
+		public object ItemData
+		{
+			get { return m_ItemData; }
+			set { m_ItemData = value; }
+		}
+
+		public object Tag
+		{
+			get { return m_Tag; }
+			set { m_Tag = value; }
+		}
+
+		public bool ThemeAware
+		{
+			get { return m_ThemeAware; }
+			set { m_ThemeAware = value; }
+		}
+
+		public bool ShouldSerialize
+		{
+			get { return pBpS5dI92s; }
+			set { pBpS5dI92s = value; }
+		}
+
+		public int PopupWidth
+		{
+			get { return csQS2USgGr; }
+			set { csQS2USgGr = value; }
+		}
+
+		public Cursor Cursor
+		{
+			get { return Kg5SvOfAJu; }
+			set { Kg5SvOfAJu = value; }
+		}
+
+		public ShortcutsCollection Shortcuts
+		{
+			get
+			{
+				if (gz == null)
+					gz = new ShortcutsCollection(this);
+				return gz;
+			}
+		}
+
+		/// <summary>
+		/// Whether the item is shown on a popup menu.
+		/// </summary>
+		public bool IsOnMenu
+		{
+			get { return hrOz8qpJl; }
+			set { hrOz8qpJl = value; }
+		}
+
+		public bool IsContainer
+		{
+			get { return m_IsContainer; }
+			set { m_IsContainer = value; }
+		}
+
+		public SubItemsCollection SubItems
+		{
+			get { return m_SubItems; }
+		}
+
+		public BaseItem Parent
+		{
+			get { return m_Parent; }
+		}
+
+		public void SetParent(BaseItem parent)
+		{
+			m_Parent = parent;
+		}
+
+		/// <summary>
+		/// The control that hosts the item; sub-items without their own take their parent's.
+		/// </summary>
+		public object ContainerControl
+		{
+			get
+			{
+				if (m_ContainerControl == null && m_Parent != null)
+					return m_Parent.ContainerControl;
+				return m_ContainerControl;
+			}
+			set { m_ContainerControl = value; }
+		}
+
+		public bool Displayed
+		{
+			get { return m_Displayed; }
+			set { m_Displayed = value; }
+		}
+
+		public virtual bool Expanded
+		{
+			get { return m_Expanded; }
+			set { m_Expanded = value; }
+		}
+
+		public bool IsRightToLeft
+		{
+			get { return m_IsRightToLeft; }
+			set { m_IsRightToLeft = value; }
+		}
+
+		public bool SystemItem
+		{
+			get { return m_SystemItem; }
+			set { m_SystemItem = value; }
+		}
+
+		public virtual eOrientation Orientation
+		{
+			get { return m_Orientation; }
+			set { m_Orientation = value; }
+		}
+
+		/// <summary>
+		/// The item's bounds in its container's coordinates.
+		/// </summary>
+		public Rectangle Bounds
+		{
+			get { return m_Rect; }
+			set { m_Rect = value; }
+		}
+
+		public Rectangle DisplayRectangle
+		{
+			get { return m_Rect; }
+			set { m_Rect = value; }
+		}
+
+		public int LeftInternal
+		{
+			get { return m_Rect.X; }
+			set { m_Rect.X = value; }
+		}
+
+		public int TopInternal
+		{
+			get { return m_Rect.Y; }
+			set { m_Rect.Y = value; }
+		}
+
+		public int WidthInternal
+		{
+			get { return m_Rect.Width; }
+			set { m_Rect.Width = value; }
+		}
+
+		public int HeightInternal
+		{
+			get { return m_Rect.Height; }
+			set { m_Rect.Height = value; }
+		}
+
+		public bool DesignMode
+		{
+			get { return m_Site != null && m_Site.DesignMode; }
+		}
+
+		public ISite Site
+		{
+			get { return m_Site; }
+			set { m_Site = value; }
+		}
+
+		public ControlBindingsCollection DataBindings
+		{
+			get
+			{
+				if (m_DataBindings == null)
+					m_DataBindings = new ControlBindingsCollection(this);
+				return m_DataBindings;
+			}
+		}
+
+		public BindingContext BindingContext
+		{
+			get { return m_BindingContext; }
+			set { m_BindingContext = value; }
+		}
+
+		/// <summary>
+		/// Paints the item into the graphics of the paint arguments.
+		/// </summary>
+		public abstract void Paint(ItemPaintArgs p);
+
+		/// <summary>
+		/// Works out the item's size.
+		/// </summary>
+		public virtual void RecalcSize()
+		{
+		}
+
+		/// <summary>
+		/// The parsed text markup, or null when the text is plain.
+		/// </summary>
+		internal virtual ElementBase t8sHKAHrh()
+		{
+			return null;
+		}
+
+		protected virtual bool ShouldSerializeSubItems()
+		{
+			return true;
+		}
+
+		/// <summary>
+		/// Reads back what Serialize writes. Attributes that are missing keep their defaults.
+		/// </summary>
+		protected internal virtual void Deserialize(ItemSerializationContext context)
+		{
+			XmlElement xe = context.ItemXmlElement;
+			m_Name = xe.GetAttribute("Name");
+			HVOys8vBh = xe.GetAttribute("FId");
+			m_Text = xe.GetAttribute("Text");
+			m_IsContainer = XmlConvert.ToBoolean(xe.GetAttribute("IsContainer"));
+			m_Visible = XmlConvert.ToBoolean(xe.GetAttribute("Visible"));
+			m_ItemData = xe.GetAttribute("ItemData");
+			m_Enabled = XmlConvert.ToBoolean(xe.GetAttribute("Enabled"));
+			m_BeginGroup = XmlConvert.ToBoolean(xe.GetAttribute("BeginGroup"));
+			m_Style = (eDotNetBarStyle)XmlConvert.ToInt32(xe.GetAttribute("Style"));
+			m_Description = xe.GetAttribute("Description");
+			m_Tooltip = xe.GetAttribute("Tooltip");
+			m_Category = xe.GetAttribute("Category");
+			KvFQeQIfK = XmlConvert.ToBoolean(xe.GetAttribute("HotTrackingGroup"));
+			hrOz8qpJl = XmlConvert.ToBoolean(xe.GetAttribute("IsOnMenu"));
+			DmQSoqWbc5 = (eItemAlignment)XmlConvert.ToInt32(xe.GetAttribute("ItemAlignment"));
+			f3kSSB85fS = XmlConvert.ToBoolean(xe.GetAttribute("HasKeyboardCoding"));
+			JxJSuWtVnw = XmlConvert.ToBoolean(xe.GetAttribute("ItemAutoExpand"));
+			m_ThemeAware = XmlConvert.ToBoolean(xe.GetAttribute("ThemeAware"));
+			KGWS7t0XYI = xe.GetAttribute("HelpKeyword");
+			Ky7SCEuYHK = xe.GetAttribute("HelpString");
+			LfESA6h9qV = xe.GetAttribute("AccessibleName");
+			if (xe.HasAttribute("AccessibleRole"))
+				RmMSWOfvsj = (AccessibleRole)XmlConvert.ToInt32(xe.GetAttribute("AccessibleRole"));
+			if (xe.HasAttribute("ShouldSerialize"))
+				pBpS5dI92s = XmlConvert.ToBoolean(xe.GetAttribute("ShouldSerialize"));
+			if (xe.HasAttribute("DisabledCancelsCommand"))
+				AwnSdOqD9r = XmlConvert.ToBoolean(xe.GetAttribute("DisabledCancelsCommand"));
+			if (xe.HasAttribute("PopupWidth"))
+				csQS2USgGr = XmlConvert.ToInt32(xe.GetAttribute("PopupWidth"));
+			if (xe.HasAttribute("MouseCursor"))
+				Kg5SvOfAJu = (Cursor)typeof(Cursors).GetProperty(xe.GetAttribute("MouseCursor")).GetValue(null, null);
+			if (xe.HasAttribute("Shortcuts"))
+				Shortcuts.FromString(xe.GetAttribute("Shortcuts"), ";");
+		}
+
+		/// <summary>
+		/// A copy of the item and of its sub-items.
+		/// </summary>
+		public virtual BaseItem Copy()
+		{
+			BaseItem copy = (BaseItem)MemberwiseClone();
+			copy.m_Parent = null;
+			copy.m_SubItems = new SubItemsCollection(copy);
+			foreach (BaseItem item in m_SubItems)
+				copy.m_SubItems.Add(item.Copy());
+			return copy;
+		}
+
+		public object Clone()
+		{
+			return Copy();
+		}
+
+		public virtual void Dispose()
+		{
+			foreach (BaseItem item in m_SubItems)
+				item.Dispose();
+			if (Disposed != null)
+				Disposed(this, EventArgs.Empty);
+		}
+	}
+}

@@ -1,0 +1,52 @@
+using System.Drawing;
+using System.Drawing.Drawing2D;
+
+namespace QuasaVex
+{
+	/// <summary>
+	/// A rectangle with round corners of the given radius; a radius of 0 gives square corners.
+	/// </summary>
+	public class RoundRectangleShapeDescriptor : IShapeDescriptor
+	{
+		public static RoundRectangleShapeDescriptor RoundCorner2 = new RoundRectangleShapeDescriptor(2);
+
+		private int m_CornerSize;
+
+		public RoundRectangleShapeDescriptor(int cornerSize)
+		{
+			m_CornerSize = cornerSize;
+		}
+
+		public bool CanDrawShape(Rectangle bounds)
+		{
+			return bounds.Width > m_CornerSize * 2 && bounds.Height > m_CornerSize * 2;
+		}
+
+		public GraphicsPath GetShape(Rectangle bounds)
+		{
+			return CreatePath(bounds, m_CornerSize);
+		}
+
+		public GraphicsPath GetInnerShape(Rectangle bounds, int borderSize)
+		{
+			return CreatePath(bounds, m_CornerSize > borderSize ? m_CornerSize - borderSize : 0);
+		}
+
+		internal static GraphicsPath CreatePath(Rectangle r, int cornerSize)
+		{
+			GraphicsPath path = new GraphicsPath();
+			if (cornerSize <= 0)
+			{
+				path.AddRectangle(r);
+				return path;
+			}
+			int d = cornerSize * 2;
+			path.AddArc(r.X, r.Y, d, d, 180, 90);
+			path.AddArc(r.Right - d, r.Y, d, d, 270, 90);
+			path.AddArc(r.Right - d, r.Bottom - d, d, d, 0, 90);
+			path.AddArc(r.X, r.Bottom - d, d, d, 90, 90);
+			path.CloseFigure();
+			return path;
+		}
+	}
+}

@@ -1,0 +1,12 @@
+namespace QuasaVex.TextMarkup
+{
+	/// <summary>
+	/// How a markup link is underlined.
+	/// </summary>
+	public enum eHyperlinkUnderlineStyle
+	{
+		None,
+		SolidLine,
+		DashedLine
+	}
+}

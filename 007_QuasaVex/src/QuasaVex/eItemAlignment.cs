@@ -1,0 +1,9 @@
+namespace QuasaVex
+{
+	/// <summary>Alignment of an item inside its container.</summary>
+	public enum eItemAlignment
+	{
+		Near,
+		Far
+	}
+}

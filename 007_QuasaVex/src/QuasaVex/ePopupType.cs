@@ -1,0 +1,10 @@
+namespace QuasaVex
+{
+	/// <summary>What a popup item shows when it opens.</summary>
+	public enum ePopupType
+	{
+		Menu,
+		Toolbar,
+		Container
+	}
+}

@@ -1,0 +1,79 @@
+using System.Drawing;
+using System.Windows.Forms;
+using Elements2;
+
+namespace pNpkM8Wi4dCyuRW2Xfv
+{
+	/// <summary>
+	/// A markup element that reacts to the mouse: it covers the rectangles of the elements
+	/// between its opening and its closing tag.
+	/// </summary>
+	internal class SelectableItem : ElementBase
+	{
+		private Rectangle[] m_Parts = new Rectangle[0];
+		private bool m_MouseOver;
+		private bool m_Pressed;
+
+		public bool IsMouseOver
+		{
+			get { return m_MouseOver; }
+		}
+
+		public bool IsPressed
+		{
+			get { return m_Pressed; }
+		}
+
+		/// <summary>
+		/// Sets the rectangles the item covers, in body coordinates.
+		/// </summary>
+		public void SetParts(Rectangle[] parts)
+		{
+			m_Parts = parts;
+		}
+
+		public bool HitTest(int x, int y)
+		{
+			foreach (Rectangle r in m_Parts)
+			{
+				if (r.Contains(x, y))
+					return true;
+			}
+			return false;
+		}
+
+		/// <summary>Mouse leave.</summary>
+		public virtual void lG7rP0NOIe(Control owner)
+		{
+			m_MouseOver = false;
+			m_Pressed = false;
+			if (owner != null)
+				owner.Invalidate();
+		}
+
+		/// <summary>Mouse enter.</summary>
+		public virtual void fcnryv88aT(Control owner)
+		{
+			m_MouseOver = true;
+			if (owner != null)
+				owner.Invalidate();
+		}
+
+		/// <summary>Mouse down.</summary>
+		public virtual void UUmriXph6r(Control owner, MouseEventArgs e)
+		{
+			m_Pressed = e.Button == MouseButtons.Left;
+		}
+
+		/// <summary>Mouse up.</summary>
+		public virtual void bdi(Control owner, MouseEventArgs e)
+		{
+			m_Pressed = false;
+		}
+
+		/// <summary>Click.</summary>
+		public virtual void bdj(Control owner)
+		{
+		}
+	}
+}
