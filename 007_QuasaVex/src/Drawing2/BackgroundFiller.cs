@@ -142,5 +142,42 @@ namespace Drawing2
 			using (Pen pen = new Pen(color))
 				g.DrawPath(pen, path);
 		}
+	
+		/// <summary>
+		/// Draws the border of the rectangle with the gradient table, with round corners of the
+		/// given size.
+		/// </summary>
+		public static void DrawBorder(Graphics g, Rectangle r, LinearGradientColorTable table, int width, int cornerSize)
+		{
+			r.Width--;
+			r.Height--;
+			using (GraphicsPath path = QuasaVex.RoundRectangleShapeDescriptor.CreatePath(r, cornerSize))
+				DrawGradientPath(g, path, r, table, width);
+		}
+
+		public static void DrawLine(Graphics g, Point start, Point end, Color color, int width)
+		{
+			if (color.IsEmpty)
+				return;
+			using (Pen pen = new Pen(color, width))
+				g.DrawLine(pen, start, end);
+		}
+
+		/// <summary>
+		/// Fills the rectangle with a gradient whose blend is given by factors and positions.
+		/// </summary>
+		public static void FillBlendRectangle(Graphics g, Rectangle r, Color start, Color end, int angle, float[] factors, float[] positions)
+		{
+			if (r.Width <= 0 || r.Height <= 0)
+				return;
+			using (LinearGradientBrush brush = new LinearGradientBrush(r, start, end, angle))
+			{
+				Blend blend = new Blend(factors.Length);
+				blend.Factors = factors;
+				blend.Positions = positions;
+				brush.Blend = blend;
+				g.FillRectangle(brush, r);
+			}
+		}
 	}
 }

@@ -63,5 +63,13 @@ namespace Drawing3
 			g.TextRenderingHint = System.Drawing.Text.TextRenderingHint.SystemDefault;
 			return g;
 		}
+	
+		/// <summary>
+		/// Whether there is a style to paint.
+		/// </summary>
+		public static bool CanPaint(QuasaVex.ElementStyle style)
+		{
+			return style != null;
+		}
 	}
 }

@@ -16,6 +16,11 @@ namespace Layout
 
 		public AppearanceColors Colors;
 
+		public AppearanceColors ColorTable
+		{
+			get { return Colors; }
+		}
+
 		public bool IsEnabled;
 
 		public bool IsCompact;

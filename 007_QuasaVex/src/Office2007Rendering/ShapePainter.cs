@@ -10,7 +10,7 @@ namespace Office2007Rendering {
     /// <summary>
     /// Provides Office 2007 style painting for button items.
     /// </summary>
-    internal class ShapePainter:ButtonPainting.ButtonItemPainter, ColorTableContracts.IColorTableProvider {
+    internal class ShapePainter:ButtonPainting.ButtonItemPainter, IColorTableProvider {
         /// <summary>
         /// Radius of the button rounded corners.
         /// </summary>

@@ -74,6 +74,22 @@ namespace QuasaVex
 			Size = size;
 		}
 
+		private bool m_Frozen;
+
+		/// <summary>
+		/// Whether the style is being changed for a moment (FreezeSet(true)) and is to be put
+		/// back before anyone looks at it.
+		/// </summary>
+		public bool IsFrozen
+		{
+			get { return m_Frozen; }
+		}
+
+		public void FreezeSet(bool freeze)
+		{
+			m_Frozen = freeze;
+		}
+
 		/// <summary>
 		/// The text format the style's alignment and wrapping give.
 		/// </summary>

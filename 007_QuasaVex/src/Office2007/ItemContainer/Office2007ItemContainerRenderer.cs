@@ -2,7 +2,6 @@ namespace Office2007.ItemContainer
 {
     using QuasaVex;
     using QuasaVex.Rendering;
-    using ColorTables;
     using Drawing2;
     using Drawing3;
     using Items.ContainerBase;

@@ -92,11 +92,21 @@ namespace QuasaVex.AdvTree
 			node.m_ParentCollection = null;
 			if (tree != null)
 			{
-				tree.OnNodeRemoved(node);
+				tree.OnNodeRemoved();
 				tree.InvokeNodeRemove(false, node, m_ParentNode);
 				tree.RecalcLayout();
 			}
 			base.OnRemoveComplete(index, value);
+		}
+
+		protected override void OnClear()
+		{
+			foreach (Node node in List)
+			{
+				node.m_Parent = null;
+				node.m_ParentCollection = null;
+			}
+			base.OnClear();
 		}
 
 		protected override void OnClearComplete()
@@ -104,7 +114,7 @@ namespace QuasaVex.AdvTree
 			AdvTree tree = GetTree();
 			if (tree != null)
 			{
-				tree.OnNodeRemoved(null);
+				tree.OnNodeRemoved();
 				tree.RecalcLayout();
 			}
 			base.OnClearComplete();

@@ -1,4 +1,5 @@
 using ColorTableBuilders;
+using Office2007.ItemContainer;
 using Office2007Rendering;
 
 namespace QuasaVex.Rendering
@@ -28,6 +29,20 @@ namespace QuasaVex.Rendering
 			ShapePainter painter = new ShapePainter();
 			painter.ColorTable = m_ColorTable;
 			painter.PaintButtonFrame(e.ButtonItem, e.PaintArgs);
+		}
+	
+		public override void DrawItemContainer(ItemContainerRendererEventArgs e)
+		{
+			Office2007ItemContainerRenderer renderer = new Office2007ItemContainerRenderer();
+			renderer.ColorTable = m_ColorTable;
+			renderer.PaintBackground(e);
+		}
+
+		public override void DrawItemContainerSeparator(ItemContainerSeparatorRendererEventArgs e)
+		{
+			Office2007ItemContainerRenderer renderer = new Office2007ItemContainerRenderer();
+			renderer.ColorTable = m_ColorTable;
+			renderer.PaintSeparator(e);
 		}
 	}
 }

@@ -1,11 +1,11 @@
 using QuasaVex.Rendering;
 
-namespace ColorTableContracts
+namespace QuasaVex
 {
 	/// <summary>
 	/// A painter that draws with an Office 2007 colour table.
 	/// </summary>
-	internal interface IColorTableProvider
+	public interface IColorTableProvider
 	{
 		Office2007ColorTable ColorTable { get; set; }
 	}

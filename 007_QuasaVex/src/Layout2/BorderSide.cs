@@ -1,0 +1,13 @@
+namespace Layout2
+{
+	/// <summary>
+	/// The side of a docked element that faces its content.
+	/// </summary>
+	internal enum BorderSide
+	{
+		Top,
+		Bottom,
+		Left,
+		Right
+	}
+}
