@@ -11,7 +11,8 @@ namespace CyraRa.Core
 	/// The store on a folder. Layout under the base directory:
 	/// kStoreRoot\store.key (the hashed product key of the first connection),
 	/// kStoreRoot\[machine\]user\job.jim (the job identifier that tags the store user),
-	/// ...\user\files\source path\crc (a file's content) and crc.inf (its instance).
+	/// ...\user\files\source path\crc (a file's content) and crc.inf (its instance),
+	/// ...\user\last.lst (name and crc of each instance the last backup put in).
 	/// A machine name of "" reaches the users of every machine, as "machine\user".
 	/// </summary>
 	public class FSFileStore2 : RewritableFileStore2, IFileStore2
@@ -20,6 +21,7 @@ namespace CyraRa.Core
 		private const string kIdentifierFile = "job.jim";
 		private const string kFilesFolder = "files";
 		private const string kInfoExtension = ".inf";
+		private const string kLastBackupFile = "last.lst";
 
 		private string mBaseDir;
 		private string mRoot;
@@ -195,6 +197,36 @@ namespace CyraRa.Core
 			File.WriteAllLines(data + kInfoExtension, new string[] {
 				inst.Name, inst.CRC, inst.Encrypted.ToString(), inst.CreationTimeUtc.Ticks.ToString(),
 				inst.LastWriteTimeUtc.Ticks.ToString(), ((int)inst.Attributes).ToString() });
+			File.AppendAllText(Path.Combine(mStoreDir, kLastBackupFile), inst.Name + "\t" + inst.CRC + Environment.NewLine);
+		}
+
+		/// <summary>
+		/// Starts a new record of the instances a backup puts in.
+		/// </summary>
+		public void BeginBackup()
+		{
+			CheckConnected();
+			File.Delete(Path.Combine(mStoreDir, kLastBackupFile));
+		}
+
+		/// <summary>
+		/// The instances the last backup put in, in the order it put them.
+		/// </summary>
+		public DBItemInstance[] GetLastBackup()
+		{
+			CheckConnected();
+			string list = Path.Combine(mStoreDir, kLastBackupFile);
+			if (!File.Exists(list))
+				return new DBItemInstance[0];
+
+			string[] lines = File.ReadAllLines(list);
+			DBItemInstance[] insts = new DBItemInstance[lines.Length];
+			for (int i = 0; i < lines.Length; i++)
+			{
+				int tab = lines[i].LastIndexOf('\t');
+				insts[i] = GetInstanceInfo(lines[i].Substring(0, tab), lines[i].Substring(tab + 1));
+			}
+			return insts;
 		}
 
 		/// <summary>

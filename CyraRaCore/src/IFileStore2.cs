@@ -16,6 +16,8 @@ namespace CyraRa.Core
 		void PutInstance(DBItemInstance inst, string file, bool encrypted);
 		DBItemInstance GetInstanceInfo(string name, string crc);
 		void GetInstance(DBItemInstance inst, Stream target);
+		void BeginBackup();
+		DBItemInstance[] GetLastBackup();
 		void StoreIdentifierFile(string jobIdentifier);
 	}
 }

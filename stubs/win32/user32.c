@@ -109,3 +109,79 @@ unsigned int RegisterWindowMessage(const char *name)
 	}
 	return FIRST_REGISTERED_MESSAGE + registered_count++;
 }
+
+/* ---- QuasaVex bars (NativeMethods.NativeMethods): windows, captions and keys ---- */
+
+/* No Win32 window exists here: these fail as Windows does for a window it cannot find, and nothing changes. */
+int AnimateWindow(void *hWnd, int time, int flags)
+{
+	errno = ERROR_INVALID_WINDOW_HANDLE;
+	return 0;
+}
+
+int SetWindowPos(void *hWnd, void *hWndInsertAfter, int x, int y, int cx, int cy, unsigned int flags)
+{
+	errno = ERROR_INVALID_WINDOW_HANDLE;
+	return 0;
+}
+
+int PostMessage(void *hWnd, unsigned int msg, void *wParam, void *lParam)
+{
+	errno = ERROR_INVALID_WINDOW_HANDLE;
+	return 0;
+}
+
+void *SendMessage(void *hWnd, unsigned int msg, void *wParam, void *lParam)
+{
+	errno = ERROR_INVALID_WINDOW_HANDLE;
+	return NULL;
+}
+
+int GetClassName(void *hWnd, char *className, int maxCount)
+{
+	if (className != NULL && maxCount > 0)
+		className[0] = '\0';
+	errno = ERROR_INVALID_WINDOW_HANDLE;
+	return 0;
+}
+
+int DrawCaption(void *hWnd, void *hdc, void *rect, unsigned int flags)
+{
+	errno = ERROR_INVALID_WINDOW_HANDLE;
+	return 0;
+}
+
+/* No keyboard is reachable from here, so there is no key state to copy. */
+int GetKeyboardState(unsigned char *state)
+{
+	errno = ERROR_INVALID_PARAMETER;
+	return 0;
+}
+
+#define MAPVK_VK_TO_CHAR 2
+
+/*
+ * MAPVK_VK_TO_CHAR as Windows maps the keys of a US keyboard: letters give their capital, digits and
+ * the number pad their digit, and a key with no character gives 0. Other map types give 0.
+ */
+unsigned int MapVirtualKey(unsigned int code, unsigned int mapType)
+{
+	if (mapType != MAPVK_VK_TO_CHAR)
+		return 0;
+	if ((code >= 'A' && code <= 'Z') || (code >= '0' && code <= '9') || code == ' ')
+		return code;
+	if (code >= 0x60 && code <= 0x69)
+		return '0' + (code - 0x60);
+	switch (code) {
+	case 0x08: return 0x08; /* Backspace */
+	case 0x09: return 0x09; /* Tab */
+	case 0x0D: return 0x0D; /* Enter */
+	case 0x1B: return 0x1B; /* Escape */
+	case 0x6A: return '*';
+	case 0x6B: return '+';
+	case 0x6D: return '-';
+	case 0x6E: return '.';
+	case 0x6F: return '/';
+	}
+	return 0;
+}

@@ -34,6 +34,17 @@ namespace CyraRa.Utility
 		{
 			this.resourceManager = new System.Resources.ResourceManager(StringLookup.Get(2904), ResourcesAssembly.instance);
 		}
+
+		public BackupDestinationActivity(IMessageSinkController controller) : this()
+		{
+			outController = controller;
+			processingEventHandler = new ProcessingEventHandler(EngineController_OnProcessingBegin);
+			processingProgressEventHandler = new ProcessingProgressEventHandler(EngineController_OnProcessingProgress);
+			engineControllerStatusChangedHandler = new EngineControllerStatusChangedHandler(EngineController_OnStatusChanged);
+			outController.OnProcessingBegin += processingEventHandler;
+			outController.OnProcessingProgress += processingProgressEventHandler;
+			outController.OnStatusChanged += engineControllerStatusChangedHandler;
+		}
 		
 		void EngineController_OnProcessingBegin(object sender, ProcessingEventArgs e)
 		{

@@ -10,7 +10,7 @@ namespace CyraRa.Utility
 {
 	/// <summary>
 	/// The tray menu's backup jobs: a new job for each add-in in the program folder, and each job
-	/// saved there, reopened in its add-in's panel.
+	/// saved there, reopened in its add-in's panel, backed up or restored.
 	/// </summary>
 	public partial class BalloonShell
 	{
@@ -37,6 +37,8 @@ namespace CyraRa.Utility
 			{
 				string job = jobFile;
 				menu.MenuItems.Add( "Open " + Path.GetFileNameWithoutExtension( job ), delegate( object sender, EventArgs e ) { OpenJob( job, providers ); } );
+				menu.MenuItems.Add( "Back up " + Path.GetFileNameWithoutExtension( job ) + " now", delegate( object sender, EventArgs e ) { BackupJob( job, providers ); } );
+				menu.MenuItems.Add( "Restore " + Path.GetFileNameWithoutExtension( job ) + " to...", delegate( object sender, EventArgs e ) { RestoreJob( job, providers ); } );
 			}
 			menu.MenuItems.Add( "-" );
 		}

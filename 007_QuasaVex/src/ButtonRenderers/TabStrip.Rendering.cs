@@ -122,7 +122,7 @@ namespace ButtonRenderers
 						// covers the edges of the path.
 						Rectangle r=Rectangle.Ceiling(pathBounds);
 						r.Inflate(1,1);
-						brush=BackgroundFiller.CreateLinearBrush(r,color.BackColor,color.BackColor2,angle);
+						brush=GradientBrushFactory.CreateLinearBrush(r,color.BackColor,color.BackColor2,angle);
 						brush.InterpolationColors=color.BackgroundColorBlend.GetColorBlend();
 						g.FillPath(brush,path);
 					}
@@ -171,7 +171,7 @@ namespace ButtonRenderers
 							LinearGradientBrush brush = null;
 							try
 							{
-								brush=BackgroundFiller.CreateLinearBrush(rect2,bb.Color,ee.Color,angle);
+								brush=GradientBrushFactory.CreateLinearBrush(rect2,bb.Color,ee.Color,angle);
 								g.FillRectangle(brush,rect2);
 							} // try
 							finally
@@ -442,7 +442,7 @@ namespace ButtonRenderers
 				Icon icon=ti.Icon;
 				f13 = icon!=null;
 				if(f13)
-					img=new ButtonImage(icon,false,ti.GetColorMatrix());
+					img=new ButtonImage(icon,false,ti.GetIconSize());
 				else
 					img=null;
 			}

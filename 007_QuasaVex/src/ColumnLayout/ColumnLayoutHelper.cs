@@ -72,7 +72,7 @@ namespace ColumnLayout
                     Size styleSize = Size.Empty;
                     if (column.StyleNormal != "")
                     {
-                        StyleLayout.ElementStyleSizeCalculator.CalculateStyleSize(context.Styles[column.StyleNormal], context.StyleRenderer);
+                        QuasaVex.ElementStyleLayout.SetStyleHeight(context.Styles[column.StyleNormal], context.StyleRenderer);
                         styleSize = context.Styles[column.StyleNormal].Size;
                     }
                     // A named style with no computed height falls back to the shared header style

@@ -179,5 +179,139 @@ namespace Drawing2
 				g.FillRectangle(brush, r);
 			}
 		}
+	
+		public static Brush CreateBrush(Rectangle r, QuasaVex.GradientColorTable table)
+		{
+			if (table == null)
+				return null;
+			return CreateGradientBrush(r, table.Colors, table.LinearGradientAngle, table.GradientType);
+		}
+
+		/// <summary>
+		/// A brush for the colour stops: one stop gives a flat colour, none gives null. A radial
+		/// gradient runs from the first stop at the centre to the last at the edge.
+		/// </summary>
+		public static Brush CreateGradientBrush(Rectangle r, QuasaVex.BackgroundColorBlendCollection blends, int angle, QuasaVex.eGradientType type)
+		{
+			if (blends == null || blends.Count == 0 || r.Width <= 0 || r.Height <= 0)
+				return null;
+			if (blends.Count == 1)
+				return new SolidBrush(blends[0].Color);
+			Color[] colors = new Color[blends.Count];
+			float[] positions = new float[blends.Count];
+			for (int i = 0; i < blends.Count; i++)
+			{
+				colors[i] = blends[i].Color;
+				positions[i] = blends[i].Position;
+			}
+			ColorBlend blend = new ColorBlend(colors.Length);
+			if (type == QuasaVex.eGradientType.Radial)
+			{
+				GraphicsPath path = new GraphicsPath();
+				path.AddEllipse(r);
+				PathGradientBrush radial = new PathGradientBrush(path);
+				// A path brush's blend runs from the edge (0) to the centre (1).
+				System.Array.Reverse(colors);
+				for (int i = 0; i < positions.Length; i++)
+					positions[i] = 1f - positions[positions.Length - 1 - i];
+				blend.Colors = colors;
+				blend.Positions = positions;
+				radial.InterpolationColors = blend;
+				return radial;
+			}
+			LinearGradientBrush brush = new LinearGradientBrush(r, colors[0], colors[colors.Length - 1], angle);
+			blend.Colors = colors;
+			blend.Positions = positions;
+			brush.InterpolationColors = blend;
+			return brush;
+		}
+
+		/// <summary>
+		/// Fills the rectangle with a gradient from the first to the second colour, or flat when
+		/// the second is empty.
+		/// </summary>
+		public static void C0GUKBfqA(Graphics g, Rectangle r, Color start, Color end)
+		{
+			FillGradientRectangle(g, r, start, end, 90);
+		}
+
+		public static void nj9Wbyp5v(Graphics g, Color color, Rectangle r)
+		{
+			DrawRectangle(g, color, r);
+		}
+
+		public static void DrawRoundGradientBorder(Graphics g, Color color, Rectangle r, int cornerSize)
+		{
+			DrawRoundRectangle(g, color, r, cornerSize);
+		}
+
+		public static void PaintBorder(Graphics g, GraphicsPath path, LinearGradientColorTable table, int width)
+		{
+			o1ONsHgKA(g, path, table, width);
+		}
+
+		public static void PaintFill(Graphics g, GraphicsPath path, LinearGradientColorTable table)
+		{
+			ii(g, path, table);
+		}
+
+		public static void PaintItemLinearGradientBackground(Graphics g, Rectangle r, LinearGradientColorTable table)
+		{
+			FillGradientRectangle(g, r, table);
+		}
+
+		public static void DrawLine(Graphics g, int x1, int y1, int x2, int y2, Color color, int width)
+		{
+			DrawLine(g, new Point(x1, y1), new Point(x2, y2), color, width);
+		}
+
+		public static void PaintLine(Graphics g, int x1, int y1, int x2, int y2, Color color, int width)
+		{
+			DrawLine(g, x1, y1, x2, y2, color, width);
+		}
+
+		public static void PaintRectangle(Graphics g, Rectangle r, LinearGradientColorTable table, int width)
+		{
+			DrawBorder(g, r, table, width, 0);
+		}
+
+		public static void PaintRectangleRelative(Graphics g, Rectangle r, LinearGradientColorTable table, int width, int cornerSize)
+		{
+			DrawBorder(g, r, table, width, cornerSize);
+		}
+	
+		public static LinearGradientBrush CreateLinearGradientBrush(Rectangle r, Color start, Color end, float angle)
+		{
+			return Drawing3.GradientBrushFactory.CreateLinearBrush(r, start, end, (int)angle);
+		}
+
+		/// <summary>
+		/// The text rendering hint for smoothed painting: ClearType where the system smooths fonts,
+		/// else anti-aliased grid-fit.
+		/// </summary>
+		public static System.Drawing.Text.TextRenderingHint GetTextRenderingHint()
+		{
+			return System.Windows.Forms.SystemInformation.IsFontSmoothingEnabled ? System.Drawing.Text.TextRenderingHint.ClearTypeGridFit : System.Drawing.Text.TextRenderingHint.AntiAliasGridFit;
+		}
+
+		/// <summary>
+		/// Fills the rectangle with the colour, or with a gradient to the second colour when it is
+		/// not empty; an empty first colour fills nothing.
+		/// </summary>
+		public static void MultiColorFillRectangle(Graphics g, Rectangle r, Color color, Color color2)
+		{
+			if (color.IsEmpty || r.Width <= 0 || r.Height <= 0)
+				return;
+			if (color2.IsEmpty)
+			{
+				using (SolidBrush brush = new SolidBrush(color))
+					g.FillRectangle(brush, r);
+			}
+			else
+			{
+				using (Brush brush = new System.Drawing.Drawing2D.LinearGradientBrush(r, color, color2, 90))
+					g.FillRectangle(brush, r);
+			}
+		}
 	}
 }

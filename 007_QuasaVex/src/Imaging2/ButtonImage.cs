@@ -29,6 +29,14 @@ namespace Imaging2
 			g.DrawImage(m_Image, bounds, srcX, srcY, srcWidth, srcHeight, unit, attributes);
 		}
 
+		/// <summary>
+		/// The image itself.
+		/// </summary>
+		public Image kXADIgadO()
+		{
+			return m_Image;
+		}
+
 		public int GetWidth()
 		{
 			return m_Image.Width;
@@ -44,6 +52,13 @@ namespace Imaging2
 			if (m_Owned && m_Image != null)
 				m_Image.Dispose();
 			m_Image = null;
+		}
+
+		/// <summary>
+		/// The icon drawn at the given size; the bitmap made from it is owned by this image.
+		/// </summary>
+		public ButtonImage(Icon icon, bool owned, Size size) : this(new Icon(icon, size).ToBitmap(), true)
+		{
 		}
 	}
 }

@@ -1,3 +1,5 @@
+using QuasaVex;
+
 namespace ProgressBarRendering
 {
     /// <summary>

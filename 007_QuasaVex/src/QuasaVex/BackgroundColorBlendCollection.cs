@@ -1,3 +1,4 @@
+using System.Drawing.Drawing2D;
 using System.Collections;
 using System.Collections.Generic;
 
@@ -50,6 +51,36 @@ namespace QuasaVex
 		IEnumerator IEnumerable.GetEnumerator()
 		{
 			return m_Items.GetEnumerator();
+		}
+
+		/// <summary>
+		/// None without blends; Interpolated when the positions are fractions (0 to 1) of the
+		/// length; Segmented when they are pixel offsets, taken in pairs.
+		/// </summary>
+		internal BlendMode GetBlendMode()
+		{
+			if (Count == 0)
+				return BlendMode.None;
+			foreach (BackgroundColorBlend blend in this)
+			{
+				if (blend.Position > 1)
+					return BlendMode.Segmented;
+			}
+			return BlendMode.Interpolated;
+		}
+
+		/// <summary>
+		/// The blends as an interpolated colour blend.
+		/// </summary>
+		public ColorBlend GetColorBlend()
+		{
+			ColorBlend blend = new ColorBlend(Count);
+			for (int i = 0; i < Count; i++)
+			{
+				blend.Colors[i] = this[i].Color;
+				blend.Positions[i] = this[i].Position;
+			}
+			return blend;
 		}
 	}
 }

@@ -37,7 +37,7 @@ namespace QuasaVex
 				{
 					switch(node.Name)
 					{
-						case "items":
+						case "BaseItems":
 				
 							foreach(XmlElement nodeItem in node.ChildNodes)
 							{
@@ -51,10 +51,10 @@ namespace QuasaVex
 								bi.Deserialize(context);
 							}
 							break;
-						case "colorscheme":
+						case "ColorScheme":
 							colorScheme.Deserialize(node);
 							break;
-						case "backimage":
+						case "Image":
 							BackgroundImage = Drawing3.GradientBrushFactory.DeserializeImage(node);
 							// Position and Alpha are required here. Alpha must fit a byte (0 to
 							// 255), or XmlConvert throws OverflowException.

@@ -9,7 +9,7 @@ namespace QuasaVex
 	/// <summary>
 	/// Represents the menu and toolbar user interface element.
 	/// </summary>
-	public partial class Bar: System.Windows.Forms.Control, IOwnerMenuSupport,q.IBarOwnerSupport,IOwner, IDockInfo,IBarImageSize, System.ComponentModel.ISupportInitialize,IAccessibilitySupport, IOwnerLocalize, IRenderingSupport, QuasaVex.Design.IBarDesignerServices, ICustomSerialization
+	public partial class Bar: System.Windows.Forms.Control, IOwnerMenuSupport,HostSupport.IBarLayoutSupport,IOwner, IDockInfo,IBarImageSize, System.ComponentModel.ISupportInitialize,IAccessibilitySupport, IOwnerLocalize, IRenderingSupport, QuasaVex.Design.IBarDesignerServices, ICustomSerialization
 	{
 		#region Properties
 		/// <summary>

@@ -17,7 +17,7 @@ namespace QuasaVex
     /// <summary>
     /// Indicates whether Tooltips are shown on Bar and it's sub-items.
     /// </summary>
-    [Browsable(true), DevCoBrowsable(true), Category("Run-time Behavior"), Description("Indicates whether Tooltips are shown on Bar and it's sub-items."), DefaultValue(true)]
+    [Browsable(true), FenriNexBrowsable(true), Category("Run-time Behavior"), Description("Indicates whether Tooltips are shown on Bar and it's sub-items."), DefaultValue(true)]
     public bool ShowToolTips
     {
       get { return isOpaque; }
@@ -404,7 +404,7 @@ namespace QuasaVex
     /// <remarks>
     /// You can set this property to true if your designer supports keyboard shortcuts and might display them without waiting for input from the user.
     /// </remarks>
-    [Browsable(true), DevCoBrowsable(false), Category("Run-time Behavior"), Description("Indicates whether accelerator letters for menu or toolbar commands are underlined regardless of current Windows settings."), DefaultValue(false)]
+    [Browsable(true), FenriNexBrowsable(false), Category("Run-time Behavior"), Description("Indicates whether accelerator letters for menu or toolbar commands are underlined regardless of current Windows settings."), DefaultValue(false)]
     public bool AlwaysDisplayKeyAccelerators
     {
       get
@@ -471,7 +471,7 @@ namespace QuasaVex
     /// this image list for all sub-items that do not directly have their Images
     /// property set.
     /// </summary>
-    [Browsable(true), DevCoBrowsable(false), Category("Data"), Description("ImageList for images used on Items. Images specified here will always be used on menu-items and are by default used on all Bars."), DefaultValue(null)]
+    [Browsable(true), FenriNexBrowsable(false), Category("Data"), Description("ImageList for images used on Items. Images specified here will always be used on menu-items and are by default used on all Bars."), DefaultValue(null)]
     public System.Windows.Forms.ImageList Images
     {
       get { return images; }

@@ -21,7 +21,7 @@ namespace QuasaVex
 	{
         #region Internal Implementation
 
-        private partial class BarPropertyEvents
+        private partial class BarLayoutInfo
         {
             /// <summary>
             /// Each event maps to one cachedHandler field. Open uses One, Wrapped Two, Selected
@@ -77,7 +77,7 @@ namespace QuasaVex
                 remove { cachedHandlerEight -= value; }
             }
 
-            public BarPropertyEvents(Rectangle dockedBounds, Rectangle floatBounds, 
+            public BarLayoutInfo(Rectangle dockedBounds, Rectangle floatBounds, 
                 bool open, bool wrapped, bool collapsed, bool expanded)
             {
                 // The grab area starts as a square whose width and height both equal

@@ -97,7 +97,7 @@ using System.Drawing.Design;
 
 			borderColor=SystemColors.ControlDark;
 			customBar=false;
-			buttons=new Bar.SystemButtonsInfo(Rectangle.Empty, Rectangle.Empty, false, false, false, false);
+			buttons=new Bar.BarLayoutInfo(Rectangle.Empty, Rectangle.Empty, false, false, false, false);
 			popupAnimation=ePopupAnimation.ManagerControlled;
 			helperWindow=null;
 			imageSize=eBarImageSize.Default;
@@ -371,7 +371,7 @@ using System.Drawing.Design;
 				// The stored owner is returned only for bars that are top level, floating, in a
 				// dock site, auto-hidden or auto-arranged, and only when there is a parent or a
 				// stored owner; every other bar reports itself as owner.
-				if ((Parent==null || Parent is PBh3MndnM6jOkCp2lcI.FloatingBarForm ||
+				if ((Parent==null || Parent is FloatingBarForm ||
 					Parent is DockSite ||
 					AutoHide || isAutoArrange) && (Parent!=null || owner!=null))
 				{

@@ -9,9 +9,8 @@ using ControlRendering;
 using ComboBoxRendering;
 using ComboBoxParts;
 using ComboBoxStates2;
-using CaptionParts;
-using CaptionStates;
-using Interop;
+using av;
+using hJfYjjbPGeVIbEZCR6p;
 
 namespace QuasaVex
 {

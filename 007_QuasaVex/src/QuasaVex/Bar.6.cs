@@ -15,7 +15,7 @@ namespace QuasaVex
     /// controls like ButtonItem, Bar, TextBoxItem etc. Bar provides docking and
     /// floating docked state. Bar can be docked under another bar.
 	/// </summary>
-	public partial class Bar : System.Windows.Forms.Control, IOwnerMenuSupport, q.IBarOwnerSupport, IOwner, IDockInfo, IBarImageSize, ISupportInitialize, IAccessibilitySupport, IOwnerLocalize, IRenderingSupport, IBarDesignerServices, ICustomSerialization
+	public partial class Bar : System.Windows.Forms.Control, IOwnerMenuSupport, HostSupport.IBarLayoutSupport, IOwner, IDockInfo, IBarImageSize, ISupportInitialize, IAccessibilitySupport, IOwnerLocalize, IRenderingSupport, IBarDesignerServices, ICustomSerialization
 	{
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void OnItemPaintInternal(ItemPaintArgs e)

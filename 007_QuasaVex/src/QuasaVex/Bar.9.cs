@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using System.Windows.Forms.Design;
 using System.Windows.Forms.Layout;
 using QuasaVex.Design;
-using QuasaVex.TypeConverters;
 namespace QuasaVex
 {
 	public partial class Bar:Control,IOwnerMenuSupport,HostSupport.IBarLayoutSupport,IOwner,IDockInfo,IBarImageSize,System.ComponentModel.ISupportInitialize,IAccessibilitySupport, IOwnerLocalize, IRenderingSupport, IBarDesignerServices,ICustomSerialization

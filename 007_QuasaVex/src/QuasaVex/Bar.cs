@@ -137,7 +137,7 @@ namespace QuasaVex
         private bool allowRearrange;
         private bool isAutoHidden;
         private bool isAnchored;
-        private Floating.FloatingBarForm floatingHost;
+        private FloatingBarForm floatingHost;
         private bool isChangingDock;
         private int zOrder;
         private bool isVisibleOnScreen;
@@ -155,9 +155,9 @@ namespace QuasaVex
         private eBorderType borderType;
         private Color borderColor;
         private bool customBar;
-        private BarButtons buttons;
+        private BarLayoutInfo buttons;
         private ePopupAnimation popupAnimation;
-        private Animation.BarAnimator animator;
+        private BarAnimator animator;
         private eBarImageSize imageSize;
         private Color captionBackColor;
         private Color captionTextColor;

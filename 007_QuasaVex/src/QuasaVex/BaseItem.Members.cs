@@ -54,6 +54,8 @@ namespace QuasaVex
 		private ISite m_Site;
 		private ControlBindingsCollection m_DataBindings;
 		private BindingContext m_BindingContext;
+		private bool m_IsOnCustomizeDialog;
+		private AccessibleObject m_AccessibleObject;
 
 		public event EventHandler Disposed;
 
@@ -306,6 +308,44 @@ namespace QuasaVex
 		{
 			get { return m_BindingContext; }
 			set { m_BindingContext = value; }
+		}
+
+		/// <summary>
+		/// Whether the item is listed in the customize dialog.
+		/// </summary>
+		public bool IsOnCustomizeDialog
+		{
+			get { return m_IsOnCustomizeDialog; }
+		}
+
+		/// <summary>
+		/// Marks the item as listed in the customize dialog.
+		/// </summary>
+		internal void hl(bool onCustomizeDialog)
+		{
+			m_IsOnCustomizeDialog = onCustomizeDialog;
+		}
+
+		public virtual void InternalMouseEnter()
+		{
+		}
+
+		public virtual void InternalMouseMove(MouseEventArgs e)
+		{
+		}
+
+		public virtual void InternalMouseLeave()
+		{
+		}
+
+		public AccessibleObject AccessibleObject
+		{
+			get
+			{
+				if (m_AccessibleObject == null)
+					m_AccessibleObject = new BaseItemAccessibleObject(this);
+				return m_AccessibleObject;
+			}
 		}
 
 		/// <summary>

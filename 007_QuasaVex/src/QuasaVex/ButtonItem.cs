@@ -16,7 +16,7 @@ namespace QuasaVex
 	{
 		private Image m_Image;
 		private bool m_Checked, m_IsMouseDown, m_IsMouseOver, m_IsMouseOverExpand, m_Focused, m_RecentlyUsed;
-		private bool m_IsOnMenuBar, m_IsOnCustomizeMenu, m_IsOnCustomizeDialog;
+		private bool m_IsOnMenuBar, m_IsOnCustomizeMenu;
 		private eButtonStyle m_ButtonStyle = eButtonStyle.Default;
 		private eHotTrackingStyle m_HotTrackingStyle = eHotTrackingStyle.Default;
 		private eImagePosition m_ImagePosition = eImagePosition.Left;
@@ -103,12 +103,6 @@ namespace QuasaVex
 		{
 			get { return m_IsOnCustomizeMenu; }
 			set { m_IsOnCustomizeMenu = value; }
-		}
-
-		public bool IsOnCustomizeDialog
-		{
-			get { return m_IsOnCustomizeDialog; }
-			set { m_IsOnCustomizeDialog = value; }
 		}
 
 		public bool HasDisplayText
@@ -255,6 +249,22 @@ namespace QuasaVex
 			set { m_HorizontalPadding = value; }
 		}
 
+		public override void InternalMouseEnter()
+		{
+			m_IsMouseOver = true;
+		}
+
+		public override void InternalMouseMove(MouseEventArgs e)
+		{
+			m_IsMouseOverExpand = !m_SubItemsRect.IsEmpty && m_SubItemsRect.Contains(e.X - LeftInternal, e.Y - TopInternal);
+		}
+
+		public override void InternalMouseLeave()
+		{
+			m_IsMouseOver = false;
+			m_IsMouseOverExpand = false;
+		}
+
 		public override void Paint(ItemPaintArgs p)
 		{
 			BaseRenderer renderer = p.g1eGovyq3();
@@ -287,7 +297,7 @@ namespace QuasaVex
 		internal bool hn() { return false; }
 
 		/// <summary>The button's image; null lays the button out as text only.</summary>
-		internal object QFlwtDYI3() { return m_Image; }
+		internal ButtonImage QFlwtDYI3() { return GetImage(); }
 
 		/// <summary>The shortcut text shown beside the text on menus.</summary>
 		internal string X9VoqWUmd() { return GetShortcutText(); }

@@ -15,7 +15,7 @@ namespace QuasaVex
 	/// <summary>
 	/// Represents root of DotNetBar visual user interface. 
 	/// </summary>
-	public partial class   DotNetBarManager: System.ComponentModel.Component, IOwnerMenuSupport, IOwner, System.ComponentModel.IExtenderProvider, IOwnerItemEvents, IOwnerLocalize, IOwnerBarSupport, ICustomSerialization, IOwnerAutoHideSupport, IBarOwnerSupport
+	public partial class   DotNetBarManager: System.ComponentModel.Component, IOwnerMenuSupport, IOwner, System.ComponentModel.IExtenderProvider, IOwnerItemEvents, IOwnerLocalize, IOwnerBarSupport, ICustomSerialization, IOwnerAutoHideSupport, HostSupport.IBarLayoutSupport
 	{
 		#region Properties
         public event EndUserCustomizeEventHandler EndUserCustomize

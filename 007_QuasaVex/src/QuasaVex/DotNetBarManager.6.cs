@@ -238,7 +238,7 @@ namespace QuasaVex {
             // Shortcuts are also processed while a floating bar's form is active, so they keep
             // working when that form has focus instead of the host form. Plain keys below F1 with
             // no modifier are not treated as shortcuts, except Delete and Insert.
-            if ((hookEnabled || Form.ActiveForm is PBh3MndnM6jOkCp2lcI.FloatingBarForm) && !_IsDesignMode) {
+            if ((hookEnabled || Form.ActiveForm is FloatingBarForm) && !_IsDesignMode) {
                 if (!(wParam.ToInt32() < (int)Keys.F1 && Control.ModifierKeys == 0 && (lParam.ToInt32() & 0x1000000000) == 0 && wParam.ToInt32() != (int)Keys.Delete &&
                     wParam.ToInt32() != (int)Keys.Insert)) {
                     // The modifier flags are ORed into the key code to form the shortcut value;

@@ -1,4 +1,6 @@
+using System;
 using System.Drawing;
+using System.Windows.Forms;
 
 namespace QuasaVex
 {
@@ -8,22 +10,44 @@ namespace QuasaVex
 	/// </summary>
 	public class ElementStyle
 	{
+		private Color m_BackColor = Color.Empty;
+		private Color m_BackColor2 = Color.Empty;
+		private int m_BackColorGradientAngle = 90;
+		private Color m_BorderColor = Color.Empty;
+		private eStyleBorderType m_Border = eStyleBorderType.None;
+		private int m_BorderWidth;
+		private int m_CornerDiameter;
+		private eCornerType m_CornerType = eCornerType.Square;
+		private Color m_TextColor = Color.Empty;
+		private Font m_Font;
+
+		/// <summary>
+		/// Raised when a property that changes the look is set, unless the style is frozen.
+		/// </summary>
+		public event EventHandler StyleChanged;
+
+		/// <summary>The control that paints with the style.</summary>
+		public Control OwnerControl { get; set; }
+
+		/// <summary>Name the style is found by in a style collection.</summary>
+		public string Name { get; set; } = "";
+
 		public string Class { get; set; } = "";
-		public Color BackColor { get; set; } = Color.Empty;
-		public Color BackColor2 { get; set; } = Color.Empty;
-		public int BackColorGradientAngle { get; set; } = 90;
-		public Color BorderColor { get; set; } = Color.Empty;
-		public eStyleBorderType Border { get; set; } = eStyleBorderType.None;
-		public int BorderWidth { get; set; }
-		public int CornerDiameter { get; set; }
-		public eCornerType CornerType { get; set; } = eCornerType.Square;
-		public Color TextColor { get; set; } = Color.Empty;
+		public Color BackColor { get { return m_BackColor; } set { m_BackColor = value; OnStyleChanged(); } }
+		public Color BackColor2 { get { return m_BackColor2; } set { m_BackColor2 = value; OnStyleChanged(); } }
+		public int BackColorGradientAngle { get { return m_BackColorGradientAngle; } set { m_BackColorGradientAngle = value; OnStyleChanged(); } }
+		public Color BorderColor { get { return m_BorderColor; } set { m_BorderColor = value; OnStyleChanged(); } }
+		public eStyleBorderType Border { get { return m_Border; } set { m_Border = value; OnStyleChanged(); } }
+		public int BorderWidth { get { return m_BorderWidth; } set { m_BorderWidth = value; OnStyleChanged(); } }
+		public int CornerDiameter { get { return m_CornerDiameter; } set { m_CornerDiameter = value; OnStyleChanged(); } }
+		public eCornerType CornerType { get { return m_CornerType; } set { m_CornerType = value; OnStyleChanged(); } }
+		public Color TextColor { get { return m_TextColor; } set { m_TextColor = value; OnStyleChanged(); } }
 		public Color TextShadowColor { get; set; } = Color.Empty;
 		public Point TextShadowOffset { get; set; } = new Point(1, 1);
 		public eStyleTextAlignment TextAlignment { get; set; } = eStyleTextAlignment.Near;
 		public eStyleTextAlignment TextLineAlignment { get; set; } = eStyleTextAlignment.Center;
 		public bool WordWrap { get; set; }
-		public Font Font { get; set; }
+		public Font Font { get { return m_Font; } set { m_Font = value; OnStyleChanged(); } }
 
 		public int MarginLeft { get; set; }
 		public int MarginRight { get; set; }
@@ -88,6 +112,33 @@ namespace QuasaVex
 		public void FreezeSet(bool freeze)
 		{
 			m_Frozen = freeze;
+		}
+
+		protected virtual void OnStyleChanged()
+		{
+			if (!m_Frozen && StyleChanged != null)
+				StyleChanged(this, EventArgs.Empty);
+		}
+
+		/// <summary>The height the style was last measured for.</summary>
+		public int Height
+		{
+			get { return Size.Height; }
+		}
+
+		/// <summary>
+		/// The style of a cell that has none of its own: the text colour, font and alignment of
+		/// the given style, with no background or border.
+		/// </summary>
+		public static ElementStyle GetDefaultCellStyle(ElementStyle parent)
+		{
+			ElementStyle style = new ElementStyle();
+			style.TextColor = parent.TextColor;
+			style.Font = parent.Font;
+			style.TextAlignment = parent.TextAlignment;
+			style.TextLineAlignment = parent.TextLineAlignment;
+			style.WordWrap = parent.WordWrap;
+			return style;
 		}
 
 		/// <summary>

@@ -38,5 +38,8 @@ namespace QuasaVex
 			get { return m_LinearGradientAngle; }
 			set { m_LinearGradientAngle = value; }
 		}
+
+		/// <summary>Gets or sets whether the blend runs along a line or out from the centre.</summary>
+		public eGradientType GradientType { get; set; } = eGradientType.Linear;
 	}
 }

@@ -19,5 +19,13 @@ namespace QuasaVex
 		{
 			return m_ItemContainer;
 		}
+
+		/// <summary>
+		/// Tells accessibility clients that the item at the index changed.
+		/// </summary>
+		internal void NotifyAccessibilityEvent(AccessibleEvents e, int index)
+		{
+			AccessibilityNotifyClients(e, index);
+		}
 	}
 }

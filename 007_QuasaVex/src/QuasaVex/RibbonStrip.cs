@@ -1,3 +1,5 @@
+using System.Collections.ObjectModel;
+
 namespace QuasaVex
 {
 	/// <summary>
@@ -5,5 +7,14 @@ namespace QuasaVex
 	/// </summary>
 	public class RibbonStrip : ItemControl
 	{
+		private Collection<RibbonTabItemGroup> m_TabGroups = new Collection<RibbonTabItemGroup>();
+
+		/// <summary>
+		/// The groups of contextual tabs on the strip.
+		/// </summary>
+		public Collection<RibbonTabItemGroup> TabGroups
+		{
+			get { return m_TabGroups; }
+		}
 	}
 }

@@ -12,6 +12,10 @@ namespace QuasaVex
 
 		private int m_CornerSize;
 
+		public RoundRectangleShapeDescriptor() : this(2)
+		{
+		}
+
 		public RoundRectangleShapeDescriptor(int cornerSize)
 		{
 			m_CornerSize = cornerSize;

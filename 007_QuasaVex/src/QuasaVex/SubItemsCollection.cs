@@ -26,6 +26,11 @@ namespace QuasaVex
 				Add(item);
 		}
 
+		public void Insert(int index, BaseItem item)
+		{
+			List.Insert(index, item);
+		}
+
 		public void Remove(BaseItem item)
 		{
 			List.Remove(item);

@@ -25,7 +25,7 @@ namespace QuasaVex
         {
             // The gradient is only built for a non-empty size, since a zero-sized rectangle cannot
             // define a linear gradient.
-            using(Brush brush = Drawing3.GradientBrushFactory.CreateLinearGradientBrush(this.ClientRectangle, colorScheme.TabBackground, colorScheme.TabBackground2, colorScheme.TabBackgroundGradientAngle) )
+            using(Brush brush = Drawing3.GradientBrushFactory.CreateLinearBrush(this.ClientRectangle, colorScheme.TabBackground, colorScheme.TabBackground2, colorScheme.TabBackgroundGradientAngle) )
             {                
                 b.FillRectangle(brush, ClientRectangle);
             }
@@ -139,7 +139,7 @@ namespace QuasaVex
         // When scroll buttons are shown, their area is taken off the tab area: from the height for
         // vertical strips and from the width for horizontal ones. ButtonAreaSize is used when the
         // scroll area has not been laid out yet.
-        if ( this.UseNativeTitleButtons() && this.navigationBox.ScrollingEnabled )
+        if ( this.IsNavigationBoxVisible() && this.navigationBox.ScrollingEnabled )
         {
             if ( this.alignment == eTabStripAlignment.Right || this.alignment == eTabStripAlignment.Left )
             {
@@ -217,16 +217,16 @@ namespace QuasaVex
                     {
                         if(tabColors.BackColor2.IsEmpty)
                         {
-                            // GetNearestColor snaps the fill to a colour the device can show, so
-                            // the selected tab matches the edge line painted in the same scheme.
-                            using( Brush br = new SolidBrush( b.GetNearestColor( tabColors.BackColor )))
+                            // The colour is used as it is: under Mono GetNearestColor gives a
+                            // transparent colour, and the fill would not show.
+                            using( Brush br = new SolidBrush( tabColors.BackColor))
                             {
                                 b.FillRectangle( br, bounds);
                             }
                         }
                         else
                         {
-                            using( Brush brush = Drawing3.GradientBrushFactory.CreateLinearGradientBrush(bounds, 
+                            using( Brush brush = Drawing3.GradientBrushFactory.CreateLinearBrush(bounds, 
                                 tabColors.BackColor, tabColors.BackColor2, tabColors.BackColorGradientAngle))
                             {                            
                                 b.FillRectangle(brush, bounds);
@@ -248,14 +248,14 @@ namespace QuasaVex
                         // covers the row where the dark bottom line starts.
                         if(tabColors.BackColor2.IsEmpty)
                         {
-                            using( Brush br = new SolidBrush( b.GetNearestColor( tabColors.BackColor )))
+                            using( Brush br = new SolidBrush( tabColors.BackColor))
                             {
                                 b.FillRectangle( br, bounds.X, bounds.Y, bounds.Width, bounds.Height+1);
                             }
                         }
                         else
                         {
-                            using( Brush brush = Drawing3.GradientBrushFactory.CreateLinearGradientBrush( new Rectangle(bounds.X, bounds.Y, bounds.Width, bounds.Height+1), 
+                            using( Brush brush = Drawing3.GradientBrushFactory.CreateLinearBrush( new Rectangle(bounds.X, bounds.Y, bounds.Width, bounds.Height+1), 
                                 tabColors.BackColor, tabColors.BackColor2, tabColors.BackColorGradientAngle))
                             {                            
                                 b.FillRectangle(brush, bounds.X, bounds.Y, bounds.Width, bounds.Height+1);
@@ -280,7 +280,7 @@ namespace QuasaVex
 					{
 						if(tabColors.BackColor2.IsEmpty == false)
 						{
-							using( Brush brush = Drawing3.GradientBrushFactory.CreateLinearGradientBrush(bounds, 
+							using( Brush brush = Drawing3.GradientBrushFactory.CreateLinearBrush(bounds, 
 								tabColors.BackColor, tabColors.BackColor2, tabColors.BackColorGradientAngle))
 							{							
 								b.FillRectangle(brush, bounds);
@@ -445,14 +445,14 @@ namespace QuasaVex
                     {
                         if(tabColors.BackColor2.IsEmpty)
                         {
-                            using( Brush br = new SolidBrush( b.GetNearestColor( tabColors.BackColor )))
+                            using( Brush br = new SolidBrush( tabColors.BackColor))
                             {
                                 b.FillRectangle( br, bounds);
                             }
                         }
                         else
                         {
-                            using( Brush brush = Drawing3.GradientBrushFactory.CreateLinearGradientBrush(bounds, 
+                            using( Brush brush = Drawing3.GradientBrushFactory.CreateLinearBrush(bounds, 
                                 tabColors.BackColor, tabColors.BackColor2, tabColors.BackColorGradientAngle))
                             {							
                                 b.FillRectangle(brush, bounds);
@@ -472,14 +472,14 @@ namespace QuasaVex
                     {
                         if(tabColors.BackColor2.IsEmpty)
                         {
-                            using( Brush br = new SolidBrush( b.GetNearestColor( tabColors.BackColor )))
+                            using( Brush br = new SolidBrush( tabColors.BackColor))
                             {
                                 b.FillRectangle( br, bounds.X, bounds.Y, bounds.Width, bounds.Height+1);
                             }
                         }
                         else
                         {
-                            using( Brush brush = Drawing3.GradientBrushFactory.CreateLinearGradientBrush( new Rectangle(bounds.X, bounds.Y, bounds.Width, bounds.Height + 1), 
+                            using( Brush brush = Drawing3.GradientBrushFactory.CreateLinearBrush( new Rectangle(bounds.X, bounds.Y, bounds.Width, bounds.Height + 1), 
                                 tabColors.BackColor, tabColors.BackColor2, tabColors.BackColorGradientAngle))
                             {                            
                                 b.FillRectangle(brush, bounds.X, bounds.Y, bounds.Width, bounds.Height + 1);
@@ -511,7 +511,7 @@ namespace QuasaVex
                         lrctngl.Y +=1;	
 						if(tabColors.BackColor2.IsEmpty == false)
 						{
-							using( Brush brush = Drawing3.GradientBrushFactory.CreateLinearGradientBrush(bounds, 
+							using( Brush brush = Drawing3.GradientBrushFactory.CreateLinearBrush(bounds, 
 								tabColors.BackColor, tabColors.BackColor2, tabColors.BackColorGradientAngle))
 							{							
 								b.FillRectangle(brush, lrctngl);
@@ -681,10 +681,10 @@ namespace QuasaVex
 
         // Scroll buttons are painted after the tab clip has been reset, clipped only to their own
         // area.
-        if ( this.UseNativeTitleButtons() && this.navigationBox.ScrollingEnabled )
+        if ( this.IsNavigationBoxVisible() && this.navigationBox.ScrollingEnabled )
         {
             b.SetClip(this.navigationBox.ScrollArea);
-            this.navigationBox.PaintButtons(b);
+            this.navigationBox.Paint(b);
             b.ResetClip();
         }
     }

@@ -9,9 +9,9 @@ namespace QuasaVex {
     internal Rectangle AdjustDisplayRectangle(Rectangle bounds, bool includeScrollButtons, bool ignoreTabOffset) {
       int tabHeight = this.GetTabHeight();
       Rectangle result;
-      // OneNote and VS2005Document tabs get their own layout only when asm() is false; every other
-      // case, including these styles with asm() true, takes the else branch.
-      if ((this.arr == eTabStripStyle.OneNote || this.arr == eTabStripStyle.VS2005Document) && !this.asm()) {
+      // OneNote and VS2005Document tabs get their own layout only when IsWinXP() is false; every other
+      // case, including these styles with IsWinXP() true, takes the else branch.
+      if ((this.tabStyle == eTabStripStyle.OneNote || this.tabStyle == eTabStripStyle.VS2005Document) && !this.IsWinXP()) {
         bounds = this.GetContentBounds(bounds);
         switch (this.alignment) {
           case eTabStripAlignment.Top:
@@ -30,7 +30,7 @@ namespace QuasaVex {
         // The extra 3 pixels leave a gap between the last tab and the scroll buttons. Under
         // right-to-left the buttons sit on the left, so X moves right by the same amount that
         // Width shrinks.
-        if (includeScrollButtons && this.uX2SsVHjyB()) {
+        if (includeScrollButtons && this.IsNavigationBoxVisible()) {
           if (this.alignment == eTabStripAlignment.Right || this.alignment == eTabStripAlignment.Left)
             bounds.Height -= this.navigationBox.ButtonAreaSize + 3;
           else if (this.IsRightToLeft()) {
@@ -42,7 +42,7 @@ namespace QuasaVex {
         }
         // The first tab is drawn offset by one tab height so its slanted edge fits. Callers that
         // pass ignoreTabOffset get the area without that offset.
-        if (!ignoreTabOffset && (this.arr == eTabStripStyle.OneNote || this.arr == eTabStripStyle.VS2005Document) && !this.asm()) {
+        if (!ignoreTabOffset && (this.tabStyle == eTabStripStyle.OneNote || this.tabStyle == eTabStripStyle.VS2005Document) && !this.IsWinXP()) {
           if (this.alignment == eTabStripAlignment.Right || this.alignment == eTabStripAlignment.Left) {
             // With Right alignment the offset comes off the top, so Y moves down; with Left only
             // the height shrinks.
@@ -62,7 +62,7 @@ namespace QuasaVex {
       else {
         switch (this.alignment) {
           case eTabStripAlignment.Bottom:
-            if (this.asm() && this.Parent is TabControl)
+            if (this.IsWinXP() && this.Parent is TabControl)
               bounds.Y += 2;
             bounds.Height -= 3;
             break;
@@ -71,19 +71,19 @@ namespace QuasaVex {
             bounds.Height -= 3;
             break;
           case eTabStripAlignment.Left:
-            if (this.asm() && this.Parent is TabControl)
+            if (this.IsWinXP() && this.Parent is TabControl)
               bounds.Width -= 2;
             break;
           case eTabStripAlignment.Right:
-            if (this.asm() && this.Parent is TabControl) {
+            if (this.IsWinXP() && this.Parent is TabControl) {
               bounds.X += 2;
               bounds.Width -= 2;
               break;
             }
             break;
         }
-        // VS2005 and Office2007Document skip the 4-pixel side margins unless asm() is true.
-        if ((this.arr != eTabStripStyle.VS2005 && this.arr != eTabStripStyle.Office2007Document) || this.asm()) {
+        // VS2005 and Office2007Document skip the 4-pixel side margins unless IsWinXP() is true.
+        if ((this.tabStyle != eTabStripStyle.VS2005 && this.tabStyle != eTabStripStyle.Office2007Document) || this.IsWinXP()) {
           switch (this.alignment) {
             case eTabStripAlignment.Top:
               bounds.Inflate(-4, 0);
@@ -101,7 +101,7 @@ namespace QuasaVex {
         }
         // Unlike the OneNote branch, no 3-pixel gap is added here and right-to-left does not move
         // X.
-        if (this.uX2SsVHjyB() && includeScrollButtons) {
+        if (this.IsNavigationBoxVisible() && includeScrollButtons) {
           if (this.alignment == eTabStripAlignment.Right || this.alignment == eTabStripAlignment.Left)
             bounds.Height -= this.navigationBox.ButtonAreaSize;
           else
@@ -126,7 +126,7 @@ namespace QuasaVex {
     public Rectangle GetSystemBoxRectangle() {
       Rectangle box;
       Rectangle result;
-      if (!this.navigationBox.ScrollingEnabled || !this.uX2SsVHjyB())
+      if (!this.navigationBox.ScrollingEnabled || !this.IsNavigationBoxVisible())
         result = Rectangle.Empty;
       else {
         box = Rectangle.Empty;

@@ -41,7 +41,7 @@ namespace QuasaVex
 					angle = angle - 90;
 				else if (this.alignment == eTabStripAlignment.Right)
 					angle = angle + 90;
-				using (System.Drawing.Drawing2D.LinearGradientBrush b = Drawing3.GradientBrushFactory.CreateBrush(this.DisplayRectangle, colorScheme.TabBackground, colorScheme.TabBackground2, angle))
+				using (System.Drawing.Drawing2D.LinearGradientBrush b = Drawing3.GradientBrushFactory.CreateLinearBrush(this.DisplayRectangle, colorScheme.TabBackground, colorScheme.TabBackground2, angle))
 					g.FillRectangle(b, this.DisplayRectangle);
 			}
 			else
@@ -211,7 +211,7 @@ namespace QuasaVex
 						continue;
 				}
 
-				TabColors c = this.GetTabItemColorScheme(item);
+				TabColors c = this.GetTabColors(item);
 
 				Rectangle rectTab = item.DisplayRectangle;
 				if (alignment == eTabStripAlignment.Right)
@@ -275,7 +275,7 @@ namespace QuasaVex
 					}
 					else
 					{
-						using (LinearGradientBrush b = Drawing3.GradientBrushFactory.CreateBoundsBrush(path.GetBounds(), c.BackColor, c.BackColor2, (this.alignment == eTabStripAlignment.Left ? c.BackColorGradientAngle - 90 : c.BackColorGradientAngle + 90)))
+						using (LinearGradientBrush b = Drawing3.GradientBrushFactory.CreateLinearBrush(path.GetBounds(), c.BackColor, c.BackColor2, (this.alignment == eTabStripAlignment.Left ? c.BackColorGradientAngle - 90 : c.BackColorGradientAngle + 90)))
 							g.FillPath(b, path);
 					}
 
@@ -376,7 +376,7 @@ namespace QuasaVex
 						item.CloseButtonBounds = Rectangle.Empty;
 					}
 
-					Image img = item.GetRenderImage();
+					Image img = item.GetImage();
 
 					Icon icn = item.Icon;
 
@@ -401,7 +401,7 @@ namespace QuasaVex
 					rectTab.Inflate(0, -1);
 					rectTab.Height -= 4;
 
-					if (this.arr == eTabStripStyle.OneNote)
+					if (this.tabStyle == eTabStripStyle.OneNote)
 						rectTab.Y += 3;
 
 					// Text on vertical tabs is drawn rotated 90 degrees, so the text rectangle
@@ -450,9 +450,9 @@ namespace QuasaVex
 					// Selected Tab has to connect to background...
 					if (item != selectedTab)
 					{
-						g.DrawLine(new Pen(borderAccentColor, 1), item.DisplayRectangle.X + 1, item.DisplayRectangle.Bottom, item.DisplayRectangle.Right - 4, item.DisplayRectangle.Bottom);
-						if (this.suoGx0Hypl.IsEmpty == false)
-							g.DrawLine(new Pen(this.suoGx0Hypl, 1), item.DisplayRectangle.X + 1 + 1, item.DisplayRectangle.Bottom + 1, item.DisplayRectangle.Right - 4 + 1, item.DisplayRectangle.Bottom + 1);
+						g.DrawLine(new Pen(colorScheme.TabItemSeparator, 1), item.DisplayRectangle.X + 1, item.DisplayRectangle.Bottom, item.DisplayRectangle.Right - 4, item.DisplayRectangle.Bottom);
+						if (colorScheme.TabItemSeparatorShade.IsEmpty == false)
+							g.DrawLine(new Pen(colorScheme.TabItemSeparatorShade, 1), item.DisplayRectangle.X + 1 + 1, item.DisplayRectangle.Bottom + 1, item.DisplayRectangle.Right - 4 + 1, item.DisplayRectangle.Bottom + 1);
 					}
 				}
 				else
@@ -505,7 +505,7 @@ namespace QuasaVex
 					{
 						// Bottom tabs invert the gradient angle so the gradient mirrors the Top
 						// layout.
-						using (LinearGradientBrush b = Drawing3.GradientBrushFactory.CreateBoundsBrush(path.GetBounds(), c.BackColor, c.BackColor2, (this.alignment == eTabStripAlignment.Top ? c.BackColorGradientAngle : -c.BackColorGradientAngle)))
+						using (LinearGradientBrush b = Drawing3.GradientBrushFactory.CreateLinearBrush(path.GetBounds(), c.BackColor, c.BackColor2, (this.alignment == eTabStripAlignment.Top ? c.BackColorGradientAngle : -c.BackColorGradientAngle)))
 							g.FillPath(b, path);
 					}
 
@@ -602,7 +602,7 @@ namespace QuasaVex
 						item.CloseButtonBounds = Rectangle.Empty;
 					}
 
-					Image img = item.GetRenderImage();
+					Image img = item.GetImage();
 
 					Icon icn = item.Icon;
 
@@ -627,7 +627,7 @@ namespace QuasaVex
 					rectTab.Inflate(0, -1);
 					rectTab.Width -= 4;
 
-					if (this.arr == eTabStripStyle.OneNote)
+					if (this.tabStyle == eTabStripStyle.OneNote)
 						rectTab.X += 3;
 
 					if (this.hideUnselectedText == false || item == this.hotTab)
@@ -675,7 +675,7 @@ namespace QuasaVex
 
 			// The navigation buttons are painted last, over the tabs, with the clip reset.
 			if (this.IsNavigationBoxVisible() == true && this.navigationBox.ScrollingEnabled == true)
-				this.navigationBox.PaintButtons(g);
+				this.navigationBox.Paint(g);
 		}
 
 		/// <summary>

@@ -128,7 +128,7 @@ namespace QuasaVex
 				if(!colorScheme.TabBackground2.IsEmpty && this.Width > 0
 					&& this.Height > 0)
 				{
-					Brush b = Drawing3.GradientBrushFactory.CreateGradientBrush(this.ClientRectangle, colorScheme.TabBackground, colorScheme.TabBackground2, colorScheme.TabBackgroundGradientAngle);
+					Brush b = Drawing3.GradientBrushFactory.CreateLinearBrush(this.ClientRectangle, colorScheme.TabBackground, colorScheme.TabBackground2, colorScheme.TabBackgroundGradientAngle);
 					
 					try
 					{
@@ -245,7 +245,7 @@ namespace QuasaVex
 			}
 			
 			// Tabs are clipped away from the scroll buttons so they never paint under them.
-			if(this._IsDockButtonVisible() == true)
+			if(this.IsNavigationBoxVisible() == true)
 			{
 				if(alignment == eTabStripAlignment.Right || alignment == eTabStripAlignment.Left)
 				{
@@ -363,7 +363,7 @@ namespace QuasaVex
 			
 			g.ResetClip();
 			
-			if(this._IsDockButtonVisible() == true && navigationBox.ScrollingEnabled == true)
+			if(this.IsNavigationBoxVisible() == true && navigationBox.ScrollingEnabled == true)
 			{
 				g.SetClip(navigationBox.ScrollArea);
 				
@@ -372,7 +372,7 @@ namespace QuasaVex
 					g.FillRectangle(b, navigationBox.ScrollArea);
 				}
 				
-				navigationBox.Render(g);
+				navigationBox.Paint(g);
 				
 				g.ResetClip();
 			}
@@ -384,7 +384,7 @@ namespace QuasaVex
 		private void PaintTabItem(Graphics g, Rectangle area, TabItem item,
 			eTextFormat eTextFormat, Rectangle clipArea, bool drawTop, bool drawBottom)
 		{
-			TabColors colors = this.GetTabItemColors(item);
+			TabColors colors = this.GetTabColors(item);
 			
 			States.TabItemState state = States.TabItemState.Normal2;
 			
@@ -476,7 +476,7 @@ namespace QuasaVex
 					// almost empty ellipsis is never drawn.
 					if(area.Width > minTextWidth)
 					{
-						Rendering3.TextDrawingHelper.DrawText(g, item.Text, f, colors.TextColor,
+						Runtime.TextDrawingHelper.DrawText(g, item.Text, f, colors.TextColor,
 							area, eTextFormat);
 					}
 				

@@ -12,7 +12,7 @@ namespace QuasaVex {
 			// size, because a linear gradient brush cannot be built on an empty rectangle.
 			// Otherwise the background is a solid fill.
 			if(!colorScheme.TabBackground2.IsEmpty && Width>0 && Height>0) {
-				using(LinearGradientBrush tabBrush=Drawing3.GradientBrushFactory.CreateLinearGradientBrush(ClientRectangle,colorScheme.TabBackground,colorScheme.TabBackground2,colorScheme.TabBackgroundGradientAngle)) {
+				using(LinearGradientBrush tabBrush=Drawing3.GradientBrushFactory.CreateLinearBrush(ClientRectangle,colorScheme.TabBackground,colorScheme.TabBackground2,colorScheme.TabBackgroundGradientAngle)) {
 					g.FillRectangle(tabBrush,ClientRectangle);
 				}
 			}
@@ -95,7 +95,7 @@ namespace QuasaVex {
 			// This reserves room for the scroll buttons so tabs are clipped short of them. In
 			// right-to-left layout the scroll area sits at the start, so the strip begins after
 			// it.
-			if(HandleNavStrip() && navigationBox.ScrollingEnabled) {
+			if(IsNavigationBoxVisible() && navigationBox.ScrollingEnabled) {
 				switch(alignment) {
 					case eTabStripAlignment.Left:
 					case eTabStripAlignment.Right:
@@ -136,7 +136,7 @@ namespace QuasaVex {
 				}
 
 				Rectangle tabRect=tab.DisplayRectangle;
-				TabColors colors=GetColors(tab);
+				TabColors colors=GetTabColors(tab);
 
 				#region calculate tab's visual path
 				using(GraphicsPath path=new GraphicsPath()) {
@@ -188,7 +188,7 @@ namespace QuasaVex {
 						}
 					}
 					else {
-						using(LinearGradientBrush br=Drawing3.GradientBrushFactory.CreateLinearGradientBrush(tabRect,colors.BackColor,colors.BackColor2,colors.BackColorGradientAngle)) {
+						using(LinearGradientBrush br=Drawing3.GradientBrushFactory.CreateLinearBrush(tabRect,colors.BackColor,colors.BackColor2,colors.BackColorGradientAngle)) {
 							g.FillPath(br,path);
 						}
 					}
@@ -203,7 +203,7 @@ namespace QuasaVex {
 				if(closeButtonsEnabled && tab.CloseButtonVisible) {
 					// tabRect is passed by ref so the call can reduce the area left for the icon
 					// and text. The returned bounds are stored on the tab for later hit testing.
-					tab.CloseButtonBounds=DrawCloseButton(g,alignment == eTabStripAlignment.Left || alignment == eTabStripAlignment.Right,tab.IsMouseOverCloseButton,tab==closeButtonTab || tab==SelectedTab,ref tabRect);
+					tab.CloseButtonBounds=DrawCloseButton(g,alignment == eTabStripAlignment.Left || alignment == eTabStripAlignment.Right,tab.CloseButtonMouseOver,tab==closeButtonTab || tab==SelectedTab,ref tabRect);
 				}
 				else {
 					tab.CloseButtonBounds=Rectangle.Empty;
@@ -281,12 +281,12 @@ namespace QuasaVex {
 			// The tab clip is dropped so the scroll area, which lies outside the strip rectangle,
 			// can be painted under its own clip.
 			g.ResetClip();
-			if(HandleNavStrip() && navigationBox.ScrollingEnabled) {
+			if(IsNavigationBoxVisible() && navigationBox.ScrollingEnabled) {
 				g.SetClip(navigationBox.ScrollArea);
 				using(SolidBrush br=new SolidBrush(colorScheme.TabBackground)) {
 					g.FillRectangle(br,navigationBox.ScrollArea);
 				}
-				navigationBox.Render(g);
+				navigationBox.Paint(g);
 				g.ResetClip();
 			}
 		}
@@ -309,7 +309,7 @@ namespace QuasaVex {
 				// For these styles the height comes from the measured content bounds, which
 				// RecalcSize fills in by running a paint pass. With no tabs, or when measuring is
 				// not possible, the font-based tab height is used instead.
-				if(style==eTabStripStyle.SimulatedTheme || style==eTabStripStyle.Office2007Document || style==eTabStripStyle.Office2007Dock) {
+				if(tabStyle==eTabStripStyle.SimulatedTheme || tabStyle==eTabStripStyle.Office2007Document || tabStyle==eTabStripStyle.Office2007Dock) {
 					if(contentBounds.IsEmpty || drawsBackground) {
 						if(Tabs.Count==0 || !drawsBackground) {
 							return MeasureCachedHeight()+6;
@@ -321,7 +321,7 @@ namespace QuasaVex {
 					}
 					return contentBounds.Width+3;
 				}
-				if(style==eTabStripStyle.OneNote || style==eTabStripStyle.VS2005Document) {
+				if(tabStyle==eTabStripStyle.OneNote || tabStyle==eTabStripStyle.VS2005Document) {
 					return MeasureCachedHeight()+6;
 				}
 				return MeasureCachedHeight()+5;
@@ -333,7 +333,7 @@ namespace QuasaVex {
 			// cache stays at zero and measuring is retried on the next call.
 			if(cachedTabHeight<=0) {
 				Graphics g=null;
-				if(Drawing3.GradientBrushFactory.CanCreateGraphics(this)) {
+				if(Drawing3.GradientBrushFactory.I8CkYWqkG(this)) {
 					g=CreateGraphics();
 				}
 				else {
@@ -366,7 +366,7 @@ namespace QuasaVex {
 			// no Graphics can be created.
 			if(IsHeightUncached()) {
 				int height=0;
-				if(Drawing3.GradientBrushFactory.CanCreateGraphics(this)) {
+				if(Drawing3.GradientBrushFactory.I8CkYWqkG(this)) {
 					Graphics g=CreateGraphics();
 					try {
 						height=MeasureTabHeight(g);
@@ -393,7 +393,7 @@ namespace QuasaVex {
 			// list replaces this base outright, even with smaller images, and per-tab images and
 			// text are then not examined.
 			int height=16;
-			if((alignment==eTabStripAlignment.Left || alignment==eTabStripAlignment.Right) && style!=eTabStripStyle.OneNote && style!=eTabStripStyle.VS2005Document && style!=eTabStripStyle.Office2007Document) {
+			if((alignment==eTabStripAlignment.Left || alignment==eTabStripAlignment.Right) && tabStyle!=eTabStripStyle.OneNote && tabStyle!=eTabStripStyle.VS2005Document && tabStyle!=eTabStripStyle.Office2007Document) {
 				height=20;
 			}
 			if(imageList!=null) {
@@ -445,7 +445,7 @@ namespace QuasaVex {
 		public void RecalcSize() {
 			// When no Graphics is available, drawsBackground is set so MinTabStripHeight takes its
 			// measuring path again on a later call.
-			if(!Drawing3.GradientBrushFactory.CanCreateGraphics(this)) {
+			if(!Drawing3.GradientBrushFactory.I8CkYWqkG(this)) {
 				drawsBackground=true;
 				return;
 			}

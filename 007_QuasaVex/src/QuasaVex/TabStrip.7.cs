@@ -37,13 +37,13 @@ namespace QuasaVex
 			render.CloseButtonOnTabs = closeButtonsEnabled;
 			render.CloseButtonSize = closeButtonSize;
 			layout.RightToLeft = IsRightToLeft();
-			if (arr == eTabStripStyle.RoundHeader)
+			if (tabStyle == eTabStripStyle.RoundHeader)
 			{
 				layout.ContentAlignment = eContentAlignment.Center;
 				layout.EvenHeight = true;
 				layout.FitContainerOversize = true;
 			}
-			else if (arr == eTabStripStyle.Office2007Document)
+			else if (tabStyle == eTabStripStyle.Office2007Document)
 			{
 				layout.EvenHeight = true;
 				if (alignment == eTabStripAlignment.Bottom)
@@ -88,7 +88,7 @@ namespace QuasaVex
 				// 使WORD2007选项卡风格更适应并高度
 				render.PaddingHeight = 6;
 			}
-			else if (arr == eTabStripStyle.Office2007Dock)
+			else if (tabStyle == eTabStripStyle.Office2007Dock)
 			{
 				layout.EvenHeight = true;
 				if (alignment == eTabStripAlignment.Bottom)
@@ -135,7 +135,7 @@ namespace QuasaVex
 				// 使WORD2007选项卡风格更适应并高度
 				render.PaddingHeight = 6;
 			}
-			else if (arr == eTabStripStyle.VS2005Dock)
+			else if (tabStyle == eTabStripStyle.VS2005Dock)
 			{
 				layout.EvenHeight = true;
 				if (alignment == eTabStripAlignment.Bottom)
@@ -180,7 +180,7 @@ namespace QuasaVex
 					bounds.Height -= 8;
 				}
 			}
-			else if (arr == eTabStripStyle.SimulatedTheme)
+			else if (tabStyle == eTabStripStyle.SimulatedTheme)
 			{
 				// Three pixels are taken off the end of the strip axis before the side-specific
 				// alignment is set.
@@ -243,7 +243,7 @@ namespace QuasaVex
 				layout.ContentOrientation = eContentOrientation.Horizontal;
 			}
 			//非RoundHeader风格状态时，再判断是否显示导航器设置和当控件属性MultiLine设定为true
-			if (arr != eTabStripStyle.RoundHeader)
+			if (tabStyle != eTabStripStyle.RoundHeader)
 			{
 				if (layoutType == eTabLayoutType.FitContainer)
 				{

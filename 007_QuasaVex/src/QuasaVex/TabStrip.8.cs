@@ -44,7 +44,7 @@ namespace QuasaVex
 			int starty=posy;
 			bool endmultiline=false;
 			
-			if(this.ShowButtons())
+			if(this.IsNavigationBoxVisible())
 			{
 				// The navigation buttons take their area plus a 4 pixel margin from the space for
 				// tabs, so the wrap, shrink and scroll tests all use the reduced size.
@@ -70,11 +70,11 @@ namespace QuasaVex
 				// tab gets tabSize.Width and content is ignored.
 				if(tabSize.Width==0)
 				{
-                    Image img = ti.GetDisplayImage();
+                    Image img = ti.GetImage();
                     if (ti.Icon != null)
                     {
                         itemSize += ti.GetIconSize().Width;
-                        if (style != eTabStripStyle.OneNote || IsWinXP())
+                        if (tabStyle != eTabStripStyle.OneNote || IsWinXP())
                         {
                             itemSize += 4;
                         }
@@ -82,7 +82,7 @@ namespace QuasaVex
                     else if (img != null)
                     {
                         itemSize += img.Width;
-                        if (style != eTabStripStyle.OneNote || IsWinXP())
+                        if (tabStyle != eTabStripStyle.OneNote || IsWinXP())
                         {
                             itemSize += 4;
                         }
@@ -90,9 +90,9 @@ namespace QuasaVex
 					
 					// The OneNote style outside XP adds room for its slanted edge, sized from the
 					// tab height.
-					if(style==eTabStripStyle.OneNote && !this.IsWinXP())
+					if(tabStyle==eTabStripStyle.OneNote && !this.IsWinXP())
 						itemSize+=height-6;
-					else if(style==eTabStripStyle.VS2005Document && !this.IsWinXP())
+					else if(tabStyle==eTabStripStyle.VS2005Document && !this.IsWinXP())
 						itemSize+=4;
 				
 					// Text width is skipped for empty text, and also for tabs other than the hot
@@ -114,14 +114,14 @@ namespace QuasaVex
 							sz=TextDrawingHelper.MeasureWrappedText(g,ti.Text,f,0,flags);
 						itemSize+=sz.Width;
 
-						if(!((style==eTabStripStyle.OneNote || style==eTabStripStyle.VS2005Document) && !this.IsWinXP() && alignment!=eTabStripAlignment.Top && alignment!=eTabStripAlignment.Bottom))
+						if(!((tabStyle==eTabStripStyle.OneNote || tabStyle==eTabStripStyle.VS2005Document) && !this.IsWinXP() && alignment!=eTabStripAlignment.Top && alignment!=eTabStripAlignment.Bottom))
 							itemSize+=4;
                         if (IsWinXP())
                             itemSize += 10;
 					}
                     // Close buttons add width only outside the OneNote style, and only when
                     // enabled for both the strip and the tab.
-                    if (this.closeButtonsEnabled && ti.CloseButtonVisible && style != eTabStripStyle.OneNote)
+                    if (this.closeButtonsEnabled && ti.CloseButtonVisible && tabStyle != eTabStripStyle.OneNote)
                     {
                         itemSize += this.closeButtonSize.Width;
                     }
@@ -306,7 +306,7 @@ namespace QuasaVex
 				}//end switch
 			}// end if
 
-			if(ShowButtons())
+			if(IsNavigationBoxVisible())
 			{
 				if(layoutPass!=0)
 					navigationBox.SetPreviousButtonEnabled(true);
@@ -364,7 +364,7 @@ namespace QuasaVex
 
 						// In the VS2005 style on systems other than XP, the button area is nudged
 						// 1 pixel toward the border.
-						if(style==eTabStripStyle.VS2005 && !IsWinXP())
+						if(tabStyle==eTabStripStyle.VS2005 && !IsWinXP())
 							r.X-=1;
 						break; // end case TabAlignment==Left
 
@@ -381,7 +381,7 @@ namespace QuasaVex
 
 						r=new Rectangle(rx+0,ry,rw,navigationBox.ButtonAreaSize);
 
-						if(style==eTabStripStyle.VS2005 && !IsWinXP())
+						if(tabStyle==eTabStripStyle.VS2005 && !IsWinXP())
 							r.X+=1;
 						break; // end case TabAlignment==Right
 
@@ -424,7 +424,7 @@ namespace QuasaVex
 							r=new Rectangle(tx,ty,tw,th);
 						}
 
-						if(style==eTabStripStyle.VS2005 && !IsWinXP())
+						if(tabStyle==eTabStripStyle.VS2005 && !IsWinXP())
 							r.Y-=1;
 						break;
 					default:
@@ -457,7 +457,7 @@ namespace QuasaVex
 							r=new Rectangle(fx,fy,fw,fh);
 						}
 
-						if(style==eTabStripStyle.VS2005 && !IsWinXP())
+						if(tabStyle==eTabStripStyle.VS2005 && !IsWinXP())
 							r.Y+=1;
 						break;
 				}

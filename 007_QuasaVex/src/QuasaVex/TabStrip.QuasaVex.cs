@@ -216,8 +216,8 @@ namespace QuasaVex {
 		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)] public TabStrip() {
 			if(!ColorFunctions.ColorsLoaded) {
-				NativeMethods.NativeMethods.RefreshSystemSettings();
-				NativeMethods.NativeMethods.RefreshDisplaySettings();
+				NativeMethods.NativeMethods.UpdateSystemSettings();
+				NativeMethods.NativeMethods.UpdateDisplaySettings();
 				ColorFunctions.LoadColors();
 			}
 			// The tab collection is created before any style or child setup, so code reached from
@@ -259,8 +259,8 @@ namespace QuasaVex {
 		/// paints nothing.
 		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)] internal void PaintTabStrip3(Graphics g) {
-			if(TabControlAutogeneratingTabsDuringDesign() && navigationBox.ScrollingEnabled) {
-				navigationBox.PaintButtons(g);
+			if(IsNavigationBoxVisible() && navigationBox.ScrollingEnabled) {
+				navigationBox.Paint(g);
 			}
 		}
 	}

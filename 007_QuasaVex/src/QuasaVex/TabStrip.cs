@@ -28,7 +28,7 @@ namespace QuasaVex
                 // The text hint is only overridden when the system has font smoothing turned off;
                 // otherwise the system's own setting is kept.
                 if (!SystemInformation.IsFontSmoothingEnabled)
-                    e.Graphics.TextRenderingHint = BackgroundFiller.mK2ZmRTRe();
+                    e.Graphics.TextRenderingHint = BackgroundFiller.GetTextRenderingHint();
             }
 
             // The parent's background is painted first only when the strip or its tab background
@@ -36,9 +36,9 @@ namespace QuasaVex
             if (BackColor == Color.Transparent || this.ColorScheme.TabBackground == Color.Transparent)
                 base.OnPaintBackground(e);
 
-            // SimulatedTheme is tested before asm(), so it takes its renderer even when asm()
+            // SimulatedTheme is tested before IsWinXP(), so it takes its renderer even when IsWinXP()
             // would return true.
-            if (this.arr == eTabStripStyle.SimulatedTheme)
+            if (this.tabStyle == eTabStripStyle.SimulatedTheme)
             {
                 if (drawsBackground)
                 {
@@ -55,21 +55,21 @@ namespace QuasaVex
 
                 style.Paint(e.Graphics, this);
             }
-            else if (asm())
+            else if (IsWinXP())
             {
                 this.PaintTabStrip(e.Graphics);
             }
             else
             {
-                if (this.arr == eTabStripStyle.OneNote || this.arr == eTabStripStyle.VS2005Document)
+                if (this.tabStyle == eTabStripStyle.OneNote || this.tabStyle == eTabStripStyle.VS2005Document)
                 {
                     this.PaintTabs(e.Graphics);
                 }
-                else if (this.arr == eTabStripStyle.VS2005)
+                else if (this.tabStyle == eTabStripStyle.VS2005)
                 {
                     this.PaintTabStrip2(e.Graphics);
                 }
-                else if (this.arr == eTabStripStyle.RoundHeader)
+                else if (this.tabStyle == eTabStripStyle.RoundHeader)
                 {
                     if (drawsBackground)
                     {
@@ -79,7 +79,7 @@ namespace QuasaVex
                     style.SetShowCloseButton(closeButtonsEnabled);
                     style.Paint(e.Graphics, this);
                 }
-                else if (this.arr == eTabStripStyle.Office2007Dock)
+                else if (this.tabStyle == eTabStripStyle.Office2007Dock)
                 {
                     if (drawsBackground)
                     {
@@ -90,7 +90,7 @@ namespace QuasaVex
 
                     style.Paint(e.Graphics, this);
                 }
-                else if (this.arr == eTabStripStyle.VS2005Dock)
+                else if (this.tabStyle == eTabStripStyle.VS2005Dock)
                 {
                     if (drawsBackground)
                     {
@@ -101,7 +101,7 @@ namespace QuasaVex
 
                     style.Paint(e.Graphics, this);
                 }
-                else if (this.arr == eTabStripStyle.Office2007Document)
+                else if (this.tabStyle == eTabStripStyle.Office2007Document)
                 {
                     if (drawsBackground)
                     {

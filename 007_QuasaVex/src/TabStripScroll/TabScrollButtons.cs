@@ -431,10 +431,10 @@ namespace TabStripScroll
 			int y=ScrollArea.Y;
 			Pen p;
 
-			// The arrow colour is a lightened form of the selected tab text colour, mapped to the
-			// nearest colour the device can show. The same pen and brush are used for the arrows
+			// The arrow colour is a lightened form of the selected tab text colour, used as it is
+			// (under Mono GetNearestColor gives a transparent colour). The same pen and brush are used for the arrows
 			// and the close glyph.
-			Color c=g.GetNearestColor(ControlPaint.Light(m_TabStrip.ColorScheme.TabItemSelectedText));
+			Color c=ControlPaint.Light(m_TabStrip.ColorScheme.TabItemSelectedText);
 			// Ensure that there is enough constrast between the arrow color and the background color
             bool bb = Math.Abs(c.GetBrightness() - m_TabStrip.ColorScheme.TabBackground.GetBrightness()) <= 0.2;
 			if (bb) 
@@ -690,7 +690,7 @@ namespace TabStripScroll
             }
             else
             {
-                Color lightlight=g.GetNearestColor(ControlPaint.LightLight(m_TabStrip.ColorScheme.TabBackground));
+                Color lightlight=ControlPaint.LightLight(m_TabStrip.ColorScheme.TabBackground);
                 Drawing3.GradientBrushFactory.DrawBorder3D(g, r, Border3DStyle.RaisedInner, Border3DSide.Left | Border3DSide.Top | Border3DSide.Right | Border3DSide.Bottom, lightlight, false);
             }
 
@@ -757,7 +757,7 @@ namespace TabStripScroll
             }
             else
             {
-                Color lightlight = g.GetNearestColor(ControlPaint.LightLight(m_TabStrip.ColorScheme.TabBackground));
+                Color lightlight = ControlPaint.LightLight(m_TabStrip.ColorScheme.TabBackground);
                 // Styles that are not flat show the pressed state as a sunken edge.
                 Drawing3.GradientBrushFactory.DrawBorder3D(g, r, Border3DStyle.SunkenOuter, Border3DSide.Left | Border3DSide.Top | Border3DSide.Right | Border3DSide.Bottom, lightlight, false);
             }

@@ -3,6 +3,8 @@ using System.Collections;
 using System.IO;
 using CyraRa.Core.DBase;
 using CyraRa.Utility;
+using CyraRa.Utility.Error;
+using CyraRa.Utility.Security;
 
 namespace CyraRa.Core.Providers
 {
@@ -12,6 +14,19 @@ namespace CyraRa.Core.Providers
 	/// </summary>
 	public abstract class BackupAddinBase
 	{
+		/// <summary>
+		/// Job setting keys: the password option of the panels and the job's password, kept
+		/// encrypted with EncryptSymmetric.
+		/// </summary>
+		public const string kPasswordEncryption = "PasswordEncryption";
+		public const string kPassword = "Password";
+
+		/// <summary>
+		/// Raised as each file of a backup or restore begins, and when it is done (100).
+		/// </summary>
+		public event ProcessingEventHandler OnProcessingBegin;
+		public event ProcessingProgressEventHandler OnProcessingProgress;
+
 		protected Hashtable mConfig;
 		protected IFileStore2 mStore;
 		protected bool mSecure;
@@ -19,13 +34,16 @@ namespace CyraRa.Core.Providers
 		protected string mInstanceID = string.Empty;
 
 		/// <summary>
-		/// Takes the job's settings (the keys of its provider section).
+		/// Takes the job's settings (the keys of its provider section). Stored copies are encrypted
+		/// when the password option is on and the job has a password.
 		/// </summary>
 		public virtual void SetInitializeData(Hashtable settings)
 		{
 			mConfig = settings;
 			if (settings.ContainsKey("JobIdentifier"))
 				mInstanceID = (string)settings["JobIdentifier"];
+			mSecure = settings.ContainsKey(kPassword) && Convert.ToBoolean(settings[kPasswordEncryption]);
+			mEncryptionPassword = mSecure ? EncryptSymmetric.Decrypto((string)settings[kPassword]) : null;
 		}
 
 		/// <summary>
@@ -73,8 +91,10 @@ namespace CyraRa.Core.Providers
 				inst.CreationTimeUtc = info.CreationTimeUtc;
 				inst.LastWriteTimeUtc = info.LastWriteTimeUtc;
 				inst.Attributes = info.Attributes;
+				Begin(file);
 				if (!DoAFile(file, inst))
 					return enumResult.Error;
+				Done(file);
 			}
 
 			foreach (string dir in Directory.GetDirectories(path))
@@ -84,6 +104,49 @@ namespace CyraRa.Core.Providers
 					return r;
 			}
 			return enumResult.OK;
+		}
+
+		/// <summary>
+		/// Backs up a folder tree; the store keeps what this run puts in as the job's last backup.
+		/// </summary>
+		public enumResult Backup(string path)
+		{
+			if (!ConnectStore())
+				throw new UnReadyException("Store is not connected.");
+			mStore.BeginBackup();
+			return DoDirectory(path);
+		}
+
+		/// <summary>
+		/// Restores each file the last backup of sourcePath put into the store to the same place
+		/// under targetPath.
+		/// </summary>
+		public void Restore(string sourcePath, string targetPath)
+		{
+			if (!ConnectStore())
+				throw new UnReadyException("Store is not connected.");
+
+			int rootLength = Path.GetFullPath(sourcePath).TrimEnd(Path.DirectorySeparatorChar).Length + 1;
+			foreach (DBItemInstance inst in mStore.GetLastBackup())
+			{
+				string file = Path.Combine(targetPath, inst.Name.Substring(rootLength));
+				Begin(inst.Name);
+				Directory.CreateDirectory(Path.GetDirectoryName(file));
+				RestoreAFile(inst, file);
+				Done(inst.Name);
+			}
+		}
+
+		private void Begin(string file)
+		{
+			if (OnProcessingBegin != null)
+				OnProcessingBegin(this, new ProcessingEventArgs(file));
+		}
+
+		private void Done(string file)
+		{
+			if (OnProcessingProgress != null)
+				OnProcessingProgress(this, new ProcessingProgressEventArgs(file, 100));
 		}
 
 		public virtual Stream GetThumbImage()

@@ -6,6 +6,7 @@ using System.IO;
 using System.Windows.Forms;
 using CyraRa.Core.Providers;
 using CyraRa.Utility.Config;
+using CyraRa.Utility.Security;
 
 namespace CyraRa.Core.UI
 {
@@ -26,6 +27,7 @@ namespace CyraRa.Core.UI
 		private string jobFile;
 		private string jobIdentifier;
 		private string sourceFolder;
+		private string password;
 		private Button btnOK;
 		private Button btnCancel;
 
@@ -43,9 +45,12 @@ namespace CyraRa.Core.UI
 				Settings job = new Settings(jobFile);
 				jobIdentifier = job.GetKeyString(Values.CYRARA_JOB_INFO, kJobIdentifier, jobIdentifier);
 				this.sourceFolder = job.GetKeyString(Values.CYRARA_JOB_INFO, kSourceFolder, sourceFolder);
+				string stored = job.GetKeyString(Values.CYRARA_JOB_INFO, BackupAddinBase.kPassword, null);
+				password = (stored == null) ? null : EncryptSymmetric.Decrypto(stored);
 			}
 
 			panel = AddinAttribute.CreateConfigPanel(provider);
+			panel.PasswordChangHandler += new ActivityEventHandler(panel_PasswordChang);
 			Control view = (Control)panel;
 			btnOK = new Button();
 			btnCancel = new Button();
@@ -69,6 +74,15 @@ namespace CyraRa.Core.UI
 		public IDestinationConfigPanel Panel
 		{
 			get { return panel; }
+		}
+
+		/// <summary>
+		/// The job's password, or null when none is set.
+		/// </summary>
+		public string Password
+		{
+			get { return password; }
+			set { password = value; }
 		}
 
 		/// <summary>
@@ -100,10 +114,11 @@ namespace CyraRa.Core.UI
 		/// Validates, serializes and applies the panel's settings and saves the job file. The
 		/// panel's own section gets the job's identifier and store user (its name), which the
 		/// provider reads; the job's section gets the store location too, where GetSpaceInfo reads it.
+		/// A password set for the job goes, encrypted, to both.
 		/// </summary>
 		public bool Save()
 		{
-			if (!panel.ValidateConfiguration(new Hashtable(), jobIdentifier, JobName, false))
+			if (!panel.ValidateConfiguration(new Hashtable(), jobIdentifier, JobName, password != null))
 				return false;
 
 			Settings settings = (Settings)panel.SerializeSettings();
@@ -114,7 +129,11 @@ namespace CyraRa.Core.UI
 				settings.SaveKeyString(section, kJobIdentifier, jobIdentifier);
 				settings.SaveKeyString(section, Values.KEY_VAL_USERDIRECTORY, JobName);
 				settings.SaveKeyString(Values.CYRARA_JOB_INFO, Values.KEY_VAL_BASEDIRECTORY, settings.GetKeyString(section, Values.KEY_VAL_BASEDIRECTORY, string.Empty));
+				if (password != null)
+					settings.SaveKeyString(section, BackupAddinBase.kPassword, EncryptSymmetric.Encrypto(password));
 			}
+			if (password != null)
+				settings.SaveKeyString(Values.CYRARA_JOB_INFO, BackupAddinBase.kPassword, EncryptSymmetric.Encrypto(password));
 			settings.SaveKeyString(Values.CYRARA_JOB_INFO, Values.KEY_VAL_USERDIRECTORY, JobName);
 			settings.SaveKeyString(Values.CYRARA_JOB_INFO, kJobIdentifier, jobIdentifier);
 			settings.SaveKeyString(Values.CYRARA_JOB_INFO, kProviderId, AddinAttribute.Of(provider).Id);
@@ -133,6 +152,21 @@ namespace CyraRa.Core.UI
 
 			File.Copy(settings.XMLFileName, jobFile, true);
 			return true;
+		}
+
+		/// <summary>
+		/// The panel's password link: asks for the job's password. The reply "Close" tells the Hard
+		/// Disk panel that it is set.
+		/// </summary>
+		private void panel_PasswordChang(object sender, ActivityEventArgs e)
+		{
+			using (DlgPassword dlg = new DlgPassword())
+			{
+				if (dlg.ShowDialog(this) != DialogResult.OK)
+					return;
+				password = dlg.Password;
+				e.Message = "Close";
+			}
 		}
 
 		private void btnOK_Click(object sender, EventArgs e)

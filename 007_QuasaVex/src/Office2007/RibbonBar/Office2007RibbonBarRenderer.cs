@@ -4,7 +4,6 @@ using QuasaVex.Rendering;
 using System.Windows.Forms;
 using System.Drawing;
 using System.Drawing.Drawing2D;
-using ColorTables;
 using Ribbon.BarBase;
 using ShapeBuilders;
 using ShapeLines;

@@ -2,11 +2,10 @@ namespace Office2007.RibbonTabGroup
 {
     using QuasaVex;
     using QuasaVex.Rendering;
-    using ColorTables;
     using Drawing2;
     using Interop;
     using Ribbon.TabGroupBase;
-    using TextFormatting;
+    using DR6QQfSUZd3VZPPLVtu;
     using ThemeSettings;
     using System;
     using System.Drawing;

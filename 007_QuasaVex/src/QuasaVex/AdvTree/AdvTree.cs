@@ -10,7 +10,6 @@ using System.Xml.Schema;
 using Timer = System.Windows.Forms.Timer;
 using System.Windows.Forms;
 using System.Windows.Forms.Design;
-using QuasaVex.Utilities;
 using System.Drawing.Design;
 #endregion
 

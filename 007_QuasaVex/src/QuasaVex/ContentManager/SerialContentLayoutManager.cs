@@ -16,6 +16,13 @@ namespace QuasaVex.ContentManager
 		public int BlockSpacing = 0;
 		public eContentVerticalAlignment ContentVerticalAlignment = eContentVerticalAlignment.Middle;
 		public eContentVerticalAlignment BlockLineAlignment = eContentVerticalAlignment.Middle;
+		public eContentAlignment ContentAlignment = eContentAlignment.Left;
+		/// <summary>Vertical places the blocks from top to bottom, in columns.</summary>
+		public eContentOrientation ContentOrientation = eContentOrientation.Horizontal;
+		/// <summary>A single line longer than the area is shrunk to fit it.</summary>
+		public bool FitContainerOversize = false;
+		/// <summary>A line shrunk to fit shrinks every block in proportion.</summary>
+		public bool OversizeDistribute = false;
 
 		/// <summary>
 		/// Lays the blocks out in the area and returns the rectangle they take, starting at the
@@ -23,6 +30,8 @@ namespace QuasaVex.ContentManager
 		/// </summary>
 		public Rectangle Layout(Rectangle area, IBlock[] blocks, IBlockLayout blockLayout)
 		{
+			if (ContentOrientation == eContentOrientation.Vertical)
+				return LayoutVertical(area, blocks, blockLayout);
 			ArrayList line = new ArrayList();
 			int x = area.X, y = area.Y, lineHeight = 0, width = 0;
 			foreach (IBlock block in blocks)
@@ -54,6 +63,8 @@ namespace QuasaVex.ContentManager
 			else if (y > area.Y)
 				y -= BlockSpacing;
 			Size size = new Size(width, y - area.Y);
+			if (!MultiLine)
+				FitLine(area, blocks, ref size);
 
 			int shift = 0;
 			if (ContentVerticalAlignment == eContentVerticalAlignment.Middle)
@@ -91,6 +102,83 @@ namespace QuasaVex.ContentManager
 			}
 			line.Clear();
 			return lineHeight;
+		}
+
+		/// <summary>
+		/// Fits a single line longer than the area into it when FitContainerOversize is set:
+		/// with OversizeDistribute every block shrinks in proportion to its width, else the
+		/// blocks wider than an equal share are cut to that share. A shorter line is moved to
+		/// ContentAlignment.
+		/// </summary>
+		private void FitLine(Rectangle area, IBlock[] blocks, ref Size size)
+		{
+			int free = area.Width - size.Width;
+			if (blocks.Length == 0 || free == 0)
+				return;
+			if (free < 0 && FitContainerOversize)
+			{
+				int spacing = BlockSpacing * (blocks.Length - 1);
+				int content = System.Math.Max(1, size.Width - spacing);
+				int target = System.Math.Max(blocks.Length, area.Width - spacing);
+				int share = target / blocks.Length;
+				int x = area.X;
+				foreach (IBlock block in blocks)
+				{
+					Rectangle r = block.Bounds;
+					r.X = x;
+					r.Width = OversizeDistribute ? System.Math.Max(1, (int)((long)r.Width * target / content)) : System.Math.Min(r.Width, share);
+					block.Bounds = r;
+					x = r.Right + BlockSpacing;
+				}
+				size.Width = x - BlockSpacing - area.X;
+			}
+			else if (free > 0 && ContentAlignment != eContentAlignment.Left)
+			{
+				int shift = ContentAlignment == eContentAlignment.Center ? free / 2 : free;
+				foreach (IBlock block in blocks)
+				{
+					Rectangle r = block.Bounds;
+					r.X += shift;
+					block.Bounds = r;
+				}
+			}
+		}
+
+		/// <summary>
+		/// Lays out from top to bottom by laying out the transposed area from left to right and
+		/// transposing the result back; the two alignments swap with the axes.
+		/// </summary>
+		private Rectangle LayoutVertical(Rectangle area, IBlock[] blocks, IBlockLayout blockLayout)
+		{
+			SerialContentLayoutManager m = (SerialContentLayoutManager)MemberwiseClone();
+			m.ContentOrientation = eContentOrientation.Horizontal;
+			m.RightToLeft = false;
+			m.ContentAlignment = ContentVerticalAlignment == eContentVerticalAlignment.Top ? eContentAlignment.Left : ContentVerticalAlignment == eContentVerticalAlignment.Bottom ? eContentAlignment.Right : eContentAlignment.Center;
+			m.ContentVerticalAlignment = ContentAlignment == eContentAlignment.Left ? eContentVerticalAlignment.Top : ContentAlignment == eContentAlignment.Right ? eContentVerticalAlignment.Bottom : eContentVerticalAlignment.Middle;
+			Rectangle result = Transpose(m.Layout(Transpose(area), blocks, new TransposedLayout(blockLayout)));
+			foreach (IBlock block in blocks)
+				block.Bounds = Transpose(block.Bounds);
+			return result;
+		}
+
+		private static Rectangle Transpose(Rectangle r)
+		{
+			return new Rectangle(r.Y, r.X, r.Height, r.Width);
+		}
+
+		private class TransposedLayout : IBlockLayout
+		{
+			private IBlockLayout m_Layout;
+
+			public TransposedLayout(IBlockLayout layout)
+			{
+				m_Layout = layout;
+			}
+
+			public Rectangle Layout(IBlock block, Size availableSize)
+			{
+				return Transpose(m_Layout.Layout(block, new Size(availableSize.Height, availableSize.Width)));
+			}
 		}
 	}
 }

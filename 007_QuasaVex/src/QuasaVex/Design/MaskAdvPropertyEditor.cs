@@ -43,7 +43,7 @@ namespace QuasaVex.Design
             string result = null;
             // The mask picker dialog is a nested type of the designer assembly with no public
             // access, so it is found by name and driven through reflection.
-            Type type = Type.GetType("System.Windows.Forms.Design.MaskPropertyEditor+MaskDesignerDialog");
+            Type type = typeof(ControlDesigner).Assembly.GetType("System.Windows.Forms.Design.MaskPropertyEditor+MaskDesignerDialog");
             ConstructorInfo constructor = type.GetConstructor(new Type[]
             {
                 typeof(MaskedTextBox),

@@ -20,5 +20,9 @@ namespace QuasaVex.Rendering
 		public virtual void DrawItemContainerSeparator(ItemContainerSeparatorRendererEventArgs e)
 		{
 		}
+
+		public virtual void DrawProgressBarItem(ProgressBarItemRenderEventArgs e)
+		{
+		}
 	}
 }

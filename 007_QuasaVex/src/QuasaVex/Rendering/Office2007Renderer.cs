@@ -1,6 +1,7 @@
 using ColorTableBuilders;
 using Office2007.ItemContainer;
 using Office2007Rendering;
+using ProgressBarRendering;
 
 namespace QuasaVex.Rendering
 {
@@ -43,6 +44,13 @@ namespace QuasaVex.Rendering
 			Office2007ItemContainerRenderer renderer = new Office2007ItemContainerRenderer();
 			renderer.ColorTable = m_ColorTable;
 			renderer.PaintSeparator(e);
+		}
+	
+		public override void DrawProgressBarItem(ProgressBarItemRenderEventArgs e)
+		{
+			Office2007ProgressBarRenderer renderer = new Office2007ProgressBarRenderer();
+			renderer.ColorTable = m_ColorTable;
+			renderer.Paint(e);
 		}
 	}
 }

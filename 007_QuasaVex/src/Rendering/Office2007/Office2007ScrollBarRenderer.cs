@@ -2,6 +2,12 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
 using QuasaVex;
+using Borders;
+using Fills;
+using Layout;
+using ShapeBuilders;
+using ShapePainters;
+using ShapePainting;
 using Rendering.Base;
 
 namespace Rendering.Office2007

@@ -1,0 +1,14 @@
+using QuasaVex;
+
+namespace ah
+{
+	/// <summary>
+	/// Base of the colour swatch renderers.
+	/// </summary>
+	internal class ItemRendererBase
+	{
+		public virtual void DrawColorItem(ColorItemRendererEventArgs e)
+		{
+		}
+	}
+}

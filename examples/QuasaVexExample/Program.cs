@@ -1,0 +1,83 @@
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+using QuasaVex;
+
+namespace QuasaVexExample
+{
+	/// <summary>
+	/// Shows the library's public controls, one page of the tab control each.
+	/// </summary>
+	internal class ExampleForm : Form
+	{
+		private QuasaVex.TabControl pages;
+
+		public ExampleForm()
+		{
+			Text = "QuasaVex example";
+			ClientSize = new Size(640, 420);
+
+			pages = new QuasaVex.TabControl();
+			pages.Dock = DockStyle.Fill;
+			pages.Style = eTabStripStyle.Office2007Document;
+			Controls.Add(pages);
+
+			AddTabStripPage();
+			AddAdvTreePage();
+		}
+
+		/// <summary>
+		/// A page with a TabStrip of a few tabs that can be closed, reordered and scrolled.
+		/// </summary>
+		private void AddTabStripPage()
+		{
+			TabItem page = pages.CreateTab("TabStrip");
+			TabStrip strip = new TabStrip();
+			strip.Dock = DockStyle.Top;
+			strip.Style = eTabStripStyle.VS2005Document;
+			strip.TabAlignment = eTabStripAlignment.Top;
+			strip.TabLayoutType = eTabLayoutType.FixedWithNavigationBox;
+			strip.CloseButtonOnTabsVisible = true;
+			foreach (string text in new string[] { "Documents", "Pictures", "Music", "Mail", "Settings" })
+			{
+				TabItem tab = new TabItem();
+				tab.Text = text;
+				strip.Tabs.Add(tab);
+			}
+			strip.Height = strip.MinTabStripHeight;
+			page.AttachedControl.Controls.Add(strip);
+		}
+
+		/// <summary>
+		/// A page with an AdvTree of two columns and a few nodes, one of them in markup.
+		/// </summary>
+		private void AddAdvTreePage()
+		{
+			TabItem page = pages.CreateTab("AdvTree");
+			QuasaVex.AdvTree.AdvTree tree = new QuasaVex.AdvTree.AdvTree();
+			tree.Dock = DockStyle.Fill;
+			tree.Columns.Add(new QuasaVex.AdvTree.ColumnHeader("Name"));
+			tree.Columns.Add(new QuasaVex.AdvTree.ColumnHeader("Size"));
+			tree.Columns[0].Width.Absolute = 200;
+			tree.Columns[1].Width.Absolute = 100;
+			QuasaVex.AdvTree.Node folder = new QuasaVex.AdvTree.Node("Documents");
+			foreach (string text in new string[] { "Letter.txt", "<b>Report</b>.doc" })
+			{
+				QuasaVex.AdvTree.Node node = new QuasaVex.AdvTree.Node(text);
+				node.Cells.Add(new QuasaVex.AdvTree.Cell("1 KB"));
+				folder.Nodes.Add(node);
+			}
+			folder.Expanded = true;
+			tree.Nodes.Add(folder);
+			tree.Nodes.Add(new QuasaVex.AdvTree.Node("Pictures"));
+			page.AttachedControl.Controls.Add(tree);
+		}
+
+		[STAThread]
+		private static void Main()
+		{
+			Application.EnableVisualStyles();
+			Application.Run(new ExampleForm());
+		}
+	}
+}

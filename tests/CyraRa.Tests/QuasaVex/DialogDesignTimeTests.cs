@@ -1,0 +1,77 @@
+using System;
+using System.ComponentModel.Design;
+using System.Windows.Forms;
+using DesignFactories;
+using QuasaVex;
+using QuasaVex.Design;
+using QuasaVex.Editors.DateTimeAdv;
+using Xunit;
+
+namespace CyraRa.Tests.QuasaVex
+{
+	public class DialogDesignTimeTests
+	{
+		// The framework's design surface (System.Design), taken by name so the tests need no
+		// reference to that assembly.
+		internal static IServiceProvider NewDesignSurface()
+		{
+			Type t = Type.GetType("System.ComponentModel.Design.DesignSurface, System.Design, Version=4.0.0.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a", true);
+			return (IServiceProvider)Activator.CreateInstance(t, typeof(Form));
+		}
+
+		private class Services : IDesignerServices
+		{
+			public IServiceProvider Surface;
+			public object GetService(Type serviceType) { return Surface.GetService(serviceType); }
+		}
+
+		[Fact]
+		public void DayOfYearInputTakes1To366AndIsTheDayOfYearPart()
+		{
+			NumericDayOfYearInput input = new NumericDayOfYearInput();
+			input.Value = 0;
+			Assert.Equal(1, input.Value);
+			input.Value = 400;
+			Assert.Equal(366, input.Value);
+			Assert.Equal(eDateTimePart.DayOfYear, ((IDateTimePartInput)input).Part);
+		}
+
+		[Fact]
+		public void GalleryGroupIsCreatedAndAddedInOneTransaction()
+		{
+			IServiceProvider surface = NewDesignSurface();
+			IDesignerHost host = (IDesignerHost)surface.GetService(typeof(IDesignerHost));
+			IComponentChangeService changes = (IComponentChangeService)surface.GetService(typeof(IComponentChangeService));
+			GalleryContainer gallery = new GalleryContainer();
+			int changedInTransaction = 0;
+			changes.ComponentChanged += delegate(object s, ComponentChangedEventArgs e) { if (e.Component == gallery && host.InTransaction) changedInTransaction++; };
+
+			GalleryGroup group = DesignTimeFactory.CreateGalleryGroup(gallery, surface);
+
+			Assert.Same(group, Assert.Single(gallery.GalleryGroups));
+			Assert.Same(host.Container, group.Site.Container);
+			Assert.Equal(group.Name, group.Text);
+			Assert.Equal(1, changedInTransaction);
+			Assert.False(host.InTransaction);
+		}
+
+		[Fact]
+		public void TabGroupAndItemContainerRunUpToTheHiddenPropertyNames()
+		{
+			// The style and orientation properties are set by hidden names; with the neutral keys no
+			// such property exists. The tab group's transaction is cancelled and the error reaches
+			// the caller; the item container's transaction is committed (it has no catch).
+			IServiceProvider surface = NewDesignSurface();
+			IDesignerHost host = (IDesignerHost)surface.GetService(typeof(IDesignerHost));
+			RibbonStrip strip = new RibbonStrip();
+			Assert.Throws<NullReferenceException>(() => DesignTimeFactory.CreateTabItemGroup(strip, surface));
+			Assert.Single(strip.TabGroups);
+			Assert.False(host.InTransaction);
+
+			ItemContainer parent = new ItemContainer();
+			Assert.Throws<NullReferenceException>(() => DesignTimeFactory.CreateItemContainer(new Services { Surface = surface }, parent, eOrientation.Vertical));
+			Assert.False(host.InTransaction);
+			Assert.Null(DesignTimeFactory.CreateItemContainer(new Services { Surface = surface }, null, eOrientation.Vertical));
+		}
+	}
+}
