@@ -1,9 +1,7 @@
 using App.Rendering.Base;
 using QuasaVex;
 using QuasaVex.Rendering;
-using EJFc989wFnpEfeAOud;
-using khvVFJouR1K5A5m9mrP;
-using Mr9n3dkpNKBOptjUlls;
+using Office2007Rendering;
 using System.Drawing;
 using System.Drawing.Imaging;
 
@@ -118,7 +116,7 @@ internal class Office2007SystemItemRenderer : BaseSystemItemRenderer, IColorTabl
         // clip is put back at the end.
         var clip = g.Clip;
         g.SetClip(rect);
-        ShapePainter.wgcGYA2fQ(g, stateColors, rect,
+        ShapePainter.PaintShapeBackground(g, stateColors, rect,
             RoundRectangleShapeDescriptor.RoundCorner2);
         // The glyph goes 1 pixel inside the frame and is shifted 1 pixel to the right.
         rect.Inflate(-1, -1);
