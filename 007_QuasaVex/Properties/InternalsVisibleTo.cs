@@ -1,3 +1,4 @@
 using System.Runtime.CompilerServices;
 
 [assembly: InternalsVisibleTo("CyraRa.Tests")]
+[assembly: InternalsVisibleTo("QuasaVexExample")]

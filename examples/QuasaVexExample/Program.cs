@@ -24,6 +24,29 @@ namespace QuasaVexExample
 
 			AddTabStripPage();
 			AddAdvTreePage();
+			AddColorPickerPage();
+		}
+
+		/// <summary>
+		/// A page with a button that opens the colour picker and takes the colour chosen.
+		/// </summary>
+		private void AddColorPickerPage()
+		{
+			TabItem page = pages.CreateTab("Colour picker");
+			Button pick = new Button();
+			pick.Text = "Pick colour...";
+			pick.SetBounds(12, 12, 120, 24);
+			pick.Click += delegate
+			{
+				using (ColorPickerDialogs.ColorPickerForm form = new ColorPickerDialogs.ColorPickerForm())
+				{
+					form.BaseColor = pick.BackColor;
+					form.ApplyStyle(eDotNetBarStyle.Office2007);
+					if (form.ShowDialog(this) == DialogResult.OK && !form.CurrentColor.IsEmpty)
+						pick.BackColor = form.CurrentColor;
+				}
+			};
+			page.AttachedControl.Controls.Add(pick);
 		}
 
 		/// <summary>

@@ -66,7 +66,7 @@ namespace QuasaVex
 
 				// Only layouts on dock line 0 restore a display rectangle and may start hidden
 				// while floating.
-				if(XmlConvert.ToInt32(root.GetAttribute("DockLine"))==0)
+				if(XmlConvert.ToInt32(root.GetAttribute("DockRow"))==0)
 				{
 					if(root.HasAttribute("DisplayRectangle"))
 					{
@@ -82,7 +82,7 @@ namespace QuasaVex
 					}
 					// The flag is raised only around the DockSide assignment below and cleared
 					// right after it, so only that assignment sees it.
-					if(XmlConvert.ToBoolean(root.GetAttribute("Autohide")) && (!root.HasAttribute("IsContainer") || !XmlConvert.ToBoolean(root.GetAttribute("IsContainer"))))
+					if(root.HasAttribute("AllowDock") && (!root.HasAttribute("IsContainer") || !XmlConvert.ToBoolean(root.GetAttribute("IsContainer"))))
 						hideFloatingWhileLoading=true;
 				}
 
@@ -103,7 +103,7 @@ namespace QuasaVex
 
 				// This overwrites any dockIndex2 value taken from ItemsSpacingAtTop in
 				// ReadAttributes.
-				dockIndex2=XmlConvert.ToInt32(root.GetAttribute("DockOffset"));
+				dockIndex2=XmlConvert.ToInt32(root.GetAttribute("DockRow"));
 
 				// The dock container is prepared before DockSide is assigned, so the dock change
 				// acts on an initialized container.
@@ -119,7 +119,7 @@ namespace QuasaVex
 				
 				// XML names are case-sensitive, so this tests "AutoHide", a different attribute
 				// from the "Autohide" read above. Only its presence matters, not its value.
-				if(root.HasAttribute("AutoHide") && context.m_DotNetBarManager==null)
+				if(root.HasAttribute("AllowDock") && context.m_DotNetBarManager==null)
 				{
 					// base.Visible hides the control without going through this class's Visible
 					// property. Saved sizes of 0 or less keep the current size, but they are still
@@ -166,8 +166,8 @@ namespace QuasaVex
 			if(root.HasAttribute("Enabled")) isDesignMode=XmlConvert.ToBoolean(root.GetAttribute("Enabled"));
 			if(root.HasAttribute("DockTab")) allowResize=XmlConvert.ToBoolean(root.GetAttribute("DockTab"));
 			if(root.HasAttribute("MessageBar")) allowAutoHide=XmlConvert.ToBoolean(root.GetAttribute("MessageBar"));
-			if(root.HasAttribute("Name")) Text=root.GetAttribute("Name");
-			if(root.HasAttribute("ItemsSpacingAtTop")) dockIndex2=XmlConvert.ToInt32(root.GetAttribute("ItemsSpacingAtTop"));
+			if(root.HasAttribute("Text")) Text=root.GetAttribute("Text");
+			if(root.HasAttribute("DockRow")) dockIndex2=XmlConvert.ToInt32(root.GetAttribute("DockRow"));
 			if(root.HasAttribute("VisibleOrder")) anchorIndex=XmlConvert.ToInt32(root.GetAttribute("VisibleOrder"));	
 			if(root.HasAttribute("GrabHandleStyle")) grabHandleStyle=(eGrabHandleStyle)XmlConvert.ToInt32(root.GetAttribute("GrabHandleStyle"));
 			if(root.HasAttribute("IsMaximized")) isAutoHidden=XmlConvert.ToBoolean(root.GetAttribute("IsMaximized"));				

@@ -199,7 +199,7 @@ using System.Drawing.Design;
 			designProvider=null;
 			// The native setup and the color table load run only while that ColorFunctions flag is
 			// false.
-			if(!ColorFunctions.kfK8KNUU7)
+			if(!ColorFunctions.ColorsLoaded)
 			{
                 NativeMethods.NativeMethods.UgSvaW2L9();
                 NativeMethods.NativeMethods.r9QeA1Afu();

@@ -172,9 +172,9 @@ namespace QuasaVex
                         System.Drawing.Drawing2D.SmoothingMode oldMode = g.SmoothingMode;
                         g.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.Default;
                         if (MenuBar)
-                            BackgroundFiller.FillRectangleGradient(g, this.ClientRectangle, pa.Colors.MenuBarBackground, pa.Colors.MenuBarBackground2, pa.Colors.MenuBarBackgroundGradientAngle);
+                            BackgroundFiller.FillRectangle(g, this.ClientRectangle, pa.Colors.MenuBarBackground, pa.Colors.MenuBarBackground2, pa.Colors.MenuBarBackgroundGradientAngle);
                         else
-                            BackgroundFiller.FillRectangleGradient(g, this.ClientRectangle, pa.Colors.BarBackground, pa.Colors.BarBackground2, pa.Colors.BarBackgroundGradientAngle);
+                            BackgroundFiller.FillRectangle(g, this.ClientRectangle, pa.Colors.BarBackground, pa.Colors.BarBackground2, pa.Colors.BarBackgroundGradientAngle);
                         PaintBarBackgroundImage(pa.Graphics);
                         g.SmoothingMode = oldMode;
                     }
@@ -200,13 +200,13 @@ namespace QuasaVex
                         // separate CaptionInactive state for the caption itself.
                         if (LayoutType == eLayoutType.DockContainer && !IsActive)
                             captionState = CaptionButtonState.Inactive;
-                        captionRenderer.DrawCaptionPart(g, captionPart, captionState, new Rectangle(0, 0, renderState.Left, Height));
+                        captionRenderer.DrawBackground(g, captionPart, captionState, new Rectangle(0, 0, renderState.Left, Height));
                         captionPart = CaptionButtonKind.FrameRight;
                         // The right frame part reuses renderState.Left as its width. This holds
                         // only while the left and right frame widths are equal.
-                        captionRenderer.DrawCaptionPart(g, captionPart, captionState, new Rectangle(Width - renderState.Right, 0, renderState.Left, Height));
+                        captionRenderer.DrawBackground(g, captionPart, captionState, new Rectangle(Width - renderState.Right, 0, renderState.Left, Height));
                         captionPart = CaptionButtonKind.FrameBottom;
-                        captionRenderer.DrawCaptionPart(g, captionPart, captionState, new Rectangle(0, Height - renderState.Bottom, Width, renderState.Bottom));
+                        captionRenderer.DrawBackground(g, captionPart, captionState, new Rectangle(0, Height - renderState.Bottom, Width, renderState.Bottom));
                         if (LayoutType == eLayoutType.DockContainer && !IsActive)
                             captionState = CaptionButtonState.CaptionInactive;
                         captionPart = CaptionButtonKind.SmallCaption;
@@ -216,7 +216,7 @@ namespace QuasaVex
                     // null, so nothing is drawn.
                     wr = new Rectangle(0, 0, Width, renderState.Top + 1);
                     if (captionRenderer != null)
-                        captionRenderer.DrawCaptionPart(g, captionPart, captionState, wr);
+                        captionRenderer.DrawBackground(g, captionPart, captionState, wr);
                     // The caption area is moved down one pixel, which lines the buttons and text
                     // up with the themed caption.
                     wr.Offset(0, 1);
@@ -285,9 +285,9 @@ namespace QuasaVex
                             if (captionBackColor.IsEmpty)
                             {
                                 if (LayoutType == eLayoutType.Toolbar || IsActive)
-                                    BackgroundFiller.FillRectangleGradient(g, r, pa.Colors.BarCaptionBackground, pa.Colors.BarCaptionBackground2, pa.Colors.BarCaptionBackgroundGradientAngle);
+                                    BackgroundFiller.FillRectangle(g, r, pa.Colors.BarCaptionBackground, pa.Colors.BarCaptionBackground2, pa.Colors.BarCaptionBackgroundGradientAngle);
                                 else
-                                    BackgroundFiller.FillRectangleGradient(g, r, pa.Colors.BarCaptionInactiveBackground, pa.Colors.BarCaptionInactiveBackground2, pa.Colors.BarCaptionInactiveBackgroundGradientAngle);
+                                    BackgroundFiller.FillRectangle(g, r, pa.Colors.BarCaptionInactiveBackground, pa.Colors.BarCaptionInactiveBackground2, pa.Colors.BarCaptionInactiveBackgroundGradientAngle);
                             }
                             else
                             {
@@ -371,10 +371,10 @@ namespace QuasaVex
                                 // centered after the earlier offset.
                                 if (UseThemedButtons())
                                     wr.Y += 1;
-                                TextDrawingHelper.DrawString(g, this.Text, f, (IsActive || LayoutType == eLayoutType.Toolbar) ? pa.Colors.BarCaptionText : pa.Colors.BarCaptionInactiveText, wr, fmt);
+                                TextDrawingHelper.DrawText(g, this.Text, f, (IsActive || LayoutType == eLayoutType.Toolbar) ? pa.Colors.BarCaptionText : pa.Colors.BarCaptionInactiveText, wr, fmt);
                             }
                             else
-                                TextDrawingHelper.DrawString(g, this.Text, f, this.captionTextColor, wr, fmt);
+                                TextDrawingHelper.DrawText(g, this.Text, f, this.captionTextColor, wr, fmt);
                         }
                     }
                 }
@@ -436,7 +436,7 @@ namespace QuasaVex
                                     // to the dock site gradient.
                                     if (!pa.Colors.MenuBarBackground2.IsEmpty && pa.Colors.MenuBarBackground2.A > 0)
                                     {
-                                        System.Drawing.Drawing2D.LinearGradientBrush bb = GradientBrushFactory.CreateLinearGradientBrush(this.ClientRectangle, pa.Colors.MenuBarBackground, pa.Colors.MenuBarBackground2, pa.Colors.MenuBarBackgroundGradientAngle);
+                                        System.Drawing.Drawing2D.LinearGradientBrush bb = GradientBrushFactory.CreateLinearBrush(this.ClientRectangle, pa.Colors.MenuBarBackground, pa.Colors.MenuBarBackground2, pa.Colors.MenuBarBackgroundGradientAngle);
                                         g.FillRectangle(bb, this.ClientRectangle);
                                         bb.Dispose();
                                     }
@@ -445,7 +445,7 @@ namespace QuasaVex
                                         // The dock site gradient spans the parent so the menu bar
                                         // blends into the dock site behind it. The angle is fixed
                                         // at 0.
-                                        System.Drawing.Drawing2D.LinearGradientBrush bb = GradientBrushFactory.CreateLinearGradientBrush(new Rectangle(-Left, -Top, Parent.Width, Parent.Height), pa.Colors.DockSiteBackColor, pa.Colors.DockSiteBackColor2, 0);
+                                        System.Drawing.Drawing2D.LinearGradientBrush bb = GradientBrushFactory.CreateLinearBrush(new Rectangle(-Left, -Top, Parent.Width, Parent.Height), pa.Colors.DockSiteBackColor, pa.Colors.DockSiteBackColor2, 0);
                                         g.FillRectangle(bb, -Left, -Top, Parent.Width, Parent.Height);
                                         bb.Dispose();
                                     }
@@ -474,7 +474,7 @@ namespace QuasaVex
                                     }
                                     else if (UsesBarBackground())
                                     {
-                                        BackgroundFiller.FillRectangleGradient(g, this.ClientRectangle, pa.Colors.BarBackground, pa.Colors.BarBackground2, pa.Colors.BarBackgroundGradientAngle);
+                                        BackgroundFiller.FillRectangle(g, this.ClientRectangle, pa.Colors.BarBackground, pa.Colors.BarBackground2, pa.Colors.BarBackgroundGradientAngle);
                                     }
                                     else
                                     {

@@ -294,7 +294,7 @@ namespace QuasaVex
                                 // gradient and ignores CaptionBackColor.
                                 if (this.barState == eBarState.Floating)
                                 {
-                                    Drawing2.BackgroundFiller.FillGradient(e.Graphics, taskPaneRect, e.Colors.BarCaptionBackground, e.Colors.BarCaptionBackground2, e.Colors.BarCaptionBackgroundGradientAngle);
+                                    Drawing2.BackgroundFiller.FillRectangle(e.Graphics, taskPaneRect, e.Colors.BarCaptionBackground, e.Colors.BarCaptionBackground2, e.Colors.BarCaptionBackgroundGradientAngle);
                             
                                 }
                                 else
@@ -414,7 +414,7 @@ namespace QuasaVex
                                     {
                                         if (IsActive)
                                             buttonState = hJfYjjbPGeVIbEZCR6p.CaptionButtonState.Active;
-                                        captionRenderer.DrawBarCaption(e.Graphics, buttonKind, buttonState, captionRect);
+                                        captionRenderer.DrawBackground(e.Graphics, buttonKind, buttonState, captionRect);
                                     }
                                     else
                                     {
@@ -424,7 +424,7 @@ namespace QuasaVex
                                             // otherwise a gradient at the table's angle. The
                                             // inactive branch below follows the same rule.
                                             if (e.Colors.BarCaptionBackground2.IsEmpty)
-                                                Drawing2.BackgroundFiller.FillSolid(e.Graphics, captionRect, e.Colors.BarCaptionBackground);
+                                                Drawing2.BackgroundFiller.FillRectangle(e.Graphics, captionRect, e.Colors.BarCaptionBackground);
                                             else
                                             {
                                                 using (LinearGradientBrush activeBrush = Drawing3.GradientBrushFactory.CreateLinearBrush(captionRect, e.Colors.BarCaptionBackground, e.Colors.BarCaptionBackground2, e.Colors.BarCaptionBackgroundGradientAngle))
@@ -434,7 +434,7 @@ namespace QuasaVex
                                         else
                                         {
                                             if (e.Colors.BarCaptionInactiveBackground2.IsEmpty)
-                                                Drawing2.BackgroundFiller.FillSolid(e.Graphics, captionRect, e.Colors.BarCaptionInactiveBackground);
+                                                Drawing2.BackgroundFiller.FillRectangle(e.Graphics, captionRect, e.Colors.BarCaptionInactiveBackground);
                                             else
                                             {
                                                 using (LinearGradientBrush inactiveBrush = Drawing3.GradientBrushFactory.CreateLinearBrush(captionRect, e.Colors.BarCaptionInactiveBackground, e.Colors.BarCaptionInactiveBackground2, e.Colors.BarCaptionInactiveBackgroundGradientAngle))
@@ -456,7 +456,7 @@ namespace QuasaVex
                                     }
                                 }
                                 else
-                                    Drawing2.BackgroundFiller.FillSolid(e.Graphics, captionRect, this.captionBackColor);
+                                    Drawing2.BackgroundFiller.FillRectangle(e.Graphics, captionRect, this.captionBackColor);
                             }
                             // The 1 px inset keeps the buttons and text off the caption edge.
                             captionRect.Inflate(-1, -1);

@@ -1,4 +1,6 @@
 #pragma warning disable 1591
+using av;
+using hJfYjjbPGeVIbEZCR6p;
 namespace QuasaVex {
     public partial class Bar {
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -30,9 +32,9 @@ namespace QuasaVex {
                     }
                     if (rectangle.Width > 0) {
                         if (!this.IsActive) {
-                            Runtime.TextDrawingHelper.DrawString(g, this.Text, font, System.Drawing.SystemColors.WindowText, rectangle, sf);
+                            Runtime.TextDrawingHelper.DrawText(g, this.Text, font, System.Drawing.SystemColors.WindowText, rectangle, sf);
                         } else {
-                            Runtime.TextDrawingHelper.DrawString(g, this.Text, font, System.Drawing.SystemColors.ActiveCaptionText, rectangle, sf);
+                            Runtime.TextDrawingHelper.DrawText(g, this.Text, font, System.Drawing.SystemColors.ActiveCaptionText, rectangle, sf);
                         }
                     }
                 } else {
@@ -48,13 +50,13 @@ namespace QuasaVex {
                         } else if ((this.Style == eDotNetBarStyle.OfficeXP || this.Style == eDotNetBarStyle.Office2003 || this.Style == eDotNetBarStyle.VS2005 || Drawing3.GradientBrushFactory.IsOffice2007Style(this.Style)) && !this.IsActive) {
                             color = pa.Colors.BarCaptionInactiveText;
                         }
-                        Runtime.TextDrawingHelper.DrawString(g, this.Text, font, color, rectangle, sf);
+                        Runtime.TextDrawingHelper.DrawText(g, this.Text, font, color, rectangle, sf);
                     }
                 }
             } else {
                 // An explicit caption text colour overrides both themed and scheme colours.
                 if (rectangle.Width > 0) {
-                    Runtime.TextDrawingHelper.DrawString(g, this.Text, font, this.captionTextColor, rectangle, sf);
+                    Runtime.TextDrawingHelper.DrawText(g, this.Text, font, this.captionTextColor, rectangle, sf);
                 }
             }
             // Only the clone is disposed; the shared menu font stays alive.
@@ -253,9 +255,9 @@ namespace QuasaVex {
                         captionRectangle.Width -= this.buttons.GrabSize.Width + 1;
                     }
                     if (this.captionTextColor.IsEmpty) {
-                        Runtime.TextDrawingHelper.DrawString(g, this.Text, font, System.Drawing.SystemColors.ActiveCaptionText, captionRectangle, eTextFormat.Default);
+                        Runtime.TextDrawingHelper.DrawText(g, this.Text, font, System.Drawing.SystemColors.ActiveCaptionText, captionRectangle, eTextFormat.Default);
                     } else {
-                        Runtime.TextDrawingHelper.DrawString(g, this.Text, font, this.captionTextColor, captionRectangle, eTextFormat.Default);
+                        Runtime.TextDrawingHelper.DrawText(g, this.Text, font, this.captionTextColor, captionRectangle, eTextFormat.Default);
                     }
                     if (isNewFont) {
                         font.Dispose();
@@ -298,20 +300,20 @@ namespace QuasaVex {
                 } else if (this.buttons.GetIsOpen()) {
                     buttonState = CaptionButtonState.Hot;
                 }
-                renderer.DrawCaptionButton(g, kind, buttonState, this.buttons.DockedBounds);
+                renderer.DrawBackground(g, kind, buttonState, this.buttons.DockedBounds);
             } else if (this.itemContainer.Style == eDotNetBarStyle.Office2000) {
                 System.Windows.Forms.ButtonState state = System.Windows.Forms.ButtonState.Normal;
                 if (this.buttons.GetIsCollapsed()) {
                     state = System.Windows.Forms.ButtonState.Pushed;
                 }
-                System.Windows.Forms.ControlPaint.DrawCaptionButton(g, this.buttons.DockedBounds, System.Windows.Forms.CaptionButton.Close, state);
+                System.Windows.Forms.ControlPaint.DrawBackground(g, this.buttons.DockedBounds, System.Windows.Forms.CaptionButton.Close, state);
             } else {
                 System.Drawing.Pen pen = null;
                 if (this.buttons.GetIsCollapsed()) {
                     if (pa.Colors.ItemPressedBackground2.IsEmpty) {
                         Drawing2.BackgroundFiller.FillRectangle(g, this.buttons.DockedBounds, pa.Colors.ItemPressedBackground);
                     } else {
-                        System.Drawing.Drawing2D.LinearGradientBrush brush = Drawing3.GradientBrushFactory.CreateGradientBrush(this.buttons.DockedBounds, pa.Colors.ItemPressedBackground, pa.Colors.ItemPressedBackground2, pa.Colors.ItemPressedBackgroundGradientAngle);
+                        System.Drawing.Drawing2D.LinearGradientBrush brush = Drawing3.GradientBrushFactory.CreateLinearBrush(this.buttons.DockedBounds, pa.Colors.ItemPressedBackground, pa.Colors.ItemPressedBackground2, pa.Colors.ItemPressedBackgroundGradientAngle);
                         g.FillRectangle(brush, this.buttons.DockedBounds);
                         brush.Dispose();
                     }
@@ -328,7 +330,7 @@ namespace QuasaVex {
                     if (pa.Colors.ItemHotBackground2.IsEmpty) {
                         Drawing2.BackgroundFiller.FillRectangle(g, this.buttons.DockedBounds, pa.Colors.ItemHotBackground);
                     } else {
-                        System.Drawing.Drawing2D.LinearGradientBrush brush = Drawing3.GradientBrushFactory.CreateGradientBrush(this.buttons.DockedBounds, pa.Colors.ItemHotBackground, pa.Colors.ItemHotBackground2, pa.Colors.ItemHotBackgroundGradientAngle);
+                        System.Drawing.Drawing2D.LinearGradientBrush brush = Drawing3.GradientBrushFactory.CreateLinearBrush(this.buttons.DockedBounds, pa.Colors.ItemHotBackground, pa.Colors.ItemHotBackground2, pa.Colors.ItemHotBackgroundGradientAngle);
                         g.FillRectangle(brush, this.buttons.DockedBounds);
                         brush.Dispose();
                     }
@@ -416,7 +418,7 @@ namespace QuasaVex {
                     if (pa.Colors.ItemExpandedBackground2.IsEmpty) {
                         Drawing2.BackgroundFiller.FillRectangle(g, rect, pa.Colors.ItemExpandedBackground);
                     } else {
-                        System.Drawing.Drawing2D.LinearGradientBrush brush = Drawing3.GradientBrushFactory.CreateGradientBrush(rect, pa.Colors.ItemExpandedBackground, pa.Colors.ItemExpandedBackground2, pa.Colors.ItemExpandedBackgroundGradientAngle);
+                        System.Drawing.Drawing2D.LinearGradientBrush brush = Drawing3.GradientBrushFactory.CreateLinearBrush(rect, pa.Colors.ItemExpandedBackground, pa.Colors.ItemExpandedBackground2, pa.Colors.ItemExpandedBackgroundGradientAngle);
                         g.FillRectangle(brush, rect);
                         brush.Dispose();
                     }
@@ -432,7 +434,7 @@ namespace QuasaVex {
                     if (pa.Colors.ItemPressedBackground2.IsEmpty) {
                         Drawing2.BackgroundFiller.FillRectangle(g, rect, pa.Colors.ItemPressedBackground);
                     } else {
-                        System.Drawing.Drawing2D.LinearGradientBrush brush = Drawing3.GradientBrushFactory.CreateGradientBrush(rect, pa.Colors.ItemPressedBackground, pa.Colors.ItemPressedBackground2, pa.Colors.ItemPressedBackgroundGradientAngle);
+                        System.Drawing.Drawing2D.LinearGradientBrush brush = Drawing3.GradientBrushFactory.CreateLinearBrush(rect, pa.Colors.ItemPressedBackground, pa.Colors.ItemPressedBackground2, pa.Colors.ItemPressedBackgroundGradientAngle);
                         g.FillRectangle(brush, rect);
                         brush.Dispose();
                     }
@@ -449,7 +451,7 @@ namespace QuasaVex {
                     if (pa.Colors.ItemHotBackground2.IsEmpty) {
                         Drawing2.BackgroundFiller.FillRectangle(g, rect, pa.Colors.ItemHotBackground);
                     } else {
-                        System.Drawing.Drawing2D.LinearGradientBrush brush = Drawing3.GradientBrushFactory.CreateGradientBrush(rect, pa.Colors.ItemHotBackground, pa.Colors.ItemHotBackground2, pa.Colors.ItemHotBackgroundGradientAngle);
+                        System.Drawing.Drawing2D.LinearGradientBrush brush = Drawing3.GradientBrushFactory.CreateLinearBrush(rect, pa.Colors.ItemHotBackground, pa.Colors.ItemHotBackground2, pa.Colors.ItemHotBackgroundGradientAngle);
                         g.FillRectangle(brush, rect);
                         brush.Dispose();
                     }
@@ -484,7 +486,7 @@ namespace QuasaVex {
             // Text is skipped when 8 px or less remain, so a narrow caption shows only the arrow
             // rather than a bare ellipsis.
             if (descriptionRect.Width > 8) {
-                Runtime.TextDrawingHelper.DrawString(g, this.Text, font, textColor, descriptionRect, sf);
+                Runtime.TextDrawingHelper.DrawText(g, this.Text, font, textColor, descriptionRect, sf);
             }
             System.Drawing.Point[] points = new System.Drawing.Point[3];
             points[0].X = rect.Right - 9;

@@ -62,7 +62,7 @@ namespace QuasaVex
                             g.FillRectangle(new SolidBrush(e.Colors.ItemPressedBackground), _layoutState.FloatBounds);
                         else
                         {
-                            LinearGradientBrush backBrush = Drawing3.GradientBrushFactory.bgb(_layoutState.FloatBounds, e.Colors.ItemPressedBackground, e.Colors.ItemPressedBackground2, e.Colors.ItemPressedBackgroundGradientAngle);
+                            LinearGradientBrush backBrush = Drawing3.GradientBrushFactory.CreateLinearBrush(_layoutState.FloatBounds, e.Colors.ItemPressedBackground, e.Colors.ItemPressedBackground2, e.Colors.ItemPressedBackgroundGradientAngle);
                             g.FillRectangle(backBrush, _layoutState.FloatBounds);
                             backBrush.Dispose();
                         }
@@ -75,7 +75,7 @@ namespace QuasaVex
 
                         if (!e.Colors.ItemHotBackground2.IsEmpty)
                         {
-                            LinearGradientBrush backBrush = Drawing3.GradientBrushFactory.bgb(_layoutState.FloatBounds, e.Colors.ItemHotBackground, e.Colors.ItemHotBackground2, e.Colors.ItemHotBackgroundGradientAngle);
+                            LinearGradientBrush backBrush = Drawing3.GradientBrushFactory.CreateLinearBrush(_layoutState.FloatBounds, e.Colors.ItemHotBackground, e.Colors.ItemHotBackground2, e.Colors.ItemHotBackgroundGradientAngle);
                             g.FillRectangle(backBrush, _layoutState.FloatBounds);
                             backBrush.Dispose();
                         }
@@ -194,13 +194,13 @@ namespace QuasaVex
                     {
                         if (!p.Colors.ItemPressedBackground2.IsEmpty)
                         {
-                            LinearGradientBrush backBrush = Drawing3.GradientBrushFactory.bgb(_layoutState.HoverBounds, p.Colors.ItemPressedBackground, p.Colors.ItemPressedBackground2, p.Colors.ItemPressedBackgroundGradientAngle);
+                            LinearGradientBrush backBrush = Drawing3.GradientBrushFactory.CreateLinearBrush(_layoutState.HoverBounds, p.Colors.ItemPressedBackground, p.Colors.ItemPressedBackground2, p.Colors.ItemPressedBackgroundGradientAngle);
                             g.FillRectangle(backBrush, _layoutState.HoverBounds);
                             backBrush.Dispose();
                         }
                         else
                         {
-                            Drawing2.BackgroundFiller.UkfeJD47h(g, _layoutState.HoverBounds, p.Colors.ItemPressedBackground);
+                            Drawing2.BackgroundFiller.FillRectangle(g, _layoutState.HoverBounds, p.Colors.ItemPressedBackground);
                         }
                         using (Pen penBorder = new Pen(p.Colors.ItemPressedBorder))
                             NativeMethods.NativeMethods.kKW0c9HIv(g, penBorder, _layoutState.HoverBounds);
@@ -209,13 +209,13 @@ namespace QuasaVex
                     {
                         if (!p.Colors.ItemHotBackground2.IsEmpty)
                         {
-                            LinearGradientBrush backBrush = Drawing3.GradientBrushFactory.bgb(_layoutState.HoverBounds, p.Colors.ItemHotBackground, p.Colors.ItemHotBackground2, p.Colors.ItemHotBackgroundGradientAngle);
+                            LinearGradientBrush backBrush = Drawing3.GradientBrushFactory.CreateLinearBrush(_layoutState.HoverBounds, p.Colors.ItemHotBackground, p.Colors.ItemHotBackground2, p.Colors.ItemHotBackgroundGradientAngle);
                             g.FillRectangle(backBrush, _layoutState.HoverBounds);
                             backBrush.Dispose();
                         }
                         else
                         {
-                            Drawing2.BackgroundFiller.UkfeJD47h(g, _layoutState.HoverBounds, p.Colors.ItemHotBackground);
+                            Drawing2.BackgroundFiller.FillRectangle(g, _layoutState.HoverBounds, p.Colors.ItemHotBackground);
                         }
                         using (Pen penBorder = new Pen(p.Colors.ItemHotBorder))
                             NativeMethods.NativeMethods.kKW0c9HIv(g, penBorder, _layoutState.HoverBounds);
@@ -312,14 +312,14 @@ namespace QuasaVex
             if ((_sideBarImageState.GradientColor1.IsEmpty == false) && (_sideBarImageState.GradientColor2.IsEmpty == false))
             {
                 // Gradient
-                LinearGradientBrush brush = Drawing3.GradientBrushFactory.bgb(pJ9ZFtvsRq, _sideBarImageState.GradientColor1, _sideBarImageState.GradientColor2, _sideBarImageState.GradientAngle);
+                LinearGradientBrush brush = Drawing3.GradientBrushFactory.CreateLinearBrush(pJ9ZFtvsRq, _sideBarImageState.GradientColor1, _sideBarImageState.GradientColor2, _sideBarImageState.GradientAngle);
                 g.FillRectangle(brush, pJ9ZFtvsRq);
             }
             else
             {
                 // Back color
                 if (_sideBarImageState.BackColor.Equals(Color.Empty) == false)
-                    Drawing2.BackgroundFiller.UkfeJD47h(g, pJ9ZFtvsRq, _sideBarImageState.BackColor);
+                    Drawing2.BackgroundFiller.FillRectangle(g, pJ9ZFtvsRq, _sideBarImageState.BackColor);
             }
 
 			if(_sideBarImageState.StretchPicture==true)

@@ -1,3 +1,4 @@
+using System;
 using System.Drawing;
 using System.Reflection;
 using System.Windows.Forms;
@@ -7,6 +8,8 @@ using Xunit;
 
 namespace CyraRa.Tests.QuasaVex
 {
+	// One collection: libgdiplus text measuring is not safe from two test threads at once.
+	[Collection("QuasaVex dialogs")]
 	public class DialogColorPickerTests
 	{
 		private static T Field<T>(object o, string name)
@@ -28,28 +31,37 @@ namespace CyraRa.Tests.QuasaVex
 				Control wheel = Field<Control>(form, "colorWheel");
 				IntegerInput red = Field<IntegerInput>(form, "redInput");
 				IntegerInput green = Field<IntegerInput>(form, "greenInput");
+				Exception error = null;
 				form.Shown += delegate
 				{
-					// The wheel's centre has no saturation: white.
-					Press(wheel, wheel.Width / 2, wheel.Height / 2);
-					Assert.Equal(Color.White.ToArgb(), form.CurrentColor.ToArgb());
-					Assert.Equal(255, red.Value);
+					try
+					{
+						// The wheel's centre has no saturation: white.
+						Press(wheel, wheel.Width / 2, wheel.Height / 2);
+						Assert.Equal(Color.White.ToArgb(), form.CurrentColor.ToArgb());
+						Assert.Equal(255, red.Value);
 
-					// Top left of the hue field is full red; half way down the strip halves it.
-					Control strip = Field<Control>(form, "brightnessStrip");
-					Press(Field<Control>(form, "hueSlider"), 0, 0);
-					Assert.Equal(Color.Red.ToArgb(), form.CurrentColor.ToArgb());
-					Press(strip, 5, (strip.Height - 1) / 2);
-					Assert.InRange(form.CurrentColor.R, 126, 129);
-					Assert.Equal(0, form.CurrentColor.G);
+						// Top left of the hue field is full red; half way down the strip halves it.
+						Control strip = Field<Control>(form, "brightnessStrip");
+						Press(Field<Control>(form, "hueSlider"), 0, 0);
+						Assert.Equal(Color.Red.ToArgb(), form.CurrentColor.ToArgb());
+						Press(strip, 5, (strip.Height - 1) / 2);
+						Assert.InRange(form.CurrentColor.R, 126, 129);
+						Assert.Equal(0, form.CurrentColor.G);
 
-					// Typed values are held to 0..255.
-					red.Value = -5;
-					green.Value = 300;
-					Assert.Equal(Color.FromArgb(0, 255, 0).ToArgb(), form.CurrentColor.ToArgb());
+						// Typed values are held to 0..255.
+						red.Value = -5;
+						green.Value = 300;
+						Assert.Equal(Color.FromArgb(0, 255, 0).ToArgb(), form.CurrentColor.ToArgb());
+					}
+					catch (Exception e)
+					{
+						error = e;
+					}
 					form.OkDialogButton.PerformClick();
 				};
 				Assert.Equal(DialogResult.OK, form.ShowDialog());
+				Assert.Null(error);
 				Assert.Equal(Color.FromArgb(0, 255, 0).ToArgb(), form.CurrentColor.ToArgb());
 				Assert.Equal(Color.Blue, form.BaseColor);
 			}

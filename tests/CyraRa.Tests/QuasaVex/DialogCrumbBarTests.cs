@@ -10,6 +10,8 @@ using Xunit;
 
 namespace CyraRa.Tests.QuasaVex
 {
+	// One collection: libgdiplus text measuring is not safe from two test threads at once.
+	[Collection("QuasaVex dialogs")]
 	public class DialogCrumbBarTests
 	{
 		private static T Field<T>(object o, string name)

@@ -9,6 +9,8 @@ using Xunit;
 
 namespace CyraRa.Tests.QuasaVex
 {
+	// One collection: libgdiplus text measuring is not safe from two test threads at once.
+	[Collection("QuasaVex dialogs")]
 	public class DialogDesignTimeTests
 	{
 		// The framework's design surface (System.Design), taken by name so the tests need no

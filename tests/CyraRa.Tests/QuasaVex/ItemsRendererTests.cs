@@ -1,6 +1,7 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
+using App.Rendering.Office2007;
 using ColorItemRendering;
 using Office2007.RibbonBar;
 using Office2007.RibbonTabGroup;
@@ -8,6 +9,7 @@ using QuasaVex;
 using QuasaVex.Rendering;
 using Rendering.Base;
 using Rendering.Office2007;
+using SystemCaptionRendering;
 using Xunit;
 
 namespace CyraRa.Tests.QuasaVex
@@ -146,6 +148,43 @@ namespace CyraRa.Tests.QuasaVex
 				Assert.Equal(Color.Red.ToArgb(), bitmap.GetPixel(6, 6).ToArgb());
 				Assert.Equal(Color.Navy.ToArgb(), bitmap.GetPixel(6, 0).ToArgb());
 				Assert.Equal(Color.Yellow.ToArgb(), bitmap.GetPixel(6, 1).ToArgb());
+			}
+		}
+	
+		[Fact]
+		public void MdiSystemItemPaintsTheHotButtonInTheButtonColours()
+		{
+			Office2007SystemItemRenderer renderer = new Office2007SystemItemRenderer();
+			renderer.ColorTable = Table;
+			MDISystemItem item = new MDISystemItem();
+			item.Bounds = new Rectangle(0, 0, 60, 20);
+			item.SetMouseOverButton(CaptionButtonStatus.Close);
+			using (Bitmap bitmap = Paint(60, 20, g => renderer.Paint(new MdiSystemItemRendererEventArgs(g, item))))
+			{
+				AssertNear(Table.ButtonItemColors["Orange"].MouseOver.OuterBorder.Start, bitmap.GetPixel(42, 2));
+				Assert.Equal(Color.White.ToArgb(), bitmap.GetPixel(8, 3).ToArgb());
+			}
+		}
+
+		[Fact]
+		public void CaptionButtonsPaintGlyphsAndTheHotBackground()
+		{
+			Office2007SystemCaptionRenderer renderer = new Office2007SystemCaptionRenderer();
+			renderer.ColorTable = Table;
+			SystemCaptionItem item = new SystemCaptionItem();
+			Size size = item.GetSystemButtonSize();
+			item.Bounds = new Rectangle(0, 0, size.Width * 3 + 2, size.Height);
+			Point glyph = new Point(size.Width / 2, size.Height - size.Height / 4 - 2);
+			using (Bitmap bitmap = Paint(item.Bounds.Width, size.Height, g => renderer.DrawSystemButtons(new SystemCaptionItemRendererEventArgs(g, item, false))))
+			{
+				Assert.Equal(Table.SystemButton.Default.Foreground.Start.ToArgb(), bitmap.GetPixel(glyph.X, glyph.Y).ToArgb());
+				Assert.Equal(Color.White.ToArgb(), bitmap.GetPixel(2, 2).ToArgb());
+			}
+			item.SetMouseOverButton(CaptionButtonStatus.Minimize);
+			using (Bitmap bitmap = Paint(item.Bounds.Width, size.Height, g => renderer.DrawSystemButtons(new SystemCaptionItemRendererEventArgs(g, item, false))))
+			{
+				Assert.Equal(Table.SystemButton.MouseOver.Foreground.Start.ToArgb(), bitmap.GetPixel(glyph.X, glyph.Y).ToArgb());
+				Assert.NotEqual(Color.White.ToArgb(), bitmap.GetPixel(2, 2).ToArgb());
 			}
 		}
 	}

@@ -27,7 +27,8 @@ namespace QuasaVex.Rendering
 	
 		public override void DrawButtonItem(ButtonItemRendererEventArgs e)
 		{
-			ShapePainter painter = new ShapePainter();
+			// Ribbon tabs take the tab painter, which colours their text from the tab tables.
+			ShapePainter painter = e.ButtonItem is RibbonTabItem ? new RibbonPainting.Office2007.Office2007RibbonTabRenderer() : new ShapePainter();
 			painter.ColorTable = m_ColorTable;
 			painter.PaintButtonFrame(e.ButtonItem, e.PaintArgs);
 		}
