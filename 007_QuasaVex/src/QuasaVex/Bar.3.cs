@@ -88,7 +88,7 @@ namespace QuasaVex
 
                         PaintBarBackgroundImage(pa.Graphics);
 
-                        PaintSideBarImage(g);
+                        PaintBackgroundImage(g);
                         Rectangle r = this.ClientRectangle;
                         
                         // On XP without visual styles the border rectangle is shrunk by 2 pixels
@@ -340,7 +340,7 @@ namespace QuasaVex
 
                         if (!buttonea.Cancel)
                         {
-                            PaintCustomizeButton(pa);
+                            OnItemPaintInternal(pa);
                         }
                     }
                     wr.X += 2;
@@ -418,7 +418,7 @@ namespace QuasaVex
                             // shifted by this bar's location. That way neighbouring bars on the
                             // same parent show one continuous background.
                             Rectangle wr = new Rectangle(-Location.X, -Location.Y, Parent.Width, Parent.Height);
-                            ComboBoxRenderer themeRenderer = GetBackgroundRenderer();
+                            ComboBoxRendering.ComboBoxRenderer themeRenderer = GetBackgroundRenderer();
                             themeRenderer.DrawBackground(g, ComboBoxPart.Field, ComboBoxState.Normal, wr);
                         }
                         else

@@ -131,7 +131,7 @@ namespace QuasaVex {
                 this.buttons.HoverBounds = e.Bounds;
                 DrawRectangle.Width -= this.buttons.HoverBounds.Width + 3;
                 if (!e.Cancel) {
-                    this.RenderAutoHideButton(pa);
+                    this.PaintPinButton(pa);
                 }
             }
             if (this.CanShowCustomizeButton()) {
@@ -154,7 +154,7 @@ namespace QuasaVex {
                     DrawRectangle.Width -= this.buttons.FloatBounds.Width + 2;
                 }
                 if (!e.Cancel) {
-                    this.RenderCustomizeButton(pa);
+                    this.OnItemPaintInternal(pa);
                 }
             }
             // Task-pane captions turn the whole remaining caption area, shrunk by 2 px on the left
@@ -243,7 +243,7 @@ namespace QuasaVex {
                         // button at 5,6 sized 15x14.
                         captionRectangle = new System.Drawing.Rectangle(18, 4, this.ClientSize.Width - 22, 15);
                         this.buttons.FloatBounds = new System.Drawing.Rectangle(5, 6, 15, 14);
-                        this.RenderCustomizeButton(pa);
+                        this.OnItemPaintInternal(pa);
                     } else {
                         captionRectangle = new System.Drawing.Rectangle(4, 4, this.ClientSize.Width - 8, 15);
                     }
@@ -291,7 +291,7 @@ namespace QuasaVex {
             }
             System.Drawing.Graphics g = pa.Graphics;
             if (this.UseThemedButtons()) {
-                ControlRendering.ControlRenderer renderer = this.GetRenderer();
+                ControlRendering.ControlRenderer renderer = this.GetControlRenderer();
                 CaptionButtonKind kind = CaptionButtonKind.Close;
                 CaptionButtonState buttonState = CaptionButtonState.Normal;
                 // Collapsed state shows as pressed and open as hot in every rendering path.

@@ -549,7 +549,7 @@ namespace QuasaVex
             if (Parent != null && Parent.Controls.Count>1)
             {
                 Bar pBar = null, nBar = null;
-                Bar prev = VD57MogZE(this);
+                Bar prev = GetPreviousBar(this);
                 Bar next = KHYEebWE8(this);
                 if (next != null && next.LayoutType == eLayoutType.DockContainer && next.DockLine == DockLine)
                 {
@@ -642,7 +642,7 @@ namespace QuasaVex
                 // dividing avoids truncating to zero. For example, a parent of 600 with ot 250
                 // gives 150. The result is never below the minimum dock height.
                 int l = Parent.Height * ot / 1000;
-                Size s1 = qu(MinimumDockSize(eOrientation.Horizontal));
+                Size s1 = TranslateDpi(MinimumDockSize(eOrientation.Horizontal));
                 if (l < s1.Height)
                     l = s1.Height;
                 return l;

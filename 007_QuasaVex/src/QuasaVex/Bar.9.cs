@@ -208,13 +208,13 @@ namespace QuasaVex
                         if (!buttons.GetIsSelected())
                         {
                             buttons.SetIsSelected(true);
-                            InvalidateHoverButton();
+                            RefreshHoverButton();
                         }
                     }
                     else if (buttons.GetIsSelected())
                     {
                         buttons.SetIsSelected(false);
-                        InvalidateHoverButton();
+                        RefreshHoverButton();
                     }
                 }
             }
