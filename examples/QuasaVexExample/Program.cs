@@ -25,6 +25,42 @@ namespace QuasaVexExample
 			AddTabStripPage();
 			AddAdvTreePage();
 			AddColorPickerPage();
+			AddBars();
+		}
+
+		/// <summary>
+		/// A DotNetBarManager with a menu bar (File, Help) and a toolbar docked at the top.
+		/// </summary>
+		private void AddBars()
+		{
+			DockSite top = new DockSite();
+			Controls.Add(top);
+			DotNetBarManager manager = new DotNetBarManager();
+			manager.TopDockSite = top;
+			manager.ParentForm = this;
+
+			Bar menu = new Bar("Menu");
+			menu.MenuBar = true;
+			ButtonItem file = new ButtonItem("File", "&File");
+			file.SubItems.Add(new ButtonItem("Open", "&Open"));
+			ButtonItem exit = new ButtonItem("Exit", "E&xit");
+			exit.Click += delegate { Close(); };
+			file.SubItems.Add(exit);
+			menu.Items.Add(file);
+			ButtonItem help = new ButtonItem("Help", "&Help");
+			help.SubItems.Add(new ButtonItem("About", "&About"));
+			menu.Items.Add(help);
+			menu.DockSide = eDockSide.Top;
+			manager.Bars.Add(menu);
+
+			Bar tools = new Bar("Toolbar");
+			tools.GrabHandleStyle = eGrabHandleStyle.Double;
+			tools.Items.Add(new ButtonItem("New", "New"));
+			tools.Items.Add(new ButtonItem("Save", "Save"));
+			tools.DockSide = eDockSide.Top;
+			manager.Bars.Add(tools);
+			tools.DockLine = 1;
+			top.RecalcLayout();
 		}
 
 		/// <summary>

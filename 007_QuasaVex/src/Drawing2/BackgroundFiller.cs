@@ -8,7 +8,7 @@ namespace Drawing2
 	/// Fills and borders drawn from colours and gradient colour tables. A gradient table whose End
 	/// is empty draws its Start colour flat; an empty table draws nothing.
 	/// </summary>
-	internal static class BackgroundFiller
+	internal static partial class BackgroundFiller
 	{
 		/// <summary>
 		/// A brush for the gradient table over the rectangle, or null when the table is empty.

@@ -6,7 +6,7 @@ using System.Windows.Forms;
 
 namespace Drawing3
 {
-	internal static class GradientBrushFactory
+	internal static partial class GradientBrushFactory
 	{
 		/// <summary>
 		/// Reads an image written as base64 text (for example the ribbon start button images).

@@ -94,6 +94,7 @@ namespace QuasaVex
 					return;
 				autoHideActive = value;
 				ApplyAutoHideState();
+				OnAutoHideChanged(EventArgs.Empty);
 			}
 		}
 

@@ -306,7 +306,7 @@ namespace QuasaVex {
                 if (this.buttons.GetIsCollapsed()) {
                     state = System.Windows.Forms.ButtonState.Pushed;
                 }
-                System.Windows.Forms.ControlPaint.DrawBackground(g, this.buttons.DockedBounds, System.Windows.Forms.CaptionButton.Close, state);
+                System.Windows.Forms.ControlPaint.DrawCaptionButton(g, this.buttons.DockedBounds, System.Windows.Forms.CaptionButton.Close, state);
             } else {
                 System.Drawing.Pen pen = null;
                 if (this.buttons.GetIsCollapsed()) {

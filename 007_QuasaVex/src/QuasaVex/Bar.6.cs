@@ -466,7 +466,7 @@ namespace QuasaVex
 				{
 					// DockContainer layouts are not invalidated here.
 					if(_genericItemContainer.LayoutType != eLayoutType.DockContainer)
-						Invalidate(this.Region, true);
+						Invalidate(true);
 					// A DockSite parent lays out all of its bars, including this one. Other
 					// parents recalculate only this bar.
 					if(this.Parent is DockSite)

@@ -91,7 +91,7 @@ namespace QuasaVex
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal void DockToSite(DockSiteInfo objDockSiteInfo)
 		{
-			DocumentDockUIManager objDockUIManager = objDockSiteInfo.objDockSite.GetDocumentUIManager();
+			DocumentUIManager objDockUIManager = objDockSiteInfo.objDockSite.GetDocumentUIManager();
 			if (objDockSiteInfo.objDockSite.Dock == DockStyle.Fill)
 			{
 				objDockUIManager.Dock(objDockSiteInfo.MouseOverBar, this, objDockSiteInfo.MouseOverDockSide);

@@ -29,9 +29,5 @@ namespace QuasaVex
 			set { m_DockSide = value; }
 		}
 
-		// Temporary: Bar.12.cs declares LayoutType and GrabHandleStyle. Delete these two when
-		// Bar.12.cs comes into the build.
-		public eLayoutType LayoutType { get; set; }
-		public eGrabHandleStyle GrabHandleStyle { get; set; }
 	}
 }

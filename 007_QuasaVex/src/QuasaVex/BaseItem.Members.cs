@@ -412,6 +412,21 @@ namespace QuasaVex
 				Kg5SvOfAJu = (Cursor)typeof(Cursors).GetProperty(xe.GetAttribute("MouseCursor")).GetValue(null, null);
 			if (xe.HasAttribute("Shortcuts"))
 				Shortcuts.FromString(xe.GetAttribute("Shortcuts"), ";");
+			XmlElement xeSubItems = xe["SubItems"];
+			if (xeSubItems != null)
+			{
+				foreach (XmlElement xeItem in xeSubItems.ChildNodes)
+				{
+					BaseItem item = context.CreateFromXml(xeItem);
+					SubItems.Add(item);
+					context.ItemXmlElement = xeItem;
+					item.Deserialize(context);
+					context.ItemXmlElement = xe;
+				}
+			}
+			XmlElement xeHandler = xe["H"];
+			if (xeHandler != null && context.HasDeserializeItemHandlers)
+				context.Serializer.InvokeDeserializeItem(new SerializeItemEventArgs(this, xe, xeHandler));
 		}
 
 		/// <summary>

@@ -12,7 +12,7 @@ namespace QuasaVex
 	/// A button: text and image, optional sub-items opened from an arrow, checked and split
 	/// states. ButtonLayoutCalculator places its parts and the renderer's button painter draws it.
 	/// </summary>
-	public class ButtonItem : PopupItem
+	public partial class ButtonItem : PopupItem
 	{
 		private Image m_Image;
 		private bool m_Checked, m_IsMouseDown, m_IsMouseOver, m_IsMouseOverExpand, m_Focused, m_RecentlyUsed;

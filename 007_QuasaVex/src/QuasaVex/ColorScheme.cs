@@ -10,7 +10,7 @@ namespace QuasaVex
 	/// legacy colours of the Office 2007 table; the others are built from the system colours, with
 	/// a second gradient colour only for the Office 2003 and VS 2005 looks.
 	/// </summary>
-	public class ColorScheme
+	public partial class ColorScheme
 	{
 		private eDotNetBarStyle m_Style;
 

@@ -3,10 +3,15 @@ using System.ComponentModel;
 namespace QuasaVex
 {
 	/// <summary>
-	/// Holds the context menus a control shows. Only the type is written so far (the AdvTree keeps
-	/// a reference to one); the bar issue gives it its Bar base and members.
+	/// A bar that is never shown itself and holds the context menus of controls: its items
+	/// open as popup menus.
 	/// </summary>
-	public class ContextMenuBar : Component
+	[ToolboxItem(true), Designer(typeof(QuasaVex.Design.ContextMenuBarDesigner))]
+	public class ContextMenuBar : Bar
 	{
+		public ContextMenuBar()
+		{
+			base.Visible = false;
+		}
 	}
 }

@@ -7,7 +7,7 @@ namespace QuasaVex
 	/// The root item of a bar: lays its visible sub-items out in a row or a column, inside its
 	/// padding and with ItemSpacing between them.
 	/// </summary>
-	public class GenericItemContainer : ImageItem
+	public partial class GenericItemContainer : ImageItem
 	{
 		private int m_PaddingLeft = 1, m_PaddingRight = 1, m_PaddingTop = 1, m_PaddingBottom = 1, m_ItemSpacing;
 
@@ -57,25 +57,15 @@ namespace QuasaVex
 
 		public override void RecalcSize()
 		{
+			if (m_SuspendLayout)
+				return;
 			bool resize = OnBeforeLayout();
-			int x = LeftInternal + m_PaddingLeft, y = TopInternal + m_PaddingTop;
-			foreach (BaseItem item in SubItems)
+			if (m_LayoutType == eLayoutType.DockContainer)
 			{
-				if (!item.Visible)
-				{
-					item.Displayed = false;
-					continue;
-				}
-				if (resize)
-					item.RecalcSize();
-				item.LeftInternal = x;
-				item.TopInternal = y;
-				item.Displayed = true;
-				if (Orientation == eOrientation.Horizontal)
-					x += item.WidthInternal + m_ItemSpacing;
-				else
-					y += item.HeightInternal + m_ItemSpacing;
+				LayoutDockContainer();
+				return;
 			}
+			LayoutItems(resize);
 		}
 
 		public override void Paint(ItemPaintArgs p)

@@ -5,6 +5,9 @@ namespace QuasaVex
 	/// </summary>
 	public interface ICustomSerialization
 	{
+		bool HasSerializeItemHandlers { get; }
+		bool HasDeserializeItemHandlers { get; }
 		void InvokeSerializeItem(SerializeItemEventArgs e);
+		void InvokeDeserializeItem(SerializeItemEventArgs e);
 	}
 }

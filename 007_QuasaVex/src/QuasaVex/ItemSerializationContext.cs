@@ -1,3 +1,4 @@
+using System;
 using System.Xml;
 
 namespace QuasaVex
@@ -12,5 +13,19 @@ namespace QuasaVex
 		public ICustomSerialization Serializer;
 		public bool HasSerializeItemHandlers;
 		public bool HasDeserializeItemHandlers;
+		public DotNetBarManager m_DotNetBarManager;
+
+		/// <summary>
+		/// Creates an item of the type an element records (its Type and Assembly attributes), not
+		/// yet read from the element.
+		/// </summary>
+		public BaseItem CreateFromXml(XmlElement xe)
+		{
+			string assembly = xe.GetAttribute("Assembly");
+			Type type = assembly == "" || assembly == typeof(BaseItem).Assembly.GetName().Name
+				? typeof(BaseItem).Assembly.GetType(xe.GetAttribute("Type"), true)
+				: Type.GetType(xe.GetAttribute("Type") + ", " + assembly, true);
+			return (BaseItem)Activator.CreateInstance(type);
+		}
 	}
 }

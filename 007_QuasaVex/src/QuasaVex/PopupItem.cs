@@ -6,7 +6,7 @@ namespace QuasaVex
 	/// <summary>
 	/// An item that can open its sub-items in a popup.
 	/// </summary>
-	public abstract class PopupItem : ImageItem
+	public abstract partial class PopupItem : ImageItem
 	{
 		private ePopupSide m_PopupSide = ePopupSide.Default;
 		private ePopupType m_PopupType = ePopupType.Menu;

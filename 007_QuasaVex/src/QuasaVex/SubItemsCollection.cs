@@ -6,7 +6,7 @@ namespace QuasaVex
 	/// The sub-items of an item. Adding an item makes the owner its parent; removing it clears
 	/// the parent.
 	/// </summary>
-	public class SubItemsCollection : CollectionBase
+	public partial class SubItemsCollection : CollectionBase
 	{
 		private BaseItem m_Owner;
 

@@ -24,5 +24,25 @@ namespace QuasaVex.Rendering
 		public virtual void DrawProgressBarItem(ProgressBarItemRenderEventArgs e)
 		{
 		}
+
+		/// <summary>
+		/// Paints the background of a docked or floating toolbar: the bar colours of its scheme.
+		/// </summary>
+		public virtual void DrawToolbarBackground(ToolbarRendererEventArgs e)
+		{
+			ColorScheme colors = e.ItemPaint != null ? e.ItemPaint.Colors : new ColorScheme();
+			bool menu = e.Bar.MenuBar;
+			Drawing2.BackgroundFiller.FillRectangle(e.Graphics, e.Bounds, menu ? colors.MenuBarBackground : colors.BarBackground,
+				menu ? colors.MenuBarBackground2 : colors.BarBackground2, menu ? colors.MenuBarBackgroundGradientAngle : colors.BarBackgroundGradientAngle);
+		}
+
+		/// <summary>
+		/// Paints the background of a popup bar.
+		/// </summary>
+		public virtual void DrawPopupToolbarBackground(ToolbarRendererEventArgs e)
+		{
+			ColorScheme colors = e.ItemPaint != null ? e.ItemPaint.Colors : new ColorScheme();
+			Drawing2.BackgroundFiller.FillRectangle(e.Graphics, e.Bounds, colors.BarPopupBackground);
+		}
 	}
 }

@@ -1,0 +1,158 @@
+using System;
+using System.Collections;
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace QuasaVex
+{
+	/// <summary>
+	/// The strip along one side of the form that holds a tab for each auto-hidden bar of that
+	/// side. Clicking a tab slides its bar out; the bar slides back when it loses the focus.
+	/// </summary>
+	[System.ComponentModel.ToolboxItem(false)]
+	public class AutoHidePanel : Control
+	{
+		private const int PanelSize = 22, TabPadding = 8;
+		private object m_Owner;
+		private ArrayList m_Bars = new ArrayList();
+		private bool m_AntiAlias;
+
+		public AutoHidePanel()
+		{
+			SetStyle(ControlStyles.AllPaintingInWmPaint | ControlStyles.OptimizedDoubleBuffer | ControlStyles.UserPaint | ControlStyles.ResizeRedraw, true);
+		}
+
+		public void SetOwner(object owner)
+		{
+			m_Owner = owner;
+		}
+
+		public bool AntiAlias
+		{
+			get { return m_AntiAlias; }
+			set { m_AntiAlias = value; Invalidate(); }
+		}
+
+		private bool IsVertical
+		{
+			get { return this.Dock == DockStyle.Left || this.Dock == DockStyle.Right; }
+		}
+
+		public void AddBar(Bar bar)
+		{
+			if (!m_Bars.Contains(bar))
+				m_Bars.Add(bar);
+			UpdateSize();
+		}
+
+		public void RemoveBar(Bar bar)
+		{
+			m_Bars.Remove(bar);
+			UpdateSize();
+		}
+
+		private void UpdateSize()
+		{
+			this.Visible = m_Bars.Count > 0;
+			if (IsVertical)
+				this.Width = m_Bars.Count > 0 ? PanelSize : 0;
+			else
+				this.Height = m_Bars.Count > 0 ? PanelSize : 0;
+			Invalidate();
+		}
+
+		/// <summary>
+		/// Slides a bar of the panel out.
+		/// </summary>
+		internal void tEbjnTOsk(Bar bar)
+		{
+			foreach (Bar other in m_Bars)
+				if (other != bar && other.Visible)
+					SPFgSFWeP(other);
+			bar.AnimateAutoHide();
+			bar.Visible = true;
+			bar.BringToFront();
+			bar.Focus();
+		}
+
+		/// <summary>
+		/// Slides a bar of the panel back.
+		/// </summary>
+		internal void SPFgSFWeP(Bar bar)
+		{
+			if (bar.Visible)
+				bar.Visible = false;
+		}
+
+		/// <summary>
+		/// A bar of the panel lost the focus: it slides back.
+		/// </summary>
+		internal void ayx()
+		{
+			foreach (Bar bar in m_Bars)
+				if (bar.Visible && !bar.ContainsFocus)
+					SPFgSFWeP(bar);
+		}
+
+		/// <summary>
+		/// A bar of the panel got the focus with the mouse over it: it stays out.
+		/// </summary>
+		internal void OKObHjn43()
+		{
+		}
+
+		private Rectangle GetTabBounds(int index)
+		{
+			int pos = 0;
+			using (Graphics g = CreateGraphics())
+			{
+				for (int i = 0; i < m_Bars.Count; i++)
+				{
+					int length = (int)g.MeasureString(((Bar)m_Bars[i]).Text, Font).Width + TabPadding * 2;
+					if (i == index)
+						return IsVertical ? new Rectangle(0, pos, Width, length) : new Rectangle(pos, 0, length, Height);
+					pos += length;
+				}
+			}
+			return Rectangle.Empty;
+		}
+
+		protected override void OnPaint(PaintEventArgs e)
+		{
+			base.OnPaint(e);
+			if (m_AntiAlias)
+				e.Graphics.TextRenderingHint = System.Drawing.Text.TextRenderingHint.AntiAlias;
+			using (StringFormat sf = new StringFormat())
+			{
+				sf.Alignment = StringAlignment.Center;
+				sf.LineAlignment = StringAlignment.Center;
+				if (IsVertical)
+					sf.FormatFlags = StringFormatFlags.DirectionVertical;
+				for (int i = 0; i < m_Bars.Count; i++)
+				{
+					Rectangle r = GetTabBounds(i);
+					e.Graphics.DrawRectangle(SystemPens.ControlDark, r.X, r.Y, r.Width - 1, r.Height - 1);
+					using (Brush brush = new SolidBrush(ForeColor))
+						e.Graphics.DrawString(((Bar)m_Bars[i]).Text, Font, brush, r, sf);
+				}
+			}
+		}
+
+		protected override void OnMouseDown(MouseEventArgs e)
+		{
+			base.OnMouseDown(e);
+			for (int i = 0; i < m_Bars.Count; i++)
+			{
+				if (GetTabBounds(i).Contains(e.X, e.Y))
+				{
+					Bar bar = (Bar)m_Bars[i];
+					if (bar.Visible)
+						SPFgSFWeP(bar);
+					else
+						tEbjnTOsk(bar);
+					break;
+				}
+			}
+		}
+	}
+}

@@ -1,0 +1,7 @@
+namespace QuasaVex
+{
+	/// <summary>
+	/// Handles OptionGroupChanging.
+	/// </summary>
+	public delegate void OptionGroupChangingEventHandler(object sender, OptionGroupChangingEventArgs e);
+}

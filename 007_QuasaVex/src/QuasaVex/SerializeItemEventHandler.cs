@@ -1,0 +1,7 @@
+namespace QuasaVex
+{
+	/// <summary>
+	/// Handles SerializeItem and DeserializeItem.
+	/// </summary>
+	public delegate void SerializeItemEventHandler(object sender, SerializeItemEventArgs e);
+}

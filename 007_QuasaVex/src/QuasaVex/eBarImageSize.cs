@@ -1,0 +1,10 @@
+namespace QuasaVex
+{
+	/// <summary>The size of the images on a bar's items.</summary>
+	public enum eBarImageSize
+	{
+		Default,
+		Medium,
+		Large
+	}
+}

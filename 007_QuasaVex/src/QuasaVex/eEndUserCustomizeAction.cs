@@ -1,0 +1,10 @@
+namespace QuasaVex
+{
+	/// <summary>What a user changed while customizing bars.</summary>
+	public enum eEndUserCustomizeAction
+	{
+		ItemMoved,
+		ItemDeleted,
+		BarVisibilityChanged
+	}
+}

@@ -1,0 +1,9 @@
+namespace am
+{
+	/// <summary>
+	/// A style shared by the manager's buttons.
+	/// </summary>
+	internal class ButtonStyle
+	{
+	}
+}

@@ -1,0 +1,9 @@
+namespace uT4SdCdOXDpZw5Wqaoh
+{
+	/// <summary>
+	/// What a layout pass of the manager's bars shares.
+	/// </summary>
+	internal class LayoutContext
+	{
+	}
+}
