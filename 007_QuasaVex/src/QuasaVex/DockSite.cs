@@ -85,9 +85,12 @@ namespace QuasaVex
 			return this.Parent.Controls.GetChildIndex(this) == this.Parent.Controls.Count - 1;
 		}
 
+		/// <summary>
+		/// True when the site lays its bars out as documents (it fills the form).
+		/// </summary>
 		public bool IsDockSiteInstalled()
 		{
-			return this.Parent != null && this.Dock != DockStyle.Fill;
+			return this.Parent != null && this.Dock == DockStyle.Fill;
 		}
 
 		private bool IsHorizontal
@@ -231,11 +234,24 @@ namespace QuasaVex
 				int pos = 0, line = 0;
 				foreach (ArrayList bars in GetLines().Values)
 				{
-					int offset = 0, thickness = 0;
+					int offset = 0, thickness = 0, share = 0, containers = 0;
+					foreach (Bar bar in bars)
+						if (bar.LayoutType == eLayoutType.DockContainer)
+							containers++;
 					foreach (Bar bar in bars)
 					{
 						PrepareBar(bar);
 						bar.DockLine = line;
+						if (bar.LayoutType == eLayoutType.DockContainer)
+						{
+							// Dock windows share the length of the line and keep the width (height)
+							// the user gave them, else their preferred one.
+							int length = ((horizontal ? Width : Height) - share) / containers--;
+							share += length;
+							int width = bar.ItemsContainer.stxN4YDB1(), height = bar.ItemsContainer.YqoZ9ovc5();
+							Size preferred = ((IDockInfo)bar).PreferredDockSize(horizontal ? eOrientation.Horizontal : eOrientation.Vertical);
+							bar.Size = horizontal ? new Size(length, height > 0 ? height : preferred.Height) : new Size(width > 0 ? width : preferred.Width, length);
+						}
 						bar.RecalcSize();
 						if (horizontal)
 						{

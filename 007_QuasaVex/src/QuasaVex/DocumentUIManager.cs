@@ -60,6 +60,8 @@ namespace QuasaVex
 
 		public DocumentBaseContainer GetDocumentFromBar(Bar bar)
 		{
+			if (Root == null)
+				return null;
 			foreach (DocumentBaseContainer doc in Root.Documents)
 			{
 				DocumentBarContainer barDoc = doc as DocumentBarContainer;
@@ -106,6 +108,8 @@ namespace QuasaVex
 		/// </summary>
 		public void Save(XmlElement parent)
 		{
+			if (Root == null)
+				return;
 			XmlElement docs = parent.OwnerDocument.CreateElement("documents");
 			docs.SetAttribute("orientation", ((int)Root.Orientation).ToString());
 			parent.AppendChild(docs);
@@ -114,6 +118,8 @@ namespace QuasaVex
 
 		public void SaveBarsInfo(XmlElement parent)
 		{
+			if (Root == null)
+				return;
 			foreach (DocumentBaseContainer doc in Root.Documents)
 			{
 				DocumentBarContainer barDoc = doc as DocumentBarContainer;

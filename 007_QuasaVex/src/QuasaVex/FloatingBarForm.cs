@@ -47,6 +47,16 @@ namespace QuasaVex
 			m_Bar = null;
 		}
 
+		/// <summary>
+		/// A bar being dragged off its site keeps the mouse once its window shows, so the drag goes on.
+		/// </summary>
+		protected override void OnVisibleChanged(EventArgs e)
+		{
+			base.OnVisibleChanged(e);
+			if (Visible && m_Bar != null && m_Bar.IsSuspended() && (Control.MouseButtons & MouseButtons.Left) != 0)
+				m_Bar.Capture = true;
+		}
+
 		protected override CreateParams CreateParams
 		{
 			get

@@ -30,5 +30,15 @@ namespace CyraRa.Tests.QuasaVex
 				Assert.Equal(new[] { "bar Save", "manager Save" }, clicked);
 			}
 		}
+
+		[Fact]
+		public void TheManagerStoresNoLicenceKeyItIsGiven()
+		{
+			using (DotNetBarManager manager = new DotNetBarManager())
+			{
+				manager.LicenseKey = "ABCD-EFGH-IJKL";
+				Assert.NotEqual("ABCD-EFGH-IJKL", manager.LicenseKey);
+			}
+		}
 	}
 }

@@ -90,10 +90,21 @@ namespace CyraRa.Tests.Utility
 			}
 			finally
 			{
-				dialog.Invoke(new MethodInvoker(dialog.Close));
+				// A modal dialog of a test running alongside holds a close back until it is gone.
+				for (int i = 0; i < 100 && ui.IsAlive; i++)
+				{
+					try
+					{
+						dialog.BeginInvoke(new MethodInvoker(dialog.Close));
+					}
+					catch (InvalidOperationException)
+					{
+					}
+					ui.Join(100);
+				}
 			}
+			Assert.False(ui.IsAlive);
 			Assert.True(dialog.Aborting);
-			Assert.True(ui.Join(5000));
 		}
 	}
 }

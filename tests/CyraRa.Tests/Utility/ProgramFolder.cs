@@ -16,7 +16,7 @@ namespace CyraRa.Tests.Utility
 	/// <summary>
 	/// ResourcesAssembly loads BBT.Resources.dll from Application.StartupPath, the folder of the running
 	/// executable. Under dotnet test that is the test host's folder in the SDK, not bin/, so a link to
-	/// bin/BBT.Resources.dll is put there before any test runs.
+	/// bin/BBT.Resources.dll of this build is put there (replacing one of another checkout) before any test runs.
 	/// </summary>
 	internal static class ProgramFolder
 	{
@@ -25,11 +25,11 @@ namespace CyraRa.Tests.Utility
 		{
 			string link = Path.Combine(Application.StartupPath, "BBT.Resources.dll");
 			string target = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "BBT.Resources.dll");
-			if (File.Exists(link) || !File.Exists(target) || Environment.OSVersion.Platform != PlatformID.Unix)
+			if (!File.Exists(target) || Environment.OSVersion.Platform != PlatformID.Unix)
 				return;
 			try
 			{
-				Process.Start(new ProcessStartInfo("ln", "-s \"" + target + "\" \"" + link + "\"") { UseShellExecute = false }).WaitForExit();
+				Process.Start(new ProcessStartInfo("ln", "-sf \"" + target + "\" \"" + link + "\"") { UseShellExecute = false }).WaitForExit();
 			}
 			catch (Exception)
 			{
