@@ -231,7 +231,7 @@ namespace CyraRa.Utility
 			}
 			else
 			{
-				object[] arg = { baseName, date.Year, date.Month, date.Day };
+				object[] arg = { Path.GetFileName(baseName), date.Year, date.Month, date.Day };
 				file_name.AppendFormat(".{0}.{1}.{2}.{3}.txt", arg);
 			}
 			string using_file_name = Path.Combine(log_path, file_name.ToString());

@@ -791,6 +791,17 @@ namespace QuasaVex
 				item.RaiseClick();
 		}
 
+		/// <summary>
+		/// While the bar is dragged with the button down it keeps the mouse, also when it moves
+		/// into or out of its floating window.
+		/// </summary>
+		protected override void OnMouseCaptureChanged(EventArgs e)
+		{
+			base.OnMouseCaptureChanged(e);
+			if (isLayoutSuspended && !Capture && (Control.MouseButtons & MouseButtons.Left) != 0 && IsHandleCreated)
+				BeginInvoke(new MethodInvoker(delegate { if (isLayoutSuspended) Capture = true; }));
+		}
+
 		protected override void OnMouseLeave(EventArgs e)
 		{
 			base.OnMouseLeave(e);

@@ -14,7 +14,9 @@ namespace CyraRa.Tests.Utility
 		{
 			string name = "tracer" + Guid.NewGuid().ToString("N");
 			string log = TurboTraceListener.GetUsingLogFileName(name, DateTime.Today);
-			TurboTraceListener listener = new TurboTraceListener(name);
+			// As MainApp adds it: the listener is given the undated file name under Logs.
+			string undated = TurboTraceListener.GetUsingLogFileName(name);
+			TurboTraceListener listener = new TurboTraceListener(undated);
 			TraceLevel level = Tracer.Level;
 			Tracer.AddListener(listener);
 			Tracer.Level = TraceLevel.Warning;
@@ -29,7 +31,7 @@ namespace CyraRa.Tests.Utility
 				Tracer.Level = level;
 				Trace.Listeners.Remove(listener);
 				listener.Close();
-				File.Delete(name);
+				File.Delete(undated);
 			}
 
 			string text = File.ReadAllText(log);
