@@ -1,8 +1,8 @@
 namespace CyraRa.Addin
 {
 	/// <summary>
-	/// Stand-in for the hidden-string lookup of this add-in: returns a neutral key built from the
-	/// number alone, never the hidden text.
+	/// Stand-in for the hidden-string lookup of this add-in: the neutral key of StringLookup.Get,
+	/// never the hidden text.
 	/// </summary>
 	internal sealed class ConfigStrings
 	{
@@ -12,7 +12,7 @@ namespace CyraRa.Addin
 
 		public static string gXNR0iyyM(int index)
 		{
-			return "s" + index;
+			return CyraRa.Utility.StringLookup.Get(index);
 		}
 	}
 }

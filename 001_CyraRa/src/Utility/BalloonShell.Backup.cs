@@ -75,9 +75,7 @@ namespace CyraRa.Utility
 		{
 			if( activity.NotifyOnBackupFinished )
 			{
-				if( jobsMonitor == null )
-					jobsMonitor = new BalloonAlert();
-				jobsMonitor.Message = (controller.Error == null) ? what + " finished." : what + " failed: " + controller.Error.Message;
+				JobsMonitor.Message = (controller.Error == null) ? what + " finished." : what + " failed: " + controller.Error.Message;
 			}
 			activity.Dispose();
 		}

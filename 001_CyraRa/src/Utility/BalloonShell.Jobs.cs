@@ -31,9 +31,7 @@ namespace CyraRa.Utility
 				newJob.MenuItems.Add( attribute.Name + " - " + attribute.Description, delegate( object sender, EventArgs e ) { NewJob( addin ); } );
 			}
 
-			string [] jobFiles = Directory.GetFiles( ConfigManager.Instance.PathToConfig(""), "?????Job*.xml" );
-			Array.Sort( jobFiles );
-			foreach( string jobFile in jobFiles )
+			foreach( string jobFile in JobFiles( ConfigManager.Instance.PathToConfig("") ) )
 			{
 				string job = jobFile;
 				menu.MenuItems.Add( "Open " + Path.GetFileNameWithoutExtension( job ), delegate( object sender, EventArgs e ) { OpenJob( job, providers ); } );

@@ -114,22 +114,41 @@ namespace CyraRa.Utility
 		/// </summary>
 		public void ShowJobsMonitor()
 		{
-			if( jobsMonitor == null )
-				jobsMonitor = new BalloonAlert();
-			jobsMonitor.Message = JobsMessage( ConfigManager.Instance.PathToConfig("") );
+			JobsMonitor.Message = JobsMessage( ConfigManager.Instance.PathToConfig("") );
 		}
 
 		/// <summary>
-		/// The jobs are the files matching the pattern the crash report uses; each is named by its
-		/// file name without extension.
+		/// The jobs monitor balloon, made when first needed.
+		/// </summary>
+		private BalloonAlert JobsMonitor
+		{
+			get
+			{
+				if( jobsMonitor == null )
+					jobsMonitor = new BalloonAlert();
+				return jobsMonitor;
+			}
+		}
+
+		/// <summary>
+		/// The job files of a folder, sorted: the files matching the pattern the crash report uses.
+		/// </summary>
+		public static string [] JobFiles( string folder )
+		{
+			string [] jobFiles = Directory.GetFiles( folder, "?????Job*.xml" );
+			Array.Sort( jobFiles );
+			return jobFiles;
+		}
+
+		/// <summary>
+		/// Names each job by its file name without extension.
 		/// </summary>
 		public static string JobsMessage( string folder )
 		{
-			string [] jobFiles = Directory.GetFiles( folder, "?????Job*.xml" );
+			string [] jobFiles = JobFiles( folder );
 			if( jobFiles.Length == 0 )
 				return "No backup jobs.";
 
-			Array.Sort( jobFiles );
 			StringBuilder message = new StringBuilder( "Backup jobs:" );
 			foreach( string jobFile in jobFiles )
 				message.Append( "\n" + Path.GetFileNameWithoutExtension( jobFile ) );
