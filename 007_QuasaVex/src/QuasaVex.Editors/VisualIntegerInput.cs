@@ -13,11 +13,6 @@ namespace QuasaVex.Editors
 		private int m_Value;
 
 		/// <summary>
-		/// Occurs when Value changes.
-		/// </summary>
-		public event EventHandler ValueChanged;
-
-		/// <summary>
 		/// Smallest value the input takes.
 		/// </summary>
 		public int MinValue
@@ -41,13 +36,7 @@ namespace QuasaVex.Editors
 		public int Value
 		{
 			get { return m_Value; }
-			set
-			{
-				value = Math.Max(m_MinValue, Math.Min(m_MaxValue, value));
-				if (value == m_Value) return;
-				m_Value = value;
-				if (ValueChanged != null) ValueChanged(this, EventArgs.Empty);
-			}
+			set { m_Value = Math.Max(m_MinValue, Math.Min(m_MaxValue, value)); }
 		}
 	}
 }
