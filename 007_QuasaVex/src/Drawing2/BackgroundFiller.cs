@@ -138,9 +138,8 @@ namespace Drawing2
 				return;
 			r.Width--;
 			r.Height--;
-			using (GraphicsPath path = QuasaVex.RoundRectangleShapeDescriptor.CreatePath(r, cornerSize))
 			using (Pen pen = new Pen(color))
-				g.DrawPath(pen, path);
+				DrawRoundRectangle(g, pen, r, cornerSize);
 		}
 	
 		/// <summary>
@@ -151,7 +150,7 @@ namespace Drawing2
 		{
 			r.Width--;
 			r.Height--;
-			using (GraphicsPath path = QuasaVex.RoundRectangleShapeDescriptor.CreatePath(r, cornerSize))
+			using (GraphicsPath path = lX72c9gNG(r, cornerSize))
 				DrawGradientPath(g, path, r, table, width);
 		}
 
@@ -197,31 +196,21 @@ namespace Drawing2
 				return null;
 			if (blends.Count == 1)
 				return new SolidBrush(blends[0].Color);
-			Color[] colors = new Color[blends.Count];
-			float[] positions = new float[blends.Count];
-			for (int i = 0; i < blends.Count; i++)
-			{
-				colors[i] = blends[i].Color;
-				positions[i] = blends[i].Position;
-			}
-			ColorBlend blend = new ColorBlend(colors.Length);
+			ColorBlend blend = blends.GetColorBlend();
 			if (type == QuasaVex.eGradientType.Radial)
 			{
 				GraphicsPath path = new GraphicsPath();
 				path.AddEllipse(r);
 				PathGradientBrush radial = new PathGradientBrush(path);
 				// A path brush's blend runs from the edge (0) to the centre (1).
-				System.Array.Reverse(colors);
-				for (int i = 0; i < positions.Length; i++)
-					positions[i] = 1f - positions[positions.Length - 1 - i];
-				blend.Colors = colors;
-				blend.Positions = positions;
+				System.Array.Reverse(blend.Colors);
+				System.Array.Reverse(blend.Positions);
+				for (int i = 0; i < blend.Positions.Length; i++)
+					blend.Positions[i] = 1f - blend.Positions[i];
 				radial.InterpolationColors = blend;
 				return radial;
 			}
-			LinearGradientBrush brush = new LinearGradientBrush(r, colors[0], colors[colors.Length - 1], angle);
-			blend.Colors = colors;
-			blend.Positions = positions;
+			LinearGradientBrush brush = new LinearGradientBrush(r, blends[0].Color, blends[blends.Count - 1].Color, angle);
 			brush.InterpolationColors = blend;
 			return brush;
 		}
@@ -300,18 +289,8 @@ namespace Drawing2
 		/// </summary>
 		public static void MultiColorFillRectangle(Graphics g, Rectangle r, Color color, Color color2)
 		{
-			if (color.IsEmpty || r.Width <= 0 || r.Height <= 0)
-				return;
-			if (color2.IsEmpty)
-			{
-				using (SolidBrush brush = new SolidBrush(color))
-					g.FillRectangle(brush, r);
-			}
-			else
-			{
-				using (Brush brush = new System.Drawing.Drawing2D.LinearGradientBrush(r, color, color2, 90))
-					g.FillRectangle(brush, r);
-			}
+			if (!color.IsEmpty && r.Width > 0 && r.Height > 0)
+				FillRectangle(g, r, color, color2);
 		}
 	}
 }

@@ -55,22 +55,10 @@ namespace Fills
 				return null;
 			if (Gradient != null && Gradient.Count > 1)
 			{
-				Color[] colors = new Color[Gradient.Count];
-				float[] positions = new float[Gradient.Count];
-				int i = 0;
-				foreach (BackgroundColorBlend b in Gradient)
-				{
-					colors[i] = b.Color;
-					positions[i++] = b.Position;
-				}
-				LinearGradientBrush brush = new LinearGradientBrush(bounds, colors[0], colors[colors.Length - 1], AngleWidth);
-				if (positions[0] == 0f && positions[positions.Length - 1] == 1f)
-				{
-					ColorBlend blend = new ColorBlend(colors.Length);
-					blend.Colors = colors;
-					blend.Positions = positions;
-					brush.InterpolationColors = blend;
-				}
+				BackgroundColorBlend first = Gradient[0], last = Gradient[Gradient.Count - 1];
+				LinearGradientBrush brush = new LinearGradientBrush(bounds, first.Color, last.Color, AngleWidth);
+				if (first.Position == 0f && last.Position == 1f)
+					brush.InterpolationColors = Gradient.GetColorBlend();
 				return brush;
 			}
 			if (m_Start.IsEmpty)

@@ -28,29 +28,12 @@ namespace QuasaVex
 
 		public GraphicsPath GetShape(Rectangle bounds)
 		{
-			return CreatePath(bounds, m_CornerSize);
+			return Drawing2.BackgroundFiller.lX72c9gNG(bounds, m_CornerSize);
 		}
 
 		public GraphicsPath GetInnerShape(Rectangle bounds, int borderSize)
 		{
-			return CreatePath(bounds, m_CornerSize > borderSize ? m_CornerSize - borderSize : 0);
-		}
-
-		internal static GraphicsPath CreatePath(Rectangle r, int cornerSize)
-		{
-			GraphicsPath path = new GraphicsPath();
-			if (cornerSize <= 0)
-			{
-				path.AddRectangle(r);
-				return path;
-			}
-			int d = cornerSize * 2;
-			path.AddArc(r.X, r.Y, d, d, 180, 90);
-			path.AddArc(r.Right - d, r.Y, d, d, 270, 90);
-			path.AddArc(r.Right - d, r.Bottom - d, d, d, 0, 90);
-			path.AddArc(r.X, r.Bottom - d, d, d, 90, 90);
-			path.CloseFigure();
-			return path;
+			return Drawing2.BackgroundFiller.lX72c9gNG(bounds, m_CornerSize > borderSize ? m_CornerSize - borderSize : 0);
 		}
 	}
 }
