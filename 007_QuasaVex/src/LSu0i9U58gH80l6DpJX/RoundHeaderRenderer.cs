@@ -8,7 +8,7 @@ namespace LSu0i9U58gH80l6DpJX
 	/// <summary>
 	/// Paints tabs as round-ended headers.
 	/// </summary>
-	internal class RoundHeaderRenderer : ThemedTabStripRenderer
+	internal class RoundHeaderRenderer : OutlineTabStripRenderer
 	{
 		protected override GraphicsPath CreateTabPath(TabItem tab, bool selected, bool primaryTabRow)
 		{
@@ -24,17 +24,6 @@ namespace LSu0i9U58gH80l6DpJX
 			}
 			path.CloseAllFigures();
 			return path;
-		}
-
-		/// <summary>
-		/// The border follows the tab's own outline.
-		/// </summary>
-		protected override void DrawTabBorder(TabItem tab, GraphicsPath path, TabColors colors, Graphics g)
-		{
-			if (colors.BorderColor.IsEmpty)
-				return;
-			using (Pen pen = new Pen(colors.BorderColor, 1))
-				g.DrawPath(pen, path);
 		}
 	}
 }

@@ -17,7 +17,6 @@ namespace QuasaVex
 		public TabControl()
 		{
 			SetStyle(ControlStyles.SupportsTransparentBackColor, true);
-			SetStyle(ControlStyles.SupportsTransparentBackColor, true);
 			m_TabStrip = new TabStrip();
 			m_TabStrip.TabAlignment = eTabStripAlignment.Top;
 			m_TabStrip.Dock = DockStyle.Top;

@@ -8,7 +8,7 @@ namespace UaSRTgkFCnSovn40RWS
 	/// <summary>
 	/// Paints tabs as plain rectangles, as the tool windows of a docking layout show them.
 	/// </summary>
-	internal class Vs2005DockRenderer : ThemedTabStripRenderer
+	internal class Vs2005DockRenderer : OutlineTabStripRenderer
 	{
 		protected override GraphicsPath CreateTabPath(TabItem tab, bool selected, bool primaryTabRow)
 		{
@@ -18,17 +18,6 @@ namespace UaSRTgkFCnSovn40RWS
 			GraphicsPath path = new GraphicsPath();
 			path.AddRectangle(r);
 			return path;
-		}
-
-		/// <summary>
-		/// The border follows the tab's own outline.
-		/// </summary>
-		protected override void DrawTabBorder(TabItem tab, GraphicsPath path, TabColors colors, Graphics g)
-		{
-			if (colors.BorderColor.IsEmpty)
-				return;
-			using (Pen pen = new Pen(colors.BorderColor, 1))
-				g.DrawPath(pen, path);
 		}
 	}
 }

@@ -8,7 +8,7 @@ namespace h
 	/// <summary>
 	/// Paints tabs in the look of a system theme: rectangles with the two corners away from the page rounded.
 	/// </summary>
-	internal class SimulatedThemeRenderer : ThemedTabStripRenderer
+	internal class SimulatedThemeRenderer : OutlineTabStripRenderer
 	{
 		protected override GraphicsPath CreateTabPath(TabItem tab, bool selected, bool primaryTabRow)
 		{
@@ -36,17 +36,6 @@ namespace h
 			}
 			path.CloseAllFigures();
 			return path;
-		}
-
-		/// <summary>
-		/// The border follows the tab's own outline.
-		/// </summary>
-		protected override void DrawTabBorder(TabItem tab, GraphicsPath path, TabColors colors, Graphics g)
-		{
-			if (colors.BorderColor.IsEmpty)
-				return;
-			using (Pen pen = new Pen(colors.BorderColor, 1))
-				g.DrawPath(pen, path);
 		}
 	}
 }

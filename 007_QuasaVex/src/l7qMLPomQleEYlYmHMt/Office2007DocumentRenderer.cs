@@ -8,7 +8,7 @@ namespace l7qMLPomQleEYlYmHMt
 	/// <summary>
 	/// Paints document tabs with a sloped side, as office documents show them.
 	/// </summary>
-	internal class Office2007DocumentRenderer : ThemedTabStripRenderer
+	internal class Office2007DocumentRenderer : OutlineTabStripRenderer
 	{
 		protected override GraphicsPath CreateTabPath(TabItem tab, bool selected, bool primaryTabRow)
 		{
@@ -42,17 +42,6 @@ namespace l7qMLPomQleEYlYmHMt
 			}
 			path.CloseAllFigures();
 			return path;
-		}
-
-		/// <summary>
-		/// The border follows the tab's own outline.
-		/// </summary>
-		protected override void DrawTabBorder(TabItem tab, GraphicsPath path, TabColors colors, Graphics g)
-		{
-			if (colors.BorderColor.IsEmpty)
-				return;
-			using (Pen pen = new Pen(colors.BorderColor, 1))
-				g.DrawPath(pen, path);
 		}
 	}
 }
