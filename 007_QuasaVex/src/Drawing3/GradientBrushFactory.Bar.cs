@@ -57,10 +57,8 @@ namespace Drawing3
 
 		public static void DrawBorder(Graphics g, eBorderType border, Rectangle r, Color color)
 		{
-			if (border == eBorderType.None)
-				return;
-			using (Pen pen = new Pen(color))
-				g.DrawRectangle(pen, r.X, r.Y, r.Width - 1, r.Height - 1);
+			if (border != eBorderType.None)
+				Drawing2.BackgroundFiller.DrawRectangle(g, color, r);
 		}
 
 		public static void DrawBorder3D(Graphics g, Rectangle r, Border3DStyle style, Border3DSide sides, Color light)

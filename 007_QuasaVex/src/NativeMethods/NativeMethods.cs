@@ -149,28 +149,20 @@ namespace NativeMethods
 			ControlPaint.DrawReversibleFrame(r, Color.Black, width > 1 ? FrameStyle.Thick : FrameStyle.Dashed);
 		}
 
-		private static bool m_DisplayInitialized, m_ThemesInitialized;
-
 		/// <summary>
-		/// Reads the display settings once, before the colours are loaded.
+		/// Runs before the colours are loaded. Nothing is read ahead: the bars read the display
+		/// settings when they lay out and paint.
 		/// </summary>
 		public static void InitializeDisplay()
 		{
-			if (m_DisplayInitialized)
-				return;
-			m_DisplayInitialized = true;
-			Microsoft.Win32.SystemEvents.DisplaySettingsChanged += delegate { m_DisplayInitialized = false; };
 		}
 
 		/// <summary>
-		/// Reads once whether a visual theme is active.
+		/// Runs before the colours are loaded. Nothing is read ahead: the bars ask whether a visual
+		/// theme is active (ThemeSettings.ThemeRenderer.ThemesActive) each time they paint.
 		/// </summary>
 		public static void InitializeThemes()
 		{
-			if (m_ThemesInitialized)
-				return;
-			m_ThemesInitialized = true;
-			bool themed = ThemeSettings.ThemeRenderer.ThemesActive;
 		}
 
 		/// <summary>InitializeDisplay.</summary>
@@ -190,7 +182,7 @@ namespace NativeMethods
 		/// </summary>
 		public static void DrawRectangle(Graphics g, Pen pen, Rectangle r)
 		{
-			g.DrawRectangle(pen, r.X, r.Y, r.Width - 1, r.Height - 1);
+			Drawing2.BackgroundFiller.DrawRectangle(g, pen, r);
 		}
 
 		/// <summary>DrawRectangle.</summary>

@@ -101,20 +101,23 @@ namespace QuasaVex
 		{
 		}
 
-		private Rectangle GetTabBounds(int index)
+		/// <summary>
+		/// The bounds of the bars' tabs, one after the other along the panel.
+		/// </summary>
+		private Rectangle[] GetTabBounds()
 		{
+			Rectangle[] tabs = new Rectangle[m_Bars.Count];
 			int pos = 0;
 			using (Graphics g = CreateGraphics())
 			{
-				for (int i = 0; i < m_Bars.Count; i++)
+				for (int i = 0; i < tabs.Length; i++)
 				{
 					int length = (int)g.MeasureString(((Bar)m_Bars[i]).Text, Font).Width + TabPadding * 2;
-					if (i == index)
-						return IsVertical ? new Rectangle(0, pos, Width, length) : new Rectangle(pos, 0, length, Height);
+					tabs[i] = IsVertical ? new Rectangle(0, pos, Width, length) : new Rectangle(pos, 0, length, Height);
 					pos += length;
 				}
 			}
-			return Rectangle.Empty;
+			return tabs;
 		}
 
 		protected override void OnPaint(PaintEventArgs e)
@@ -128,9 +131,10 @@ namespace QuasaVex
 				sf.LineAlignment = StringAlignment.Center;
 				if (IsVertical)
 					sf.FormatFlags = StringFormatFlags.DirectionVertical;
-				for (int i = 0; i < m_Bars.Count; i++)
+				Rectangle[] tabs = GetTabBounds();
+				for (int i = 0; i < tabs.Length; i++)
 				{
-					Rectangle r = GetTabBounds(i);
+					Rectangle r = tabs[i];
 					e.Graphics.DrawRectangle(SystemPens.ControlDark, r.X, r.Y, r.Width - 1, r.Height - 1);
 					using (Brush brush = new SolidBrush(ForeColor))
 						e.Graphics.DrawString(((Bar)m_Bars[i]).Text, Font, brush, r, sf);
@@ -141,9 +145,10 @@ namespace QuasaVex
 		protected override void OnMouseDown(MouseEventArgs e)
 		{
 			base.OnMouseDown(e);
-			for (int i = 0; i < m_Bars.Count; i++)
+			Rectangle[] tabs = GetTabBounds();
+			for (int i = 0; i < tabs.Length; i++)
 			{
-				if (GetTabBounds(i).Contains(e.X, e.Y))
+				if (tabs[i].Contains(e.X, e.Y))
 				{
 					Bar bar = (Bar)m_Bars[i];
 					if (bar.Visible)

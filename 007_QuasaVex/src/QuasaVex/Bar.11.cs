@@ -16,7 +16,7 @@ namespace QuasaVex
 		/// <summary>
 		/// Restores this bar from a saved layout element. Child items are rebuilt through the
 		/// context, then dock line, size, dock side and visibility are applied in that order.
-		/// DockLine, DockOffset and DockSide must always be present, since XmlConvert throws on the
+		/// DockRow and DockSide must always be present, since XmlConvert throws on the
 		/// empty string GetAttribute returns for a missing attribute.
 		/// </summary>
 		internal void LoadFromXml(XmlElement root, ItemSerializationContext context)
@@ -101,7 +101,7 @@ namespace QuasaVex
 					}
 				}
 
-				// This overwrites any dockIndex2 value taken from ItemsSpacingAtTop in
+				// This overwrites any dockIndex2 value taken in
 				// ReadAttributes.
 				dockIndex2=XmlConvert.ToInt32(root.GetAttribute("DockRow"));
 
@@ -117,8 +117,7 @@ namespace QuasaVex
 				if(hideFloatingWhileLoading)
 					hideFloatingWhileLoading=false;
 				
-				// XML names are case-sensitive, so this tests "AutoHide", a different attribute
-				// from the "Autohide" read above. Only its presence matters, not its value.
+				// Only its presence matters, not its value.
 				if(root.HasAttribute("AllowDock") && context.m_DotNetBarManager==null)
 				{
 					// base.Visible hides the control without going through this class's Visible

@@ -93,19 +93,6 @@ namespace QuasaVex
 		{
 		}
 
-		/// <summary>
-		/// The mouse was released over the item: it opens its sub-items or is clicked.
-		/// </summary>
-		public virtual void InternalMouseUp(MouseEventArgs e)
-		{
-			if (e.Button != MouseButtons.Left || !Enabled)
-				return;
-			if (this is PopupItem && SubItems.Count > 0)
-				Expanded = !Expanded;
-			else
-				RaiseClick();
-		}
-
 		public virtual void OnGotFocus()
 		{
 		}

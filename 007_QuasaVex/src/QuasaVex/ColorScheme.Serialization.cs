@@ -1,5 +1,4 @@
 using System.Drawing;
-using System.Globalization;
 using System.Reflection;
 using System.Xml;
 
@@ -36,7 +35,7 @@ namespace QuasaVex
 				if (Equals(value, info.GetValue(defaults)))
 					continue;
 				if (value is Color)
-					element.SetAttribute(info.Name, ((Color)value).ToArgb().ToString("X8", CultureInfo.InvariantCulture));
+					element.SetAttribute(info.Name, Drawing3.GradientBrushFactory.FkeOF4T2p((Color)value));
 				else if (value is int)
 					element.SetAttribute(info.Name, XmlConvert.ToString((int)value));
 			}

@@ -232,7 +232,8 @@ namespace QuasaVex
 				}
 				bool horizontal = IsHorizontal;
 				int pos = 0, line = 0;
-				foreach (ArrayList bars in GetLines().Values)
+				SortedList lines = GetLines();
+				foreach (ArrayList bars in lines.Values)
 				{
 					int offset = 0, thickness = 0, share = 0, containers = 0;
 					foreach (Bar bar in bars)
@@ -282,7 +283,7 @@ namespace QuasaVex
 				}
 				if (this.Dock == DockStyle.Bottom || this.Dock == DockStyle.Right)
 				{
-					foreach (ArrayList bars in GetLines().Values)
+					foreach (ArrayList bars in lines.Values)
 						foreach (Bar bar in bars)
 						{
 							if (horizontal)

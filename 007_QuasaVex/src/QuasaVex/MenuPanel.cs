@@ -85,7 +85,6 @@ namespace QuasaVex
 
 		private ColorScheme GetColors()
 		{
-			Bar bar = m_Owner as Bar;
 			if (m_Owner is DotNetBarManager)
 				return ((DotNetBarManager)m_Owner).ColorScheme;
 			return new ColorScheme(m_ParentItem.Style);

@@ -37,22 +37,19 @@ namespace QuasaVex
 		{
 			if (m_FilterMouse && !m_DesignMode && (m.Msg >= 0x201 && m.Msg <= 0x209 || m.Msg >= 0xA1 && m.Msg <= 0xA9))
 				return;
-			ArrayList owners = new ArrayList(m_Owners);
-			owners.AddRange(m_RuntimeOwners);
-			if (m.Msg == WM_ACTIVATEAPP)
+			if (m.Msg == WM_ACTIVATEAPP || m.Msg == WM_WINDOWPOSCHANGING)
 			{
+				ArrayList owners = new ArrayList(m_Owners);
+				owners.AddRange(m_RuntimeOwners);
 				foreach (IOwner owner in owners)
 				{
-					if (m.WParam != IntPtr.Zero)
+					if (m.Msg == WM_WINDOWPOSCHANGING)
+						owner.OnParentPositionChanging();
+					else if (m.WParam != IntPtr.Zero)
 						owner.OnApplicationActivate();
 					else
 						owner.OnApplicationDeactivate();
 				}
-			}
-			else if (m.Msg == WM_WINDOWPOSCHANGING)
-			{
-				foreach (IOwner owner in owners)
-					owner.OnParentPositionChanging();
 			}
 			base.WndProc(ref m);
 		}

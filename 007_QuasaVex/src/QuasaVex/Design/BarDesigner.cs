@@ -1,5 +1,4 @@
 using System;
-using System.Collections;
 using System.ComponentModel.Design;
 
 namespace QuasaVex.Design
@@ -12,11 +11,6 @@ namespace QuasaVex.Design
 		public override DesignerVerbCollection Verbs
 		{
 			get { return new DesignerVerbCollection(new DesignerVerb[] { new DesignerVerb("Add ButtonItem", CreateButton) }); }
-		}
-
-		protected override void PreFilterProperties(IDictionary properties)
-		{
-			base.PreFilterProperties(properties);
 		}
 
 		/// <summary>
