@@ -8,6 +8,7 @@ using Xunit;
 
 namespace CyraRa.Tests.App
 {
+	[Collection("Installation")]
 	public class TrayProgramTests
 	{
 		[Fact]

@@ -12,22 +12,15 @@ using Xunit;
 
 namespace CyraRa.Tests.Startup
 {
+	[Collection("Installation")]
 	public class StartupTests
 	{
 		[Fact]
 		public void CheckUpdateIsTrueOnlyWhenTheServerHasANewerVersion()
 		{
-			// The installer stand-in writes these; set them only when no run of it has.
 			string installed;
-			using (RegistryKey key = Registry.LocalMachine.CreateSubKey(ConfigManager.CONFIGREGPATH))
-			{
-				if (key.GetValue("installedVersion") == null)
-				{
-					key.SetValue("installedVersion", "1.0");
-					key.SetValue("productType", "11");
-				}
+			using (RegistryKey key = Registry.LocalMachine.OpenSubKey(ConfigManager.CONFIGREGPATH))
 				installed = (string)key.GetValue("installedVersion");
-			}
 			string file = Path.GetTempFileName();
 			int port = FreePort();
 			Launcher launcher = new Launcher();

@@ -1,27 +1,24 @@
 using System;
-using CyraRa.Utility;
 using CyraRa.Utility.Security;
-using Microsoft.Win32;
 using Xunit;
 
 namespace CyraRa.Tests.Utility
 {
-	[Collection("Utility")]
+	[Collection("Installation")]
 	public class LicenseTests
 	{
-		public LicenseTests()
-		{
-			// The key the installer makes; License reads it and fails without it.
-			Registry.LocalMachine.CreateSubKey(ConfigManager.CONFIGREGPATH).Close();
-		}
-
 		[Fact]
 		public void UnlicensedMachineRunsTheThirtyDayTrial()
 		{
-			int days = License.instance.getTrialInterval();
-
-			Assert.InRange(days, 1, 30);
+			InstallationFixture.SetFirstRun(null);
+			Assert.Equal(30, License.instance.getTrialInterval());
+			InstallationFixture.SetFirstRun(12);
+			Assert.Equal(18, License.instance.getTrialInterval());
 			Assert.True(License.instance.isValid());
+			InstallationFixture.SetFirstRun(40);
+			Assert.True(License.instance.getTrialInterval() <= 0);
+			Assert.False(License.instance.isValid());
+			InstallationFixture.SetFirstRun(null);
 		}
 
 		[Fact]
