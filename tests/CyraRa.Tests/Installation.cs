@@ -54,7 +54,18 @@ namespace CyraRa.Tests
 		{
 			Registry.LocalMachine.DeleteSubKeyTree(ConfigManager.CONFIGREGPATH, false);
 			if (mBefore == null)
+			{
+				// The maker's key above it, made with it and left empty.
+				string maker = ConfigManager.CONFIGREGPATH.TrimEnd('\\');
+				maker = maker.Substring(0, maker.LastIndexOf('\\'));
+				using (RegistryKey key = Registry.LocalMachine.OpenSubKey(maker))
+				{
+					if (key == null || key.SubKeyCount > 0 || key.ValueCount > 0)
+						return;
+				}
+				Registry.LocalMachine.DeleteSubKey(maker);
 				return;
+			}
 			using (RegistryKey key = Registry.LocalMachine.CreateSubKey(ConfigManager.CONFIGREGPATH))
 			{
 				foreach (KeyValuePair<string, object> value in mBefore)

@@ -17,11 +17,13 @@ namespace CyraRa.Tests.Addins
 	{
 		private Timer timer = new Timer();
 		private List<string> captions = new List<string>();
+		private List<string> folders = new List<string>();
 
-		private static string NewFolder()
+		private string NewFolder()
 		{
 			string dir = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
 			Directory.CreateDirectory(dir);
+			folders.Add(dir);
 			return dir;
 		}
 
@@ -53,6 +55,7 @@ namespace CyraRa.Tests.Addins
 		public void Dispose()
 		{
 			timer.Dispose();
+			folders.ForEach(f => Directory.Delete(f, true));
 		}
 
 		[Fact]

@@ -10,16 +10,29 @@ using Xunit;
 
 namespace CyraRa.Tests.Backup
 {
-	public class BackupRestoreTests
+	public class BackupRestoreTests : IDisposable
 	{
-		private string source = NewFolder();
-		private string store = NewFolder();
+		private List<string> folders = new List<string>();
+		private string source;
+		private string store;
 		private string jobFile;
 
-		private static string NewFolder()
+		public BackupRestoreTests()
+		{
+			source = NewFolder();
+			store = NewFolder();
+		}
+
+		public void Dispose()
+		{
+			folders.ForEach(f => Directory.Delete(f, true));
+		}
+
+		private string NewFolder()
 		{
 			string dir = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
 			Directory.CreateDirectory(dir);
+			folders.Add(dir);
 			return dir;
 		}
 

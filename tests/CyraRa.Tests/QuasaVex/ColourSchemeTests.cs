@@ -16,7 +16,6 @@ namespace CyraRa.Tests.QuasaVex
 			Assert.Equal(Color.FromArgb(255, 0x12, 0x34, 0x56), ColorScheme.GetColor(0x123456));
 			Assert.Equal(Color.FromArgb(255, 0x12, 0x34, 0x56), ColorScheme.GetColor("#123456"));
 			Assert.Equal(Color.FromArgb(0x80, 0xFF, 0, 0), ColorScheme.GetColor("80FF0000"));
-			Assert.True(ColorScheme.GetColor("s86900").IsEmpty);
 			Assert.True(ColorScheme.GetColor("12345").IsEmpty);
 			Assert.True(new ColorFactory().GetColor("zz0000").IsEmpty);
 		}

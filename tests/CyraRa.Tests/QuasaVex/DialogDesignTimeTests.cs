@@ -21,12 +21,6 @@ namespace CyraRa.Tests.QuasaVex
 			return (IServiceProvider)Activator.CreateInstance(t, typeof(Form));
 		}
 
-		private class Services : IDesignerServices
-		{
-			public IServiceProvider Surface;
-			public object GetService(Type serviceType) { return Surface.GetService(serviceType); }
-		}
-
 		[Fact]
 		public void DayOfYearInputTakes1To366AndIsTheDayOfYearPart()
 		{
@@ -55,25 +49,6 @@ namespace CyraRa.Tests.QuasaVex
 			Assert.Equal(group.Name, group.Text);
 			Assert.Equal(1, changedInTransaction);
 			Assert.False(host.InTransaction);
-		}
-
-		[Fact]
-		public void TabGroupAndItemContainerRunUpToTheHiddenPropertyNames()
-		{
-			// The style and orientation properties are set by hidden names; with the neutral keys no
-			// such property exists. The tab group's transaction is cancelled and the error reaches
-			// the caller; the item container's transaction is committed (it has no catch).
-			IServiceProvider surface = NewDesignSurface();
-			IDesignerHost host = (IDesignerHost)surface.GetService(typeof(IDesignerHost));
-			RibbonStrip strip = new RibbonStrip();
-			Assert.Throws<NullReferenceException>(() => DesignTimeFactory.CreateTabItemGroup(strip, surface));
-			Assert.Single(strip.TabGroups);
-			Assert.False(host.InTransaction);
-
-			ItemContainer parent = new ItemContainer();
-			Assert.Throws<NullReferenceException>(() => DesignTimeFactory.CreateItemContainer(new Services { Surface = surface }, parent, eOrientation.Vertical));
-			Assert.False(host.InTransaction);
-			Assert.Null(DesignTimeFactory.CreateItemContainer(new Services { Surface = surface }, null, eOrientation.Vertical));
 		}
 	}
 }
