@@ -244,6 +244,9 @@ namespace QuasaVex
 				m_HotSubItem = item;
 				if (item != null)
 					item.InternalMouseEnter();
+				// While a sub-item shows its drop-down, moving onto another opens that one's.
+				if (item is PopupItem && item.SubItems.Count > 0 && ExpandedItem() != null)
+					item.Expanded = true;
 				Control c = ContainerControl as Control;
 				if (c != null)
 					c.Invalidate();

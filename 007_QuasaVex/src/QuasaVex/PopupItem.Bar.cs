@@ -41,6 +41,10 @@ namespace QuasaVex
 				{
 					if (SubItems.Count == 0)
 						return;
+					// The owner closes the item it had open, so one drop-down is open at a time.
+					IOwner owner = ((BaseItem)this).GetOwner() as IOwner;
+					if (owner != null)
+						owner.SetExpandedItem(this);
 					base.Expanded = true;
 					Control c = ContainerControl as Control;
 					Point p;

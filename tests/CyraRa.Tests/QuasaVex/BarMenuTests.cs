@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Drawing;
 using System.Windows.Forms;
 using QuasaVex;
 using Xunit;
@@ -12,7 +13,7 @@ namespace CyraRa.Tests.QuasaVex
 
 		private static Bar AddMenuBar(BarHost host, List<string> clicked)
 		{
-			Bar menu = host.AddToolbar("menu", eDockSide.Top, "&File", "&Edit");
+			Bar menu = host.AddToolbar("menu", eDockSide.Top, "&File", "&Help");
 			menu.MenuBar = true;
 			ButtonItem file = (ButtonItem)menu.Items[0];
 			file.SubItems.Add(new ButtonItem("New", "&New"));
@@ -48,6 +49,27 @@ namespace CyraRa.Tests.QuasaVex
 				Assert.Equal(new[] { "Quit" }, clicked);
 				Assert.Null(file.PopupControl);
 				Assert.False(file.Expanded);
+			}
+		}
+
+		[Fact]
+		public void ClickingOrHoveringAnotherMenuWhileOneIsOpenLeavesOnlyItsPopupOpen()
+		{
+			using (BarHost host = new BarHost())
+			{
+				Bar menu = AddMenuBar(host, new List<string>());
+				ButtonItem file = (ButtonItem)menu.Items[0], help = (ButtonItem)menu.Items[1];
+				help.SubItems.Add(new ButtonItem("About", "&About"));
+
+				BarHost.Click(menu, BarHost.Centre(file.DisplayRectangle));
+				BarHost.Click(menu, BarHost.Centre(help.DisplayRectangle));
+				Assert.NotNull(help.PopupControl);
+				Assert.True(file.PopupControl == null && !file.Expanded);
+
+				Point p = BarHost.Centre(file.DisplayRectangle);
+				BarHost.Invoke(menu, "OnMouseMove", new MouseEventArgs(MouseButtons.None, 0, p.X, p.Y, 0));
+				Assert.NotNull(file.PopupControl);
+				Assert.True(help.PopupControl == null && !help.Expanded);
 			}
 		}
 
