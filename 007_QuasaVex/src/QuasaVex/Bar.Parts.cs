@@ -274,9 +274,16 @@ namespace QuasaVex
 			Invalidate();
 		}
 
+		/// <summary>
+		/// The bar's colours: the renderer's colour table for the rendered styles, else the bar's
+		/// own scheme once a layout changed it, else its manager's.
+		/// </summary>
 		private ColorScheme GetColors()
 		{
-			if (owner is DotNetBarManager && colorScheme.GetStyle() == eDotNetBarStyle.StyleManagerControlled)
+			QuasaVex.Rendering.Office2007Renderer renderer = GetRenderer() as QuasaVex.Rendering.Office2007Renderer;
+			if (renderer != null && Drawing3.GradientBrushFactory.IsRenderedStyle(Style))
+				return renderer.ColorTable.LegacyColors;
+			if (owner is DotNetBarManager && !colorScheme.SchemeChanged)
 				return ((DotNetBarManager)owner).ColorScheme;
 			return colorScheme;
 		}

@@ -268,7 +268,11 @@ namespace QuasaVex
 		public override void Paint(ItemPaintArgs p)
 		{
 			BaseRenderer renderer = p.g1eGovyq3();
-			if (renderer == null)
+			// The rendered styles paint through the renderer, the others in the standard look
+			// from the colours of the paint args.
+			if (!Drawing3.GradientBrushFactory.IsRenderedStyle(Style))
+				renderer = new BaseRenderer();
+			else if (renderer == null)
 				renderer = GlobalManager.Renderer;
 			renderer.DrawButtonItem(new ButtonItemRendererEventArgs(p.Graphics, this, p));
 		}

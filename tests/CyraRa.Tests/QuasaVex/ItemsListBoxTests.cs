@@ -3,7 +3,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using OwnerDrawListBoxControls;
 using QuasaVex;
-using QuasaVex.Rendering;
 using Xunit;
 
 namespace CyraRa.Tests.QuasaVex
@@ -31,12 +30,11 @@ namespace CyraRa.Tests.QuasaVex
 				Assert.True(list.ItemHeight > 0 && list.ItemHeight == two.HeightInternal);
 				Assert.True(two.IsOnCustomizeDialog);
 
-				Office2007ButtonItemColorTable table = ((Office2007Renderer)GlobalManager.Renderer).ColorTable.ButtonItemColors["Orange"];
 				using (Bitmap bitmap = new Bitmap(120, list.ItemHeight))
 				using (Graphics g = Graphics.FromImage(bitmap))
 				{
 					list.DrawItem(new DrawItemEventArgs(g, list.Font, new Rectangle(0, 0, 120, list.ItemHeight), 1, DrawItemState.Selected));
-					Color border = bitmap.GetPixel(60, 0), expected = table.MouseOver.OuterBorder.Start;
+					Color border = bitmap.GetPixel(60, 0), expected = new ColorScheme(eDotNetBarStyle.Office2003).ItemHotBorder;
 					Assert.True(System.Math.Abs(border.R - expected.R) < 24 && System.Math.Abs(border.B - expected.B) < 24, border.ToString());
 				}
 				Assert.False(two.IsMouseOver);
