@@ -5,18 +5,20 @@ using System.Threading;
 using System.Windows.Forms;
 
 using CyraRa.Core;
+using CyraRa.Utility.Security;
 
 namespace CyraRa.Utility
 {
 	/// <summary>
 	/// The tray menu's backup and restore of a job. Each runs on a pool thread through the job's
 	/// controller, followed by a BackupDestinationActivity; when it ends, the balloon says so.
+	/// Neither starts once the trial has ended without a registered key.
 	/// </summary>
 	public partial class BalloonShell
 	{
 		private void BackupJob( string jobFile, List<Type> providers )
 		{
-			EngineController controller = NewController( jobFile, providers );
+			EngineController controller = TrialValid() ? NewController( jobFile, providers ) : null;
 			if( controller != null )
 				Start( controller, Path.GetFileNameWithoutExtension( jobFile ) + " backup", delegate( object state ) { controller.Backup(); } );
 		}
@@ -26,6 +28,8 @@ namespace CyraRa.Utility
 		/// </summary>
 		private void RestoreJob( string jobFile, List<Type> providers )
 		{
+			if( !TrialValid() )
+				return;
 			string target;
 			using( FolderBrowserDialog folder = new FolderBrowserDialog() )
 			{
@@ -43,6 +47,18 @@ namespace CyraRa.Utility
 			EngineController controller = NewController( jobFile, providers );
 			if( controller != null )
 				Start( controller, Path.GetFileNameWithoutExtension( jobFile ) + " restore", delegate( object state ) { controller.Restore( target ); } );
+		}
+
+		/// <summary>
+		/// True while the trial lasts or a registered key is stored; otherwise the trial notice
+		/// shows with 0 days left.
+		/// </summary>
+		private bool TrialValid()
+		{
+			if( License.instance.isValid() )
+				return true;
+			CreateTrialNotice( 0 ).Show();
+			return false;
 		}
 
 		private EngineController NewController( string jobFile, List<Type> providers )
