@@ -142,6 +142,7 @@ namespace CyraRa.Utility
             resources.ApplyResources(this.panel1, "panel1");
             this.panel1.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
             this.panel1.Controls.Add(this.pictureBox1);
+            this.panel1.Controls.Add(this.lblTitle);
             this.panel1.Name = "panel1";
             // 
             // pictureBox1

@@ -28,8 +28,8 @@ namespace CyraRa.Utility
 
 			statusInitEvent = new ManualResetEvent(false);
 			stopEvent = new ManualResetEvent(false);
-			// True until the form starts closing, so End does nothing before that point and acts
-			// only afterward.
+			// True until the form starts closing, so End acts only before that point and does
+			// nothing afterward.
 			stopped = true;
 
 			InitializeComponent();
@@ -210,8 +210,8 @@ namespace CyraRa.Utility
 
 		public void End()
 		{
-			// Acts only once closing has begun.
-			if (!stopped)
+			// Closes the form once, only while closing has not begun.
+			if (stopped)
 				Invoke(new MethodInvoker(EndProgress));
 		}
 

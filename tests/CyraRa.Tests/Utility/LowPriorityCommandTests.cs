@@ -16,6 +16,8 @@ namespace CyraRa.Tests.Utility
 			public readonly ManualResetEvent Go = new ManualResetEvent(false);
 			public readonly ManualResetEvent Finished = new ManualResetEvent(false);
 			public readonly List<int> Ratios = new List<int>();
+			public DlgProgress Dialog;
+			public Exception EndError;
 
 			public Steps()
 			{
@@ -33,6 +35,15 @@ namespace CyraRa.Tests.Utility
 					if (Cancelled)
 						break;
 					ShowProgress(new ProgressEventArgs("step", i * 33));
+				}
+				try
+				{
+					if (Dialog != null)
+						Dialog.End();
+				}
+				catch (Exception x)
+				{
+					EndError = x;
 				}
 				Finished.Set();
 			}
@@ -69,42 +80,45 @@ namespace CyraRa.Tests.Utility
 			Assert.Equal(new[] { 0 }, command.Ratios);
 		}
 
-		[Fact]
-		public void DlgProgressShowsTheCommandsProgress()
+		/// <summary>
+		/// The command's progress dialog on its own UI thread, shown as a caller shows it; the command reports to it
+		/// and ends it when it stops.
+		/// </summary>
+		private static Thread ShowDialogOf(Steps command)
 		{
-			DlgProgress dialog = new DlgProgress();
-			Thread ui = new Thread(() => Application.Run(dialog));
+			command.Dialog = new DlgProgress();
+			Thread ui = new Thread(() => command.Dialog.ShowDialog());
 			ui.SetApartmentState(ApartmentState.STA);
+			ui.IsBackground = true;
 			ui.Start();
-			try
-			{
-				dialog.Begin(0, 100);
-				Steps command = new Steps();
-				command.Notify += (sender, args) => dialog.GoTo(args.Ratio);
-				command.Go.Set();
-				command.Run();
-				Assert.True(command.Finished.WaitOne(5000));
+			command.Dialog.Begin(0, 100);
+			command.Notify += (sender, args) => command.Dialog.GoTo(args.Ratio);
+			return ui;
+		}
 
-				Assert.Equal("Progress 99%", (string)dialog.Invoke(new Func<string>(() => dialog.Text)));
-				Assert.False(dialog.Aborting);
-			}
-			finally
-			{
-				// A modal dialog of a test running alongside holds a close back until it is gone.
-				for (int i = 0; i < 100 && ui.IsAlive; i++)
-				{
-					try
-					{
-						dialog.BeginInvoke(new MethodInvoker(dialog.Close));
-					}
-					catch (InvalidOperationException)
-					{
-					}
-					ui.Join(100);
-				}
-			}
-			Assert.False(ui.IsAlive);
-			Assert.True(dialog.Aborting);
+		[Fact]
+		public void DlgProgressShowsTheCommandsProgressAndEndsWithIt()
+		{
+			Steps finished = new Steps();
+			Thread ui = ShowDialogOf(finished);
+			finished.Go.Set();
+			finished.Run();
+			Assert.True(finished.Finished.WaitOne(5000));
+			Assert.True(ui.Join(5000));
+			Assert.Null(finished.EndError);
+			Assert.Equal("Progress 99%", finished.Dialog.Text);
+
+			Steps cancelled = new Steps();
+			ui = ShowDialogOf(cancelled);
+			cancelled.Run();
+			Assert.True(cancelled.Started.WaitOne(5000));
+			cancelled.Dialog.Invoke(new MethodInvoker(((Button)cancelled.Dialog.Controls["btnCancel"]).PerformClick));
+			Assert.True(ui.Join(5000));
+			Assert.True(cancelled.Dialog.Aborting);
+			cancelled.Cancel();
+			cancelled.Go.Set();
+			Assert.True(cancelled.Finished.WaitOne(5000));
+			Assert.Null(cancelled.EndError);
 		}
 	}
 }
