@@ -1,5 +1,7 @@
 using System;
 using System.Collections;
+using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using CyraRa.Core.DBase;
 using CyraRa.Utility;
@@ -12,7 +14,8 @@ namespace CyraRa.Core
 	/// kStoreRoot\store.key (the hashed product key of the first connection),
 	/// kStoreRoot\[machine\]user\job.jim (the job identifier that tags the store user),
 	/// ...\user\files\source path\crc (a file's content) and crc.inf (its instance),
-	/// ...\user\last.lst (name and crc of each instance the last backup put in).
+	/// ...\user\last.lst (name and crc of each instance the last backup put in),
+	/// ...\user\yyyyMMddHHmmssfffffff.set (a backup set: its UTC date, and the same lines as last.lst).
 	/// A machine name of "" reaches the users of every machine, as "machine\user".
 	/// </summary>
 	public class FSFileStore2 : RewritableFileStore2, IFileStore2
@@ -22,12 +25,15 @@ namespace CyraRa.Core
 		private const string kFilesFolder = "files";
 		private const string kInfoExtension = ".inf";
 		private const string kLastBackupFile = "last.lst";
+		private const string kSetExtension = ".set";
+		private const string kSetDateFormat = "yyyyMMddHHmmssfffffff";
 
 		private string mBaseDir;
 		private string mRoot;
 		private string mUsersRoot;
 		private string mStoreDir;
 		private bool mConnected;
+		private string mSetFile;
 
 		public FSFileStore2(string baseDir, string userDir, string machineName)
 		{
@@ -197,16 +203,55 @@ namespace CyraRa.Core
 			File.WriteAllLines(data + kInfoExtension, new string[] {
 				inst.Name, inst.CRC, inst.Encrypted.ToString(), inst.CreationTimeUtc.Ticks.ToString(),
 				inst.LastWriteTimeUtc.Ticks.ToString(), ((int)inst.Attributes).ToString() });
-			File.AppendAllText(Path.Combine(mStoreDir, kLastBackupFile), inst.Name + "\t" + inst.CRC + Environment.NewLine);
+			string line = inst.Name + "\t" + inst.CRC + Environment.NewLine;
+			File.AppendAllText(Path.Combine(mStoreDir, kLastBackupFile), line);
+			File.AppendAllText(mSetFile, line);
 		}
 
 		/// <summary>
-		/// Starts a new record of the instances a backup puts in.
+		/// Starts a new record of the instances a backup puts in, and a new backup set dated now.
 		/// </summary>
 		public void BeginBackup()
 		{
 			CheckConnected();
 			File.Delete(Path.Combine(mStoreDir, kLastBackupFile));
+			mSetFile = SetPath(DateTime.UtcNow);
+			File.WriteAllText(mSetFile, string.Empty);
+		}
+
+		/// <summary>
+		/// The UTC dates of the backup sets, oldest first.
+		/// </summary>
+		public DateTime[] GetBackupSets()
+		{
+			CheckConnected();
+			List<DateTime> sets = new List<DateTime>();
+			foreach (string file in Directory.GetFiles(mStoreDir, "*" + kSetExtension))
+				sets.Add(DateTime.ParseExact(Path.GetFileNameWithoutExtension(file), kSetDateFormat, CultureInfo.InvariantCulture, DateTimeStyles.AssumeUniversal | DateTimeStyles.AdjustToUniversal));
+			sets.Sort();
+			return sets.ToArray();
+		}
+
+		/// <summary>
+		/// Drops the backup sets of these dates, then each stored instance no remaining set holds.
+		/// </summary>
+		public void DropBackupSets(DateTime[] sets)
+		{
+			CheckConnected();
+			foreach (DateTime set in sets)
+				File.Delete(SetPath(set));
+
+			HashSet<string> held = new HashSet<string>();
+			foreach (string file in Directory.GetFiles(mStoreDir, "*" + kSetExtension))
+				held.UnionWith(File.ReadAllLines(file));
+			foreach (string info in Directory.GetFiles(FilesPath(string.Empty), "*" + kInfoExtension, SearchOption.AllDirectories))
+			{
+				string[] lines = File.ReadAllLines(info);
+				if (held.Contains(lines[0] + "\t" + lines[1]))
+					continue;
+				File.Delete(info.Substring(0, info.Length - kInfoExtension.Length));
+				File.Delete(info);
+			}
 		}
 
 		/// <summary>
@@ -271,6 +316,11 @@ namespace CyraRa.Core
 		private string FilesPath(string path)
 		{
 			return Path.Combine(Path.Combine(mStoreDir, kFilesFolder), path.Replace(":", "").TrimStart('\\', '/'));
+		}
+
+		private string SetPath(DateTime date)
+		{
+			return Path.Combine(mStoreDir, date.ToString(kSetDateFormat, CultureInfo.InvariantCulture) + kSetExtension);
 		}
 
 		private string InstancePath(string name, string crc)

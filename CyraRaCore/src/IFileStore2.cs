@@ -18,6 +18,8 @@ namespace CyraRa.Core
 		void GetInstance(DBItemInstance inst, Stream target);
 		void BeginBackup();
 		DBItemInstance[] GetLastBackup();
+		DateTime[] GetBackupSets();
+		void DropBackupSets(DateTime[] sets);
 		void StoreIdentifierFile(string jobIdentifier);
 	}
 }

@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using System.Collections.Generic;
 using System.IO;
 using CyraRa.Core.DBase;
 using CyraRa.Utility;
@@ -20,6 +21,14 @@ namespace CyraRa.Core.Providers
 		/// </summary>
 		public const string kPasswordEncryption = "PasswordEncryption";
 		public const string kPassword = "Password";
+
+		/// <summary>
+		/// Job setting keys of the backup sets to keep: the newest N on Network Places and USB,
+		/// those of the last N days on Hard Disk.
+		/// </summary>
+		private const string kFeedbackCount = "FeedbackCount";
+		private const string kMaxBackupDepth = "MaxBackupDepth";
+		private const string kKeepDays = "KeepDays";
 
 		/// <summary>
 		/// Raised as each file of a backup or restore begins, and when it is done (100).
@@ -107,14 +116,30 @@ namespace CyraRa.Core.Providers
 		}
 
 		/// <summary>
-		/// Backs up a folder tree; the store keeps what this run puts in as the job's last backup.
+		/// Backs up a folder tree; the store keeps what this run puts in as the job's last backup,
+		/// a new backup set. Then the sets beyond the job's setting are dropped, never the newest.
 		/// </summary>
 		public enumResult Backup(string path)
 		{
 			if (!ConnectStore())
 				throw new UnReadyException("Store is not connected.");
 			mStore.BeginBackup();
-			return DoDirectory(path);
+			enumResult r = DoDirectory(path);
+			if (r != enumResult.OK)
+				return r;
+
+			DateTime[] sets = mStore.GetBackupSets();
+			object count = mConfig[kFeedbackCount] ?? mConfig[kMaxBackupDepth];
+			List<DateTime> drop = new List<DateTime>();
+			for (int i = 0; i < sets.Length - 1; i++)
+			{
+				if ((count != null && i < sets.Length - Convert.ToInt32(count))
+					|| (mConfig.ContainsKey(kKeepDays) && sets[i] < DateTime.UtcNow.AddDays(-Convert.ToInt32(mConfig[kKeepDays]))))
+					drop.Add(sets[i]);
+			}
+			if (drop.Count > 0)
+				mStore.DropBackupSets(drop.ToArray());
+			return r;
 		}
 
 		/// <summary>

@@ -55,13 +55,10 @@ namespace CyraRa.Core.UI
 			btnOK = new Button();
 			btnCancel = new Button();
 			btnOK.Text = "OK";
-			btnOK.SetBounds(view.Width - 170, view.Height + 8, 75, 23);
 			btnOK.Click += new EventHandler(btnOK_Click);
 			btnCancel.Text = "Cancel";
-			btnCancel.SetBounds(view.Width - 87, view.Height + 8, 75, 23);
 			btnCancel.DialogResult = DialogResult.Cancel;
 
-			ClientSize = new Size(view.Width, view.Height + 39);
 			Controls.Add(view);
 			Controls.Add(btnOK);
 			Controls.Add(btnCancel);
@@ -105,9 +102,17 @@ namespace CyraRa.Core.UI
 		protected override void OnLoad(EventArgs e)
 		{
 			base.OnLoad(e);
-			// The panel sits on this form now, which the removable-disk panel needs.
+			// The panel sits on this form now, which the removable-disk panel needs. The form then
+			// fits the panel as it has laid itself out, grown by what its client area still lacks:
+			// under Mono the removable-disk panel's drive hook on the form makes it count borders.
 			panel.SetBackupTaskName(JobName);
 			panel.SetInitializeData(File.Exists(jobFile) ? new Settings(jobFile) : null);
+			Control view = (Control)panel;
+			btnOK.SetBounds(view.Width - 170, view.Height + 8, 75, 23);
+			btnCancel.SetBounds(view.Width - 87, view.Height + 8, 75, 23);
+			Size fit = new Size(view.Width, view.Height + 39);
+			ClientSize = fit;
+			Size += fit - ClientSize;
 		}
 
 		/// <summary>
