@@ -198,7 +198,7 @@ namespace CyraRa.Addin
 
 				//存储点的调入
 				jobID = settings.GetKeyString(this.GetType().Name,"DestinationStore",(string)null);
-				// DestinationStore, when present, overrides StorePath and also seeds the store
+				// DestinationStore, when present, overrides BaseDirectory and also seeds the store
 				// cache used to detect changes.
 				if(jobID!=null)
 				{

@@ -644,7 +644,7 @@ namespace ButtonLayout {
 
             // Layout stops when the host check fails. After it, container is used without a null
             // check.
-            if ( Drawing3.GradientBrushFactory.I8CkYWqkG( container ) == false)
+            if ( Drawing3.GradientBrushFactory.CanCreateGraphics( container ) == false)
                 return;
 
             bool onMenu = b.IsOnMenu;

@@ -442,7 +442,7 @@ namespace ButtonRenderers
 				Icon icon=ti.Icon;
 				f13 = icon!=null;
 				if(f13)
-					img=new ButtonImage(icon,false,ti.GetIconSize());
+					img=new ButtonImage(icon,false,ti.GetColorMatrix());
 				else
 					img=null;
 			}

@@ -49,7 +49,7 @@ namespace Drawing3
 		/// <summary>
 		/// Whether the control can be measured and painted: it exists and is not disposed.
 		/// </summary>
-		public static bool I8CkYWqkG(Control c)
+		public static bool CanCreateGraphics(Control c)
 		{
 			return c != null && !c.IsDisposed && !c.Disposing;
 		}

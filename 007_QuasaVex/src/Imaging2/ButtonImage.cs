@@ -60,5 +60,19 @@ namespace Imaging2
 		public ButtonImage(Icon icon, bool owned, Size size) : this(new Icon(icon, size).ToBitmap(), true)
 		{
 		}
+
+		/// <summary>
+		/// The icon drawn through the given colour matrix; the bitmap made from it is owned by this image.
+		/// </summary>
+		public ButtonImage(Icon icon, bool owned, ColorMatrix matrix) : this(new Bitmap(icon.Width, icon.Height), true)
+		{
+			using (Bitmap source = icon.ToBitmap())
+			using (Graphics g = Graphics.FromImage(m_Image))
+			using (ImageAttributes attributes = new ImageAttributes())
+			{
+				attributes.SetColorMatrix(matrix);
+				g.DrawImage(source, new Rectangle(0, 0, source.Width, source.Height), 0, 0, source.Width, source.Height, GraphicsUnit.Pixel, attributes);
+			}
+		}
 	}
 }

@@ -235,20 +235,6 @@ namespace QuasaVex
 			set { m_SubItemsExpandWidth = value; }
 		}
 
-		/// <summary>Extra height added to the laid-out button.</summary>
-		public int VerticalPadding
-		{
-			get { return m_VerticalPadding; }
-			set { m_VerticalPadding = value; }
-		}
-
-		/// <summary>Extra width added to the laid-out button.</summary>
-		public int HorizontalPadding
-		{
-			get { return m_HorizontalPadding; }
-			set { m_HorizontalPadding = value; }
-		}
-
 		public override void InternalMouseEnter()
 		{
 			m_IsMouseOver = true;

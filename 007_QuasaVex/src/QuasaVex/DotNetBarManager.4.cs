@@ -509,9 +509,9 @@ namespace QuasaVex
 			if(rootItem is GenericItemContainer)
 			{
 				GenericItemContainer gic=rootItem as GenericItemContainer;
-				if(gic.ContainerControl is BaseItem)
+				if(gic.ContainerControl!=null)
 				{
-					CollectItemsByName((BaseItem)gic.ContainerControl,Name,SearchResult);
+					CollectItemsByName(gic.ContainerControl,Name,SearchResult);
 				}
 			}
 			// See if root item matches the search criteria
@@ -528,9 +528,9 @@ namespace QuasaVex
 			if(rootItem is GenericItemContainer)
 			{
 				GenericItemContainer gic=rootItem as GenericItemContainer;
-				if(gic.ContainerControl is BaseItem)
+				if(gic.ContainerControl!=null)
 				{
-					CollectItemsByNameAndType((BaseItem)gic.ContainerControl,Name,SearchResult,ItemType);
+					CollectItemsByNameAndType(gic.ContainerControl,Name,SearchResult,ItemType);
 				}
 			}
 			// See if root item matches the search criteria
@@ -555,9 +555,9 @@ namespace QuasaVex
 			if(rootItem is GenericItemContainer)
 			{
 				GenericItemContainer gic=rootItem as GenericItemContainer;
-				if(gic.ContainerControl is BaseItem)
+				if(gic.ContainerControl!=null)
 				{
-					myItem=FindItemByName((BaseItem)gic.ContainerControl,Name);
+					myItem=FindItemByName(gic.ContainerControl,Name);
 					if(myItem!=null)
 						return myItem;
 				}

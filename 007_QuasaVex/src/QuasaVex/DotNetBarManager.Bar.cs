@@ -60,15 +60,6 @@ namespace QuasaVex
 		}
 
 		/// <summary>
-		/// The context menus the manager can show.
-		/// </summary>
-		[Browsable(false)]
-		public ContextMenusCollection ContextMenus
-		{
-			get { return contextMenus; }
-		}
-
-		/// <summary>
 		/// The colours of the bars whose own scheme leaves them to the manager.
 		/// </summary>
 		[Browsable(false)]

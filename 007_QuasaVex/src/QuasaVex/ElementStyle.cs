@@ -100,15 +100,6 @@ namespace QuasaVex
 
 		private bool m_Frozen;
 
-		/// <summary>
-		/// Whether the style is being changed for a moment (FreezeSet(true)) and is to be put
-		/// back before anyone looks at it.
-		/// </summary>
-		public bool IsFrozen
-		{
-			get { return m_Frozen; }
-		}
-
 		public void FreezeSet(bool freeze)
 		{
 			m_Frozen = freeze;

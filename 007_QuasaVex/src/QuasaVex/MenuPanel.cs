@@ -45,14 +45,6 @@ namespace QuasaVex
 		}
 
 		/// <summary>
-		/// The item under the mouse or chosen with the keys, or null.
-		/// </summary>
-		public BaseItem HotItem
-		{
-			get { return m_HotItem; }
-		}
-
-		/// <summary>
 		/// Lays the visible sub-items out in a column as wide as the widest and sizes the window.
 		/// </summary>
 		public void RecalcSize()

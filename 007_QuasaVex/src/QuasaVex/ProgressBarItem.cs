@@ -43,14 +43,6 @@ namespace QuasaVex
 			set { m_ProgressType = value; }
 		}
 
-		/// <summary>
-		/// Moves the marquee block on by the given percent of the bar, wrapping at the end.
-		/// </summary>
-		public void StepMarquee(int percent)
-		{
-			m_MarqueePosition = (m_MarqueePosition + percent) % 100;
-		}
-
 		public int GetMarqueePosition()
 		{
 			return m_MarqueePosition;

@@ -1,5 +1,6 @@
 using System.ComponentModel;
 using System.Drawing;
+using System.Drawing.Imaging;
 using System.Windows.Forms;
 using QuasaVex.ContentManager;
 
@@ -226,6 +227,12 @@ namespace QuasaVex
 			if (m_Icon == null)
 				return Size.Empty;
 			return new Size(System.Math.Min(m_Icon.Width, 16), System.Math.Min(m_Icon.Height, 16));
+		}
+
+		/// <summary>The colours the tab's icon is drawn through: its own, unchanged.</summary>
+		internal ColorMatrix GetColorMatrix()
+		{
+			return new ColorMatrix();
 		}
 
 		private void OnLayoutChanged()

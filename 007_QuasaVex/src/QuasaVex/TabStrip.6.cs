@@ -333,7 +333,7 @@ namespace QuasaVex {
 			// cache stays at zero and measuring is retried on the next call.
 			if(cachedTabHeight<=0) {
 				Graphics g=null;
-				if(Drawing3.GradientBrushFactory.I8CkYWqkG(this)) {
+				if(Drawing3.GradientBrushFactory.CanCreateGraphics(this)) {
 					g=CreateGraphics();
 				}
 				else {
@@ -366,7 +366,7 @@ namespace QuasaVex {
 			// no Graphics can be created.
 			if(IsHeightUncached()) {
 				int height=0;
-				if(Drawing3.GradientBrushFactory.I8CkYWqkG(this)) {
+				if(Drawing3.GradientBrushFactory.CanCreateGraphics(this)) {
 					Graphics g=CreateGraphics();
 					try {
 						height=MeasureTabHeight(g);
@@ -445,7 +445,7 @@ namespace QuasaVex {
 		public void RecalcSize() {
 			// When no Graphics is available, drawsBackground is set so MinTabStripHeight takes its
 			// measuring path again on a later call.
-			if(!Drawing3.GradientBrushFactory.I8CkYWqkG(this)) {
+			if(!Drawing3.GradientBrushFactory.CanCreateGraphics(this)) {
 				drawsBackground=true;
 				return;
 			}

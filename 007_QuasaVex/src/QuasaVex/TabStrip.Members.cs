@@ -131,18 +131,6 @@ namespace QuasaVex
 			}
 		}
 
-		/// <summary>Gets or sets whether the scroll buttons show only while tabs do not fit.</summary>
-		[Category("Behavior"), DefaultValue(false)]
-		public bool AutoHideSystemBox
-		{
-			get { return allowScroll; }
-			set
-			{
-				allowScroll = value;
-				OnTabLayoutChanged();
-			}
-		}
-
 		/// <summary>Gets or sets whether each tab shows a close button.</summary>
 		[Category("Behavior"), DefaultValue(false)]
 		public bool CloseButtonOnTabsVisible

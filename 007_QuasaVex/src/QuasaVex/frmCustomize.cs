@@ -36,14 +36,6 @@ namespace QuasaVex
 			m_BarList.ItemCheck += new ItemCheckEventHandler(BarListItemCheck);
 		}
 
-		/// <summary>
-		/// The bars listed, in the order shown.
-		/// </summary>
-		internal CheckedListBox BarList
-		{
-			get { return m_BarList; }
-		}
-
 		private void BarListItemCheck(object sender, ItemCheckEventArgs e)
 		{
 			Bar bar = ((BarEntry)m_BarList.Items[e.Index]).Bar;

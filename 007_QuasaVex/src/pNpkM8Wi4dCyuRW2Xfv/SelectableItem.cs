@@ -12,16 +12,10 @@ namespace pNpkM8Wi4dCyuRW2Xfv
 	{
 		private Rectangle[] m_Parts = new Rectangle[0];
 		private bool m_MouseOver;
-		private bool m_Pressed;
 
 		public bool IsMouseOver
 		{
 			get { return m_MouseOver; }
-		}
-
-		public bool IsPressed
-		{
-			get { return m_Pressed; }
 		}
 
 		/// <summary>
@@ -46,7 +40,6 @@ namespace pNpkM8Wi4dCyuRW2Xfv
 		public virtual void lG7rP0NOIe(Control owner)
 		{
 			m_MouseOver = false;
-			m_Pressed = false;
 			if (owner != null)
 				owner.Invalidate();
 		}
@@ -62,13 +55,11 @@ namespace pNpkM8Wi4dCyuRW2Xfv
 		/// <summary>Mouse down.</summary>
 		public virtual void UUmriXph6r(Control owner, MouseEventArgs e)
 		{
-			m_Pressed = e.Button == MouseButtons.Left;
 		}
 
 		/// <summary>Mouse up.</summary>
 		public virtual void bdi(Control owner, MouseEventArgs e)
 		{
-			m_Pressed = false;
 		}
 
 		/// <summary>Click.</summary>

@@ -29,7 +29,7 @@ namespace CyraRa.Tests.QuasaVex
 				host.Manager.Customize();
 				Form dialog = host.Manager.GetCustomizeForm();
 				Assert.True(dialog != null && dialog.Visible);
-				Assert.Equal(2, ((frmCustomize)dialog).BarList.Items.Count);
+				Assert.Equal(2, ((CheckedListBox)dialog.Controls[0]).Items.Count);
 				dialog.Close();
 				Assert.Null(host.Manager.GetCustomizeForm());
 			}

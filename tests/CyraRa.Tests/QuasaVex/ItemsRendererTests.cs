@@ -113,11 +113,10 @@ namespace CyraRa.Tests.QuasaVex
 				Assert.NotEqual(bitmap.GetPixel(20, 8), bitmap.GetPixel(80, 8));
 			}
 			item.ProgressType = eProgressItemType.Marquee;
-			item.StepMarquee(50);
 			using (Bitmap bitmap = paint())
 			{
-				Assert.NotEqual(bitmap.GetPixel(50, 8), bitmap.GetPixel(5, 8));
-				Assert.Equal(bitmap.GetPixel(5, 8), bitmap.GetPixel(95, 8));
+				Assert.NotEqual(bitmap.GetPixel(5, 8), bitmap.GetPixel(50, 8));
+				Assert.Equal(bitmap.GetPixel(50, 8), bitmap.GetPixel(95, 8));
 			}
 		}
 

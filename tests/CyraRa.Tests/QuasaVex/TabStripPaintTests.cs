@@ -49,15 +49,41 @@ namespace CyraRa.Tests.QuasaVex
 		}
 
 		[Fact]
+		public void EveryStylePaintsTheTabIcon()
+		{
+			using (Bitmap red = new Bitmap(16, 16))
+			{
+				using (Graphics g = Graphics.FromImage(red))
+					g.Clear(Color.Red);
+				using (Icon icon = Icon.FromHandle(red.GetHicon()))
+				{
+					foreach (eTabStripStyle style in Enum.GetValues(typeof(eTabStripStyle)))
+					{
+						using (TabStripHost strip = new TabStripHost(300, 40, "One", "Two"))
+						{
+							strip.Style = style;
+							strip.Tabs[0].Icon = icon;
+							using (Bitmap bitmap = strip.PaintToBitmap())
+							{
+								Rectangle r = strip.Tabs[0].DisplayRectangle;
+								bool found = false;
+								for (int x = r.X; x < r.Right && !found; x++)
+									for (int y = r.Y; y < r.Bottom && !found; y++)
+										found = bitmap.GetPixel(x, y).ToArgb() == Color.Red.ToArgb();
+								Assert.True(found, style + " paints no icon");
+							}
+						}
+					}
+				}
+			}
+		}
+
+		[Fact]
 		public void MoreTabsThanFitShowScrollButtonsThatScroll()
 		{
 			using (TabStripHost strip = new TabStripHost(200, 26, "One", "Two"))
 			{
 				strip.TabLayoutType = eTabLayoutType.FixedWithNavigationBox;
-				strip.AutoHideSystemBox = true;
-				strip.PaintToBitmap().Dispose();
-				Assert.True(strip.GetSystemBoxRectangle().IsEmpty);
-
 				for (int i = 3; i <= 12; i++)
 				{
 					TabItem tab = new TabItem();

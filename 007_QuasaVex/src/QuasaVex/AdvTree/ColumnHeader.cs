@@ -48,11 +48,6 @@ namespace QuasaVex.AdvTree
 			m_Bounds = bounds;
 		}
 
-		internal bool SizeChanged
-		{
-			get { return m_SizeChanged; }
-		}
-
 		internal void SetSizeChanged(bool changed)
 		{
 			m_SizeChanged = changed;
