@@ -29,14 +29,18 @@ namespace QuasaVexExample
 		}
 
 		/// <summary>
-		/// A DotNetBarManager with a menu bar (File, Help) and a toolbar docked at the top.
+		/// A DotNetBarManager with a dock site on each side, a menu bar (File, Help) and a toolbar
+		/// docked at the top.
 		/// </summary>
 		private void AddBars()
 		{
-			DockSite top = new DockSite();
-			Controls.Add(top);
+			DockSite top = new DockSite(), bottom = new DockSite(), left = new DockSite(), right = new DockSite();
+			Controls.AddRange(new Control[] { top, bottom, left, right });
 			DotNetBarManager manager = new DotNetBarManager();
 			manager.TopDockSite = top;
+			manager.BottomDockSite = bottom;
+			manager.LeftDockSite = left;
+			manager.RightDockSite = right;
 			manager.ParentForm = this;
 
 			Bar menu = new Bar("Menu");

@@ -7,7 +7,8 @@ namespace QuasaVex
 {
 	/// <summary>
 	/// The strip along one side of the form that holds a tab for each auto-hidden bar of that
-	/// side. Clicking a tab slides its bar out; the bar slides back when it loses the focus.
+	/// side. Clicking a tab slides its bar out; the bar slides back when the mouse leaves it and
+	/// its tab, or, once it got the focus with the mouse over it, when it loses the focus.
 	/// </summary>
 	[System.ComponentModel.ToolboxItem(false)]
 	public class AutoHidePanel : Control
@@ -16,10 +17,13 @@ namespace QuasaVex
 		private object m_Owner;
 		private ArrayList m_Bars = new ArrayList();
 		private bool m_AntiAlias;
+		private Timer m_MouseTimer = new Timer();
 
 		public AutoHidePanel()
 		{
 			SetStyle(ControlStyles.AllPaintingInWmPaint | ControlStyles.OptimizedDoubleBuffer | ControlStyles.UserPaint | ControlStyles.ResizeRedraw, true);
+			m_MouseTimer.Interval = 200;
+			m_MouseTimer.Tick += new EventHandler(MouseTimerTick);
 		}
 
 		public void SetOwner(object owner)
@@ -72,7 +76,7 @@ namespace QuasaVex
 			bar.AnimateAutoHide();
 			bar.Visible = true;
 			bar.BringToFront();
-			bar.Focus();
+			m_MouseTimer.Start();
 		}
 
 		/// <summary>
@@ -80,6 +84,7 @@ namespace QuasaVex
 		/// </summary>
 		internal void SPFgSFWeP(Bar bar)
 		{
+			m_MouseTimer.Stop();
 			if (bar.Visible)
 				bar.Visible = false;
 		}
@@ -90,15 +95,37 @@ namespace QuasaVex
 		internal void ayx()
 		{
 			foreach (Bar bar in m_Bars)
-				if (bar.Visible && !bar.ContainsFocus)
+				if (bar.Visible)
 					SPFgSFWeP(bar);
 		}
 
 		/// <summary>
-		/// A bar of the panel got the focus with the mouse over it: it stays out.
+		/// A bar of the panel got the focus with the mouse over it: it stays out until it loses the focus.
 		/// </summary>
 		internal void OKObHjn43()
 		{
+			m_MouseTimer.Stop();
+		}
+
+		/// <summary>
+		/// While a bar is out and no mouse button is down: the bar slides back once the mouse is
+		/// over neither the bar nor the panel.
+		/// </summary>
+		private void MouseTimerTick(object sender, EventArgs e)
+		{
+			Point p = Control.MousePosition;
+			if (Control.MouseButtons != MouseButtons.None || RectangleToScreen(ClientRectangle).Contains(p))
+				return;
+			foreach (Bar bar in m_Bars)
+				if (bar.Visible && !bar.RectangleToScreen(bar.ClientRectangle).Contains(p))
+					SPFgSFWeP(bar);
+		}
+
+		protected override void Dispose(bool disposing)
+		{
+			if (disposing)
+				m_MouseTimer.Dispose();
+			base.Dispose(disposing);
 		}
 
 		/// <summary>
@@ -129,15 +156,20 @@ namespace QuasaVex
 			{
 				sf.Alignment = StringAlignment.Center;
 				sf.LineAlignment = StringAlignment.Center;
-				if (IsVertical)
-					sf.FormatFlags = StringFormatFlags.DirectionVertical;
 				Rectangle[] tabs = GetTabBounds();
 				for (int i = 0; i < tabs.Length; i++)
 				{
 					Rectangle r = tabs[i];
 					e.Graphics.DrawRectangle(SystemPens.ControlDark, r.X, r.Y, r.Width - 1, r.Height - 1);
+					// Text on a vertical tab is drawn turned 90 degrees, as TabStrip draws it.
+					if (IsVertical)
+					{
+						e.Graphics.RotateTransform(90f);
+						r = new Rectangle(r.Top, -r.Right, r.Height, r.Width);
+					}
 					using (Brush brush = new SolidBrush(ForeColor))
 						e.Graphics.DrawString(((Bar)m_Bars[i]).Text, Font, brush, r, sf);
+					e.Graphics.ResetTransform();
 				}
 			}
 		}

@@ -330,7 +330,7 @@ namespace QuasaVex
 		protected override void OnResize(EventArgs e)
 		{
 			base.OnResize(e);
-			if (this.Dock == DockStyle.Fill || this.Controls.Count > 0 && this.IsHandleCreated)
+			if (this.Dock == DockStyle.Fill || this.IsHandleCreated)
 				RecalcLayout();
 		}
 

@@ -81,5 +81,60 @@ namespace CyraRa.Tests.QuasaVex
 				Assert.Equal(new[] { "autohide props True", "autohide props False" }, raised);
 			}
 		}
+
+		/// <summary>Runs the form's messages and timers for the given time.</summary>
+		private static void Pump(int ms)
+		{
+			for (DateTime end = DateTime.Now.AddMilliseconds(ms); DateTime.Now < end; System.Threading.Thread.Sleep(20))
+				Application.DoEvents();
+		}
+
+		[Fact]
+		public void AnAutoHiddenBarsTabShowsItsTextAndTheBarSlidesBackWhenTheMouseLeavesOrTheFocusMovesOn()
+		{
+			using (BarHost host = new BarHost())
+			{
+				TextBox other = new TextBox();
+				host.Form.Controls.Add(other);
+				other.BringToFront();
+				Bar props = host.AddDockWindow("props", eDockSide.Right, "Properties");
+				props.RecalcLayout();
+				props.AutoHide = true;
+				AutoHidePanel panel = ((IOwnerAutoHideSupport)host.Manager).RightAutoHidePanel;
+
+				// The text's ink runs along the vertical tab: far taller than wide.
+				Rectangle ink = Rectangle.Empty;
+				using (Bitmap b = new Bitmap(panel.Width, panel.Height))
+				using (Graphics g = Graphics.FromImage(b))
+				{
+					typeof(Control).GetMethod("OnPaint", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(panel, new object[] { new PaintEventArgs(g, panel.ClientRectangle) });
+					for (int y = 0; y < b.Height; y++)
+						for (int x = 2; x < b.Width - 2; x++)
+							if (b.GetPixel(x, y).A > 128 && b.GetPixel(x, y).R < 100)
+								ink = ink.IsEmpty ? new Rectangle(x, y, 1, 1) : Rectangle.Union(ink, new Rectangle(x, y, 1, 1));
+				}
+				Assert.True(ink.Height > 3 * ink.Width, ink.ToString());
+
+				Point tab = new Point(panel.Width / 2, 10);
+				Cursor.Position = panel.PointToScreen(tab);
+				BarHost.Click(panel, tab);
+				Pump(400);
+				Assert.True(props.Visible && props.Right <= panel.Left && host.Right.Width == 0, props.Bounds + " " + host.Right.Bounds);
+				Cursor.Position = other.PointToScreen(new Point(2, 2));
+				BarHost.Click(other, new Point(2, 2));
+				Pump(400);
+				Assert.False(props.Visible);
+
+				BarHost.Click(panel, tab);
+				Cursor.Position = props.PointToScreen(new Point(props.Width / 2, props.Height / 2));
+				props.Focus();
+				Cursor.Position = other.PointToScreen(new Point(2, 2));
+				Pump(400);
+				Assert.True(props.Visible);
+				other.Focus();
+				Pump(100);
+				Assert.False(props.Visible);
+			}
+		}
 	}
 }
