@@ -1,10 +1,6 @@
 using System;
-using System.Diagnostics;
 using System.IO;
-using System.Net;
-using System.Net.Sockets;
 using System.Reflection;
-using System.Threading;
 using CyraRa.Startup;
 using CyraRa.Utility;
 using Microsoft.Win32;
@@ -22,7 +18,7 @@ namespace CyraRa.Tests.Startup
 			using (RegistryKey key = Registry.LocalMachine.OpenSubKey(ConfigManager.CONFIGREGPATH))
 				installed = (string)key.GetValue("installedVersion");
 			string file = Path.GetTempFileName();
-			int port = FreePort();
+			int port = WebStandIn.FreePort();
 			Launcher launcher = new Launcher();
 			// Point the launcher's own request (version, producttype, lang) at the stand-in's port.
 			FieldInfo url = typeof(Launcher).GetField("mURL", BindingFlags.NonPublic | BindingFlags.Instance);
@@ -44,7 +40,7 @@ namespace CyraRa.Tests.Startup
 			byte[] data = new byte[300000];
 			new Random(5).NextBytes(data);
 			File.WriteAllBytes(file, data);
-			int port = FreePort();
+			int port = WebStandIn.FreePort();
 			using (WebStandIn web = new WebStandIn(port, "1.0", file))
 			using (frmProgress form = new frmProgress())
 			{
@@ -55,48 +51,6 @@ namespace CyraRa.Tests.Startup
 			Assert.Equal(data, File.ReadAllBytes(saved));
 			File.Delete(saved);
 			File.Delete(file);
-		}
-
-		private static int FreePort()
-		{
-			TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
-			listener.Start();
-			int port = ((IPEndPoint)listener.LocalEndpoint).Port;
-			listener.Stop();
-			return port;
-		}
-
-		/// <summary>
-		/// Runs stubs/web/webserver.py on the port until disposed.
-		/// </summary>
-		private class WebStandIn : IDisposable
-		{
-			private Process mProcess;
-
-			public WebStandIn(int port, string newest, string file)
-			{
-				string script = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "stubs", "web", "webserver.py");
-				string args = string.Format("\"{0}\" {1} {2} \"{3}\" \"{4}\"", script, port, newest, file, Path.GetTempPath());
-				mProcess = Process.Start(new ProcessStartInfo("python3", args) { UseShellExecute = false });
-				for (int i = 0; i < 100; i++)
-				{
-					try
-					{
-						using (TcpClient client = new TcpClient("127.0.0.1", port))
-							return;
-					}
-					catch (SocketException)
-					{
-						Thread.Sleep(100);
-					}
-				}
-			}
-
-			public void Dispose()
-			{
-				mProcess.Kill();
-				mProcess.WaitForExit();
-			}
 		}
 	}
 }

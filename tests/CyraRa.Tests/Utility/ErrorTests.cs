@@ -1,11 +1,12 @@
 using System;
-using System.Collections.Specialized;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.Windows.Forms;
 using CyraRa.Utility;
 using CyraRa.Utility.Error;
+using CyraRa.Utility.Security;
 using Xunit;
 
 namespace CyraRa.Tests.Utility
@@ -31,9 +32,13 @@ namespace CyraRa.Tests.Utility
 			Assert.Equal("store offline", RoundTrip(new UnReadyException("Not ready", "store offline")).LogEntry);
 			Assert.Equal("Disk full", RoundTrip(new NoSpaceException("Disk full", "no space on /mnt")).Message);
 		}
+	}
 
+	[Collection("Installation")]
+	public class CrashReportTests
+	{
 		[Fact]
-		public void DlgFeedbackHandsTheReportersInputToTheReport()
+		public void DlgFeedbackSendsTheReportersInputToTheWebServer()
 		{
 			Exception error;
 			try
@@ -45,27 +50,39 @@ namespace CyraRa.Tests.Utility
 				error = e;
 			}
 
-			using (DlgFeedback dialog = new DlgFeedback(error))
+			string folder = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
+			int port = WebStandIn.FreePort();
+			try
 			{
-				dialog.AddInfo("Job file", "<job/>");
-				dialog.Show();
-				dialog.Controls["txtName"].Text = "Ann";
-				dialog.Controls["txtContact"].Text = "ann@example.org";
-				dialog.Controls["txtOther"].Text = "It stopped.";
-				((Button)dialog.Controls["m_btnSend"]).PerformClick();
+				using (WebStandIn web = new WebStandIn(port, "1.0", "", folder))
+				using (DlgFeedback dialog = new DlgFeedback(error))
+				{
+					dialog.AddInfo("Configs: ABCDEJob1", "<job/>");
+					dialog.Show();
+					dialog.Controls["txtName"].Text = "Ann";
+					dialog.Controls["txtContact"].Text = "ann@example.org";
+					dialog.Controls["txtOther"].Text = "It stopped.";
+					((Button)dialog.Controls["m_btnSend"]).PerformClick();
+					Assert.Equal(DialogResult.OK, dialog.DialogResult);
 
-				Assert.Equal(DialogResult.OK, dialog.DialogResult);
-				ErrorFeedback feedback = (ErrorFeedback)typeof(DlgFeedback).GetField("Feedback", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dialog);
-				Assert.Equal("http://127.0.0.1:18080/sendFeedback.php", feedback.Url);
-				typeof(ErrorFeedback).GetMethod("Assemble", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(feedback, null);
-				NameValueCollection form = (NameValueCollection)typeof(ErrorFeedback).GetField("formParams", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(feedback);
+					// backup.ini's address, on the stand-in's port.
+					ErrorFeedback feedback = (ErrorFeedback)typeof(DlgFeedback).GetField("Feedback", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dialog);
+					feedback.Url = new UriBuilder(feedback.Url) { Port = port }.ToString();
+					dialog.Send();
+				}
 
-				Assert.Equal("It stopped.", form["error_00_ExceptionDescription"]);
-				string detail = form["error_01_detail"];
-				Assert.Contains("[EmailAddress]: ann@example.org", detail);
-				Assert.Contains("[Fax]: Ann", detail);
-				Assert.Contains("[Job file]: <job/>", detail);
-				Assert.Contains("[Message]: System.InvalidOperationException: boom", detail);
+				string report = File.ReadAllText(Directory.GetFiles(folder).Single());
+				Assert.StartsWith("POST /sendFeedback.php?hwcode=" + Uri.EscapeUriString(License.instance.getMachineCode()) + "\n", report);
+				Assert.Contains("<error_00_ExceptionDescription>\nIt stopped.\n", report);
+				Assert.Contains("[EmailAddress]: ann@example.org", report);
+				Assert.Contains("[Fax]: Ann", report);
+				Assert.Contains("[Configs: ABCDEJob1]: <job/>", report);
+				Assert.Contains("[Message]: System.InvalidOperationException: boom", report);
+			}
+			finally
+			{
+				if (Directory.Exists(folder))
+					Directory.Delete(folder, true);
 			}
 		}
 	}

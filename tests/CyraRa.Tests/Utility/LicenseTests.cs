@@ -1,5 +1,7 @@
 using System;
+using CyraRa.Utility;
 using CyraRa.Utility.Security;
+using Microsoft.Win32;
 using Xunit;
 
 namespace CyraRa.Tests.Utility
@@ -24,18 +26,17 @@ namespace CyraRa.Tests.Utility
 		[Fact]
 		public void MadeUpKeyIsRefused()
 		{
-			bool accepted;
-			try
-			{
-				accepted = License.instance.isValid("0123456789abcdef0123456789abcdef");
-			}
-			catch (NotImplementedException)
-			{
-				// WMI (the disk serial in the machine code) is missing under Mono.
-				accepted = false;
-			}
+			string key = "0123456789abcdef0123456789abcdef";
+			Assert.False(License.instance.isValid(key));
 
-			Assert.False(accepted);
+			// Stored, it leaves the trial running.
+			InstallationFixture.SetFirstRun(12);
+			using (RegistryKey regKey = Registry.LocalMachine.OpenSubKey(ConfigManager.CONFIGREGPATH, true))
+				regKey.SetValue("BBT_CC_K", key);
+			Assert.Equal(18, License.instance.getTrialInterval());
+			using (RegistryKey regKey = Registry.LocalMachine.OpenSubKey(ConfigManager.CONFIGREGPATH, true))
+				regKey.DeleteValue("BBT_CC_K");
+			InstallationFixture.SetFirstRun(null);
 		}
 	}
 }
