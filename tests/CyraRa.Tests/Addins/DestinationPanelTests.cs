@@ -9,6 +9,7 @@ using CyraRa.Core.Providers;
 using CyraRa.Core.UI;
 using CyraRa.Utility.Config;
 using CyraRa.Utility.Error;
+using DriveInfo = CyraRa.Utility.Drive.DriveInfo;
 using Xunit;
 
 namespace CyraRa.Tests.Addins
@@ -148,7 +149,8 @@ namespace CyraRa.Tests.Addins
 				USBDeviceConfigPanel second = new USBDeviceConfigPanel();
 				form.Controls.Add(second);
 				second.SetInitializeData(saved);
-				Assert.Equal(drives.Items[0].ToString(), ((ComboBox)Find(second, "backupPathComboBox")).SelectedItem.ToString());
+				// The drive by its root: the text shown also holds the free space, which may change between the two reads.
+				Assert.Equal(((DriveInfo)drives.Items[0]).Name, ((DriveInfo)((ComboBox)Find(second, "backupPathComboBox")).SelectedItem).Name);
 				Assert.Equal("4", Find(second, "maxBackSetsPageVariateTextBox").Text);
 			}
 		}
