@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using System.Xml;
 
 using QuasaVex.Design;
+using StringLookup;
 
 namespace QuasaVex
 {
@@ -16,8 +17,8 @@ namespace QuasaVex
 		/// <summary>
 		/// Restores this bar from a saved layout element. Child items are rebuilt through the
 		/// context, then dock line, size, dock side and visibility are applied in that order.
-		/// DockRow and DockSide must always be present, since XmlConvert throws on the
-		/// empty string GetAttribute returns for a missing attribute.
+		/// DockRow and DockSide (DockedSide for an auto-hidden bar) must always be present, since
+		/// XmlConvert throws on the empty string GetAttribute returns for a missing attribute.
 		/// </summary>
 		internal void LoadFromXml(XmlElement root, ItemSerializationContext context)
 		{
@@ -29,7 +30,7 @@ namespace QuasaVex
 		  try
 		  {
 				ReadAttributes(root);
-				// Cleared first so a layout without a backimage node leaves no image from the
+				// Cleared first so a layout without an Image node leaves no image from the
 				// previous state.
 				BackgroundImage=null;
 
@@ -56,21 +57,21 @@ namespace QuasaVex
 							break;
 						case "Image":
 							BackgroundImage = Drawing3.GradientBrushFactory.DeserializeImage(node);
-							// Position and Alpha are required here. Alpha must fit a byte (0 to
-							// 255), or XmlConvert throws OverflowException.
+							// Position and Transparency are required here. Transparency must fit a
+							// byte (0 to 255), or XmlConvert throws OverflowException.
 							backgroundImagePosition=(eBackgroundImagePosition)XmlConvert.ToInt32(node.GetAttribute("Position"));
-							backgroundImageAlpha=XmlConvert.ToByte(node.GetAttribute("Alpha"));
+							backgroundImageAlpha=XmlConvert.ToByte(node.GetAttribute("Transparency"));
 							break;
 					}			
 				}
 
-				// Only layouts on dock line 0 restore a display rectangle and may start hidden
-				// while floating.
-				if(XmlConvert.ToInt32(root.GetAttribute("DockRow"))==0)
+				// Only layouts of a floating bar (side 0, None) restore a floating location and may
+				// start hidden while floating.
+				if(XmlConvert.ToInt32(root.GetAttribute(root.HasAttribute("AllowDock")?"DockedSide":"DockSide"))==0)
 				{
-					if(root.HasAttribute("DisplayRectangle"))
+					if(root.HasAttribute("FloatingLocation"))
 					{
-						string toks = root.GetAttribute("DisplayRectangle");
+						string toks = root.GetAttribute("FloatingLocation");
 						// The expected form is "x,y,width,height", for example "10,20,200,150".
 						// Any other number of parts is ignored and dockedRect is left unchanged.
 						string [] vals=toks.Split(',');
@@ -88,9 +89,9 @@ namespace QuasaVex
 
 				// An index outside the item range is ignored and the Displayed flags stay
 				// unchanged. Otherwise exactly one item ends up displayed.
-				if(root.HasAttribute("VisibleItem"))
+				if(root.HasAttribute("SelectedDockTab"))
 				{
-					int visItem = XmlConvert.ToInt32(root.GetAttribute("VisibleItem"));
+					int visItem = XmlConvert.ToInt32(root.GetAttribute("SelectedDockTab"));
 					if(visItem >=0 && visItem < itemContainer.SubItems.Count)
 					{
 						foreach(BaseItem bi in itemContainer.SubItems)
@@ -112,7 +113,7 @@ namespace QuasaVex
 					InitializeDockContainer(true);
 				}
 
-				DockSide=(eDockSide)XmlConvert.ToInt32(root.GetAttribute("DockSide"));
+				DockSide=(eDockSide)XmlConvert.ToInt32(root.GetAttribute(root.HasAttribute("AllowDock")?"DockedSide":"DockSide"));
 
 				if(hideFloatingWhileLoading)
 					hideFloatingWhileLoading=false;
@@ -159,63 +160,64 @@ namespace QuasaVex
 
 			Name=root.GetAttribute("Name");
 
-			if(root.HasAttribute("AcceptUserCustomizations")) isVisibleOnScreen=XmlConvert.ToBoolean(root.GetAttribute("AcceptUserCustomizations"));
-			if(root.HasAttribute("AcceptUserDocking")) allowDrag=XmlConvert.ToBoolean(root.GetAttribute("AcceptUserDocking"));
-			if(root.HasAttribute("EnableRightClick")) isAutoSized=XmlConvert.ToBoolean(root.GetAttribute("EnableRightClick"));
-			if(root.HasAttribute("Enabled")) isDesignMode=XmlConvert.ToBoolean(root.GetAttribute("Enabled"));
-			if(root.HasAttribute("DockTab")) allowResize=XmlConvert.ToBoolean(root.GetAttribute("DockTab"));
-			if(root.HasAttribute("MessageBar")) allowAutoHide=XmlConvert.ToBoolean(root.GetAttribute("MessageBar"));
+			if(root.HasAttribute("MultiLine")) isVisibleOnScreen=XmlConvert.ToBoolean(root.GetAttribute("MultiLine"));
+			if(root.HasAttribute("ParagraphFlow")) allowDrag=XmlConvert.ToBoolean(root.GetAttribute("ParagraphFlow"));
+			if(root.HasAttribute("AutoResizeLocation")) isAutoSized=XmlConvert.ToBoolean(root.GetAttribute("AutoResizeLocation"));
+			if(root.HasAttribute("DestroyOnUndock")) isDesignMode=XmlConvert.ToBoolean(root.GetAttribute("DestroyOnUndock"));
+			if(root.HasAttribute("LockMode")) allowResize=XmlConvert.ToBoolean(root.GetAttribute("LockMode"));
+			if(root.HasAttribute("UseOldGrip")) allowAutoHide=XmlConvert.ToBoolean(root.GetAttribute("UseOldGrip"));
 			if(root.HasAttribute("Text")) Text=root.GetAttribute("Text");
 			if(root.HasAttribute("DockRow")) dockIndex2=XmlConvert.ToInt32(root.GetAttribute("DockRow"));
-			if(root.HasAttribute("VisibleOrder")) anchorIndex=XmlConvert.ToInt32(root.GetAttribute("VisibleOrder"));	
+			if(root.HasAttribute("X")) anchorIndex=XmlConvert.ToInt32(root.GetAttribute("X"));	
+			if(root.HasAttribute("Y")) anchorIndex=XmlConvert.ToInt32(root.GetAttribute("Y"));
 			if(root.HasAttribute("GrabHandleStyle")) grabHandleStyle=(eGrabHandleStyle)XmlConvert.ToInt32(root.GetAttribute("GrabHandleStyle"));
-			if(root.HasAttribute("IsMaximized")) isAutoHidden=XmlConvert.ToBoolean(root.GetAttribute("IsMaximized"));				
-			if(root.HasAttribute("IsMinimized")) isAnchored=XmlConvert.ToBoolean(root.GetAttribute("IsMinimized"));				
-			if(root.HasAttribute("PopupFullDrag")) hasCaption=XmlConvert.ToBoolean(root.GetAttribute("PopupFullDrag"));				
-			if(root.HasAttribute("PopupAnimation")) allowRearrange=XmlConvert.ToBoolean(root.GetAttribute("PopupAnimation"));				
-			if(root.HasAttribute("PopupShadowEnabled")) customBar=XmlConvert.ToBoolean(root.GetAttribute("PopupShadowEnabled"));				
-			if(root.HasAttribute("ToolBar")) showCloseButton=XmlConvert.ToBoolean(root.GetAttribute("ToolBar"));				
-			if(root.HasAttribute("ImageFixedSize")) imageSize=(eBarImageSize)XmlConvert.ToInt32(root.GetAttribute("ImageFixedSize"));				
+			if(root.HasAttribute("ShowNoResizeHandle")) isAutoHidden=XmlConvert.ToBoolean(root.GetAttribute("ShowNoResizeHandle"));				
+			if(root.HasAttribute("IsSystemBar")) isAnchored=XmlConvert.ToBoolean(root.GetAttribute("IsSystemBar"));				
+			if(root.HasAttribute("HideFloatingBar")) hasCaption=XmlConvert.ToBoolean(root.GetAttribute("HideFloatingBar"));				
+			if(root.HasAttribute(StringTable.j0hS9gXoq(8980))) allowRearrange=XmlConvert.ToBoolean(root.GetAttribute(StringTable.j0hS9gXoq(8980)));				
+			if(root.HasAttribute("NoTabText")) customBar=XmlConvert.ToBoolean(root.GetAttribute("NoTabText"));				
+			if(root.HasAttribute(StringTable.j0hS9gXoq(9302))) showCloseButton=XmlConvert.ToBoolean(root.GetAttribute(StringTable.j0hS9gXoq(9302)));				
+			if(root.HasAttribute("DotNetBarSize")) imageSize=(eBarImageSize)XmlConvert.ToInt32(root.GetAttribute("DotNetBarSize"));				
 			if(root.HasAttribute("ItemSpacing")) itemContainer.ItemSpacing=XmlConvert.ToInt32(root.GetAttribute("ItemSpacing"));				
-			if(root.HasAttribute("BackgroundColor")) itemContainer.BackColor=Drawing3.GradientBrushFactory.GetColorFromHexRGB(root.GetAttribute("BackgroundColor"));				
+			if(root.HasAttribute("Background")) itemContainer.BackColor=Drawing3.GradientBrushFactory.GetColorFromHexRGB(root.GetAttribute("Background"));				
 			if(root.HasAttribute("LayoutType")) itemContainer.LayoutType=(eLayoutType)XmlConvert.ToInt32(root.GetAttribute("LayoutType"));				
 			if(root.HasAttribute("EqualButtonSize")) itemContainer.EqualButtonSize=XmlConvert.ToBoolean(root.GetAttribute("EqualButtonSize"));				
-			if(root.HasAttribute("BorderStyle")) borderType=(eBorderType)XmlConvert.ToInt32(root.GetAttribute("BorderStyle"));				
-			if(root.HasAttribute("BorderHorizontalSpacing")) acceptDropItems=XmlConvert.ToBoolean(root.GetAttribute("BorderHorizontalSpacing"));				
-			if(root.HasAttribute("BackgroundImageAlpha")) borderColor=Drawing3.GradientBrushFactory.GetColorFromHexRGB(root.GetAttribute("BackgroundImageAlpha"));				
-			if(root.HasAttribute("BackColor")) captionBackColor=Drawing3.GradientBrushFactory.GetColorFromHexRGB(root.GetAttribute("BackColor"));				
-			if(root.HasAttribute("TabStripColor")) captionTextColor=Drawing3.GradientBrushFactory.GetColorFromHexRGB(root.GetAttribute("TabStripColor"));				
-			if(root.HasAttribute("TabLayoutType")) itemContainer.SetTabLayoutType(XmlConvert.ToInt32(root.GetAttribute("TabLayoutType")));
-			if(root.HasAttribute("TabFont")) itemContainer.SetTabFont(XmlConvert.ToInt32(root.GetAttribute("TabFont")));
+			if(root.HasAttribute("BorderType")) borderType=(eBorderType)XmlConvert.ToInt32(root.GetAttribute("BorderType"));				
+			if(root.HasAttribute("XPThickBorder")) acceptDropItems=XmlConvert.ToBoolean(root.GetAttribute("XPThickBorder"));				
+			if(root.HasAttribute("BorderColor")) borderColor=Drawing3.GradientBrushFactory.GetColorFromHexRGB(root.GetAttribute("BorderColor"));				
+			if(root.HasAttribute("GlowArcColor")) captionBackColor=Drawing3.GradientBrushFactory.GetColorFromHexRGB(root.GetAttribute("GlowArcColor"));				
+			if(root.HasAttribute("GlowColor")) captionTextColor=Drawing3.GradientBrushFactory.GetColorFromHexRGB(root.GetAttribute("GlowColor"));				
+			if(root.HasAttribute("DockTabWidth")) itemContainer.SetTabLayoutType(XmlConvert.ToInt32(root.GetAttribute("DockTabWidth")));
+			if(root.HasAttribute("DockTabHeight")) itemContainer.SetTabFont(XmlConvert.ToInt32(root.GetAttribute("DockTabHeight")));
 			// This value resets to 0 when the attribute is absent. The other attributes keep their
 			// current value when absent.
-			if(root.HasAttribute("TabAlignment")) borderInset=XmlConvert.ToInt32(root.GetAttribute("TabAlignment"));
+			if(root.HasAttribute(StringTable.j0hS9gXoq(9776))) borderInset=XmlConvert.ToInt32(root.GetAttribute(StringTable.j0hS9gXoq(9776)));
 			else borderInset=0;
-			if(root.HasAttribute("LastIndex")) lastIndex=XmlConvert.ToInt32(root.GetAttribute("LastIndex"));
-			if(root.HasAttribute("TabPaddingBottom")) itemContainer.PaddingBottom=XmlConvert.ToInt32(root.GetAttribute("TabPaddingBottom"));
-			if(root.HasAttribute("TabPaddingLeft")) itemContainer.PaddingLeft=XmlConvert.ToInt32(root.GetAttribute("TabPaddingLeft"));
-			if(root.HasAttribute("TabPaddingRight")) itemContainer.PaddingRight=XmlConvert.ToInt32(root.GetAttribute("TabPaddingRight"));
-			if(root.HasAttribute("TabPaddingTop")) itemContainer.PaddingTop=XmlConvert.ToInt32(root.GetAttribute("TabPaddingTop"));
-			if(root.HasAttribute("TabStripAntiAlias")) isMinimized=XmlConvert.ToBoolean(root.GetAttribute("TabStripAntiAlias"));
-			if(root.HasAttribute("TabsVisible")) isHidden=XmlConvert.ToBoolean(root.GetAttribute("TabsVisible"));
-			if(root.HasAttribute("TabKeyboardHandlingEnabled")) allowFloating=XmlConvert.ToBoolean(root.GetAttribute("TabKeyboardHandlingEnabled"));
-			if(root.HasAttribute("DisplayTabShortcutsAsToolTip")) allowDocking=XmlConvert.ToBoolean(root.GetAttribute("DisplayTabShortcutsAsToolTip"));
-			if(root.HasAttribute("ShowToolTips")) canAutoHide=XmlConvert.ToBoolean(root.GetAttribute("ShowToolTips"));
-			if(root.HasAttribute("CanCustomizeItems")) itemContainer.CanCustomize=XmlConvert.ToBoolean(root.GetAttribute("CanCustomizeItems"));
-			if(root.HasAttribute("TabStripTheme")) tabStripAlignment=(eTabStripAlignment)XmlConvert.ToInt32(root.GetAttribute("TabStripTheme"));
-			if(root.HasAttribute("TabThemeAware")) hideWhenEmpty=XmlConvert.ToBoolean(root.GetAttribute("TabThemeAware"));
-			if(root.HasAttribute("TabLayoutUsePageTitleForTab")) hideFloatingInactive=XmlConvert.ToBoolean(root.GetAttribute("TabLayoutUsePageTitleForTab"));
-			if(root.HasAttribute("ThemeAware")) 
+			if(root.HasAttribute(StringTable.j0hS9gXoq(9814))) lastIndex=XmlConvert.ToInt32(root.GetAttribute(StringTable.j0hS9gXoq(9814)));
+			if(root.HasAttribute("PaddingBottom")) itemContainer.PaddingBottom=XmlConvert.ToInt32(root.GetAttribute("PaddingBottom"));
+			if(root.HasAttribute("PaddingLeft")) itemContainer.PaddingLeft=XmlConvert.ToInt32(root.GetAttribute("PaddingLeft"));
+			if(root.HasAttribute("PaddingRight")) itemContainer.PaddingRight=XmlConvert.ToInt32(root.GetAttribute("PaddingRight"));
+			if(root.HasAttribute("PaddingTop")) itemContainer.PaddingTop=XmlConvert.ToInt32(root.GetAttribute("PaddingTop"));
+			if(root.HasAttribute("DockedWidth")) isMinimized=XmlConvert.ToBoolean(root.GetAttribute("DockedWidth"));
+			if(root.HasAttribute("DockedHeight")) isHidden=XmlConvert.ToBoolean(root.GetAttribute("DockedHeight"));
+			if(root.HasAttribute("NoMoveHorizontal")) allowFloating=XmlConvert.ToBoolean(root.GetAttribute("NoMoveHorizontal"));
+			if(root.HasAttribute("NoMoveVertical")) allowDocking=XmlConvert.ToBoolean(root.GetAttribute("NoMoveVertical"));
+			if(root.HasAttribute("CaptionVisible")) canAutoHide=XmlConvert.ToBoolean(root.GetAttribute("CaptionVisible"));
+			if(root.HasAttribute("CanCustomize")) itemContainer.CanCustomize=XmlConvert.ToBoolean(root.GetAttribute("CanCustomize"));
+			if(root.HasAttribute("TabStripAlignment")) tabStripAlignment=(eTabStripAlignment)XmlConvert.ToInt32(root.GetAttribute("TabStripAlignment"));
+			if(root.HasAttribute("UseGlobalColors")) hideWhenEmpty=XmlConvert.ToBoolean(root.GetAttribute("UseGlobalColors"));
+			if(root.HasAttribute("NoSizeVertical")) hideFloatingInactive=XmlConvert.ToBoolean(root.GetAttribute("NoSizeVertical"));
+			if(root.HasAttribute("HideForCustomize")) 
 			{ 
 				// One value drives both the field and the item container.
-				isPaintSuspended=XmlConvert.ToBoolean(root.GetAttribute("ThemeAware")); 
+				isPaintSuspended=XmlConvert.ToBoolean(root.GetAttribute("HideForCustomize")); 
 				itemContainer.ThemeAware=isPaintSuspended;		
 			}
-			if(root.HasAttribute("StretchOnFill")) isResizing=XmlConvert.ToBoolean(root.GetAttribute("StretchOnFill"));			
-			if(root.HasAttribute("RoundCornersOnTop")) isOpaque=XmlConvert.ToBoolean(root.GetAttribute("RoundCornersOnTop"));			
-			if(root.HasAttribute("MenuBarShowMoreItems")) itemContainer.MoreItemsOnMenu=XmlConvert.ToBoolean(root.GetAttribute("MenuBarShowMoreItems"));			
-			if(root.HasAttribute("MenuBarShowGripAndDocking")) isLinkedToParent=XmlConvert.ToBoolean(root.GetAttribute("MenuBarShowGripAndDocking"));	
-			if(root.HasAttribute("AutoSyncBarCaption")) AutoSyncBarCaption=XmlConvert.ToBoolean(root.GetAttribute("AutoSyncBarCaption"));			
+			if(root.HasAttribute("Protected")) isResizing=XmlConvert.ToBoolean(root.GetAttribute("Protected"));			
+			if(root.HasAttribute("AutoHideAnimation")) isOpaque=XmlConvert.ToBoolean(root.GetAttribute("AutoHideAnimation"));			
+			if(root.HasAttribute("CanMoveItems")) itemContainer.MoreItemsOnMenu=XmlConvert.ToBoolean(root.GetAttribute("CanMoveItems"));			
+			if(root.HasAttribute("UseTabText")) isLinkedToParent=XmlConvert.ToBoolean(root.GetAttribute("UseTabText"));	
+			if(root.HasAttribute("RoundedMarginalLine")) AutoSyncBarCaption=XmlConvert.ToBoolean(root.GetAttribute("RoundedMarginalLine"));			
 		
 			string val;
 			if(root.HasAttribute("Style")) 
@@ -223,10 +225,10 @@ namespace QuasaVex
 				val=root.GetAttribute("Style");
 				Style=(eDotNetBarStyle)XmlConvert.ToInt32(val);
 			}
-			if(root.HasAttribute("Font")) 
+			if(root.HasAttribute("FontName")) 
 			{
-				string fontName=root.GetAttribute("Font");
-				// When Font is given, FontSize and FontStyle must be present too, or XmlConvert
+				string fontName=root.GetAttribute("FontName");
+				// When FontName is given, FontSize and FontStyle must be present too, or XmlConvert
 				// throws.
 				float fontSize=XmlConvert.ToSingle(root.GetAttribute("FontSize"));
 				FontStyle fontStyle=(FontStyle)XmlConvert.ToInt32(root.GetAttribute("FontStyle"));
@@ -244,8 +246,8 @@ namespace QuasaVex
 				}
 				isActivated=true;
 			}
-			if(root.HasAttribute("CustomizeKey")) autoHideAnimationMs=XmlConvert.ToInt32(root.GetAttribute("CustomizeKey"));
-			if(root.HasAttribute("AlwaysDisplayDockTab")) isGlassEnabled=XmlConvert.ToBoolean(root.GetAttribute("AlwaysDisplayDockTab"));
+			if(root.HasAttribute("DockTabSize")) autoHideAnimationMs=XmlConvert.ToInt32(root.GetAttribute("DockTabSize"));
+			if(root.HasAttribute(StringTable.j0hS9gXoq(10156))) isGlassEnabled=XmlConvert.ToBoolean(root.GetAttribute(StringTable.j0hS9gXoq(10156)));
 		}
 		#endregion Serialization and De-Serialization
 	}

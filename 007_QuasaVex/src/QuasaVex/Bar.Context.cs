@@ -7,14 +7,13 @@ namespace QuasaVex
 	/// </summary>
 	public partial class Bar : Control
 	{
-		private bool m_MenuBar;
 		private eBarType m_BarType = eBarType.Toolbar;
 		private eDockSide m_DockSide = eDockSide.None;
 
 		public bool MenuBar
 		{
-			get { return m_MenuBar; }
-			set { m_MenuBar = value; }
+			get { return isAutoHidden; }
+			set { isAutoHidden = value; }
 		}
 
 		public eBarType BarType
@@ -23,10 +22,19 @@ namespace QuasaVex
 			set { m_BarType = value; }
 		}
 
+		/// <summary>
+		/// The side the bar is docked on; None while it floats. Setting None floats a bar that has
+		/// an owner, at the place it last floated (a loaded layout's place).
+		/// </summary>
 		public eDockSide DockSide
 		{
-			get { return m_DockSide; }
-			set { m_DockSide = value; }
+			get { return barState == eBarState.Floating ? eDockSide.None : m_DockSide; }
+			set
+			{
+				m_DockSide = value;
+				if (value == eDockSide.None && owner != null && barState != eBarState.Floating)
+					ApplyDockState(new DockSiteInfo(), dockedRect.Location);
+			}
 		}
 
 	}

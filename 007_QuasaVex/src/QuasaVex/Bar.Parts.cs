@@ -48,7 +48,7 @@ namespace QuasaVex
 		private bool initializing;
 		/// <summary>Docked height and width of the bar as a share of its line, in thousandths.</summary>
 		private int ot, qZTwzQWBAu;
-		private bool m_LockDockPosition, m_SaveLayoutChanges = true, m_AutoSyncBarCaption, m_MenuFocused;
+		private bool m_LockDockPosition, m_SaveLayoutChanges = true, m_MenuFocused;
 		private int m_UserWidth, m_UserHeight;
 		#endregion
 
@@ -250,8 +250,8 @@ namespace QuasaVex
 		[DefaultValue(false), Category("Behavior")]
 		public bool AutoSyncBarCaption
 		{
-			get { return m_AutoSyncBarCaption; }
-			set { m_AutoSyncBarCaption = value; }
+			get { return hasDockedPanel; }
+			set { hasDockedPanel = value; }
 		}
 		#endregion
 
@@ -632,6 +632,7 @@ namespace QuasaVex
 				tabStrip.SelectedTabChanged += delegate { SelectDockTab(tabStrip.SelectedTabIndex); };
 				Controls.Add(tabStrip);
 			}
+			int selected = SelectedDockTab;
 			tabStrip.Tabs.Clear();
 			foreach (BaseItem item in itemContainer.SubItems)
 			{
@@ -642,7 +643,6 @@ namespace QuasaVex
 				tabStrip.Tabs.Add(tab);
 			}
 			tabStrip.Visible = tabStrip.Tabs.Count > 1;
-			int selected = SelectedDockTab;
 			if (selected >= 0 && selected < tabStrip.Tabs.Count)
 				tabStrip.SelectedTabIndex = selected;
 			ResizeMDITabs(refresh);

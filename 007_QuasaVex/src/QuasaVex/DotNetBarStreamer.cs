@@ -50,6 +50,9 @@ namespace QuasaVex
 					context.m_DotNetBarManager = manager;
 					bar.LoadFromXml(e, context);
 					manager.Bars.Add(bar);
+					// For a manager the reader leaves auto-hide out: the bar docks first, then hides.
+					if (e.HasAttribute("AllowDock"))
+						bar.AutoHide = true;
 				}
 			}
 			finally

@@ -16,7 +16,6 @@ namespace QuasaVex
 		private bool m_GlobalItem = true, m_SystemContainer;
 		internal Color m_BackgroundColor = Color.Empty;
 		private int m_DockedWidth, m_DockedHeight, m_DockedMinSize, m_DockedBottomMinSize;
-		private int m_TabLayoutType, m_TabFont;
 
 		public eLayoutType LayoutType
 		{
@@ -148,14 +147,16 @@ namespace QuasaVex
 			return m_DockedHeight;
 		}
 
-		internal void SetTabLayoutType(int layout)
+		/// <summary>Sets the docked width, as a loaded layout gives it.</summary>
+		internal void SetTabLayoutType(int width)
 		{
-			m_TabLayoutType = layout;
+			m_DockedWidth = width;
 		}
 
-		internal void SetTabFont(int font)
+		/// <summary>Sets the docked height, as a loaded layout gives it.</summary>
+		internal void SetTabFont(int height)
 		{
-			m_TabFont = font;
+			m_DockedHeight = height;
 		}
 
 		/// <summary>
