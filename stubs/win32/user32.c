@@ -28,9 +28,13 @@ int SetForegroundWindow(void *hWnd)
 	return 0;
 }
 
-/* No icon handle is ever made (see SHGetFileInfo), so there is none to destroy. */
+int DestroyMadeIcon(void *hIcon);
+
+/* Only SHGetFileInfo (shell32.c) makes icon handles; any other handle is not an icon. */
 int DestroyIcon(void *hIcon)
 {
+	if (DestroyMadeIcon(hIcon))
+		return 1;
 	errno = ERROR_INVALID_CURSOR_HANDLE;
 	return 0;
 }

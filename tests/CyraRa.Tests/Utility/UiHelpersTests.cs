@@ -1,4 +1,5 @@
 using System;
+using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
 using System.Xml;
@@ -21,6 +22,20 @@ namespace CyraRa.Tests.Utility
 			foreach (string provider in new[] { "18829A6A-C86D-4a4f-B911-97FF6B99F899", "18829A6A-C86D-4a4f-B911-97FF6B99F8FF", "18829A6A-C86D-4a4f-B911-918273465444", "18829A6A-C86D-4a4f-B911-97FF6B929393" })
 				Assert.InRange(images.GetProviderIndex(provider), 0, 3);
 			Assert.Equal((int)ImageHelper.RuleIcon.MyDocument, images.GetRuleIndex("Peltevio.FileSystemProvider.MyDocuments"));
+		}
+
+		[Fact]
+		public void FileIconComesAtTheSizeAsked()
+		{
+			using (Icon small = ImageHelper.GetFileIcon("report.txt", ImageHelper.IconSize.Small, false))
+			using (Icon large = ImageHelper.GetFileIcon("report.txt", ImageHelper.IconSize.Large, false))
+			using (Bitmap drawn = new Bitmap(32, 32))
+			using (Graphics graphics = Graphics.FromImage(drawn))
+			{
+				Assert.Equal(new Size(16, 16), small.Size);
+				Assert.Equal(new Size(32, 32), large.Size);
+				graphics.DrawIcon(large, 0, 0);
+			}
 		}
 
 		[Fact]
