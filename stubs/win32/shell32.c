@@ -36,12 +36,13 @@ typedef struct MadeIcon {
 static MadeIcon *madeIcons;
 static pthread_mutex_t madeIconsLock = PTHREAD_MUTEX_INITIALIZER;
 
+static void *gdiplus;
+
 static void *gdiplusFunction(const char *name)
 {
-	void *library = dlopen("libgdiplus.so.0", RTLD_LAZY);
-	if (library == NULL)
-		library = dlopen("libgdiplus.so", RTLD_LAZY);
-	return library == NULL ? NULL : dlsym(library, name);
+	if (gdiplus == NULL)
+		gdiplus = dlopen("libgdiplus.so.0", RTLD_LAZY);
+	return gdiplus == NULL ? NULL : dlsym(gdiplus, name);
 }
 
 static void *makeBlankIcon(int size)
