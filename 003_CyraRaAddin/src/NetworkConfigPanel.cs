@@ -372,8 +372,8 @@ namespace CyraRa.Addin
                 , SR.NetworkPath, this.tbPahtView.Text);
 
             //作业名称
-            tempSettings.SaveKeyString(SR.NetworkSection
-                , SR.NetworkCount, this.backUpTaskName);
+            tempSettings.SaveKeyString(SR.NetworkPath
+                , string.Empty, this.backUpTaskName);
 
             tempSettings.SaveKeyString(SR.NetworkSection
                 , SR.NetworkPasswordSet, this.checkBoxJm.Checked.ToString());

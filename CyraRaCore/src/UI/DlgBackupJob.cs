@@ -118,7 +118,8 @@ namespace CyraRa.Core.UI
 		/// <summary>
 		/// Validates, serializes and applies the panel's settings and saves the job file. The
 		/// panel's own section gets the job's identifier and store user (its name), which the
-		/// provider reads; the job's section gets the store location too, where GetSpaceInfo reads it.
+		/// provider reads; the job's section gets the store location too, from the section that
+		/// holds one, where GetSpaceInfo reads it.
 		/// A password set for the job goes, encrypted, to both.
 		/// </summary>
 		public bool Save()
@@ -133,7 +134,9 @@ namespace CyraRa.Core.UI
 					continue;
 				settings.SaveKeyString(section, kJobIdentifier, jobIdentifier);
 				settings.SaveKeyString(section, Values.KEY_VAL_USERDIRECTORY, JobName);
-				settings.SaveKeyString(Values.CYRARA_JOB_INFO, Values.KEY_VAL_BASEDIRECTORY, settings.GetKeyString(section, Values.KEY_VAL_BASEDIRECTORY, string.Empty));
+				string storeLocation = settings.GetKeyString(section, Values.KEY_VAL_BASEDIRECTORY, string.Empty);
+				if (storeLocation.Length > 0)
+					settings.SaveKeyString(Values.CYRARA_JOB_INFO, Values.KEY_VAL_BASEDIRECTORY, storeLocation);
 				if (password != null)
 					settings.SaveKeyString(section, BackupAddinBase.kPassword, EncryptSymmetric.Encrypto(password));
 			}
