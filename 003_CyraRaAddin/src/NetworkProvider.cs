@@ -317,8 +317,6 @@ namespace CyraRa.Addin
 
 				try
 				{
-                    // OpenWrite doesn't truncate, so an existing longer file at the target keeps
-                    // its trailing bytes.
                     using (System.IO.Stream fs = System.IO.File.OpenWrite(tmpFile))
 					{
 						mStore.GetInstance(inst, fs);
@@ -335,7 +333,7 @@ namespace CyraRa.Addin
 			}
 			else
 			{
-                using (System.IO.Stream fs = System.IO.File.OpenWrite(restoreFilePath))
+                using (System.IO.Stream fs = System.IO.File.Create(restoreFilePath))
 				{
 					mStore.GetInstance(inst, fs);
 					fs.Close();
