@@ -48,6 +48,8 @@ namespace CyraRa.Utility.Config
 
 		private string m_XMLFileName ;
 
+		private bool m_LoadFailed ;
+
 		public string XMLFileName
 		{
 			get
@@ -138,6 +140,7 @@ namespace CyraRa.Utility.Config
 		    catch ( Exception ex ) 
 		    {
 				System.Diagnostics.Debug.WriteLine ( "Settings : LoadXMLFile " + ex.ToString ( ) ) ;
+				m_LoadFailed = true ;
 		    }
 	    }
 
@@ -235,11 +238,12 @@ namespace CyraRa.Utility.Config
 			    }
 		       
 
-			    // Every single write saves the whole file immediately; a failed save is only
+			    // Every single write saves the whole file immediately, unless the existing file
+			    // could not be loaded; a failed or skipped save is only
 			    // logged, and the value stays in memory only.
 			    try 
 			    {
-				    m_xmlDocument.Save ( m_XMLFileName ) ;
+				    if ( !m_LoadFailed ) m_xmlDocument.Save ( m_XMLFileName ) ;
 			    }
 			    catch ( Exception ex ) 
 			    {
