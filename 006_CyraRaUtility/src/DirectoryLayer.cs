@@ -183,7 +183,7 @@ namespace CyraRa.Utility
 				// selected folder.
 				if (stricts.Count == 0) // already check
 					return true;
-				return Matches(current[strict] as Hashtable, stricts);
+				return current[strict] is Hashtable && Matches(current[strict] as Hashtable, stricts);
 			}
 
 			return false;
