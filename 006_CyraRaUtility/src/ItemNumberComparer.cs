@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using System.Globalization;
 using System.Text.RegularExpressions;
 
 namespace CyraRa.Utility
@@ -12,9 +13,12 @@ namespace CyraRa.Utility
 		public new int Compare( Object x, Object y ) 
 		{
 			int ret;
-			if((x is string) && isNumeric((string)x) && (y is string) && isNumeric((string)y))
+			decimal dx, dy;
+			if((x is string) && isNumeric((string)x) && (y is string) && isNumeric((string)y)
+				&& decimal.TryParse((string)x, NumberStyles.None, CultureInfo.InvariantCulture, out dx)
+				&& decimal.TryParse((string)y, NumberStyles.None, CultureInfo.InvariantCulture, out dy))
 			{
-                ret = base.Compare(Convert.ToInt32(x), Convert.ToInt32(y));
+                ret = base.Compare(dx, dy);
 			}
 			else
 			{
