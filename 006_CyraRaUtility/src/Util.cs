@@ -33,13 +33,13 @@ namespace CyraRa.Utility
 			if (size < 0)
 				return "";
 			else if (size == 0)
-				return "0 KB";
+				return "0 K";
 			else if (size > 0 && size < 1024)
-				return "1 KB";
+				return "1 K";
 			else if (size >= 1024 && size < 1048576)
 			{
 				float d = (float)size / 1024f;
-				display = d.ToString("0.0") + " KB";
+				display = d.ToString("0.0") + " K";
 			}
 			else if (size >= 1048576 && size < 1073741824)
 			{
@@ -64,6 +64,11 @@ namespace CyraRa.Utility
 			{
 				unit = 1024;
 				sizeStr = sizeStr.Substring(0, sizeStr.Length - 3);
+			}
+			else if (sizeStr.EndsWith(" K"))
+			{
+				unit = 1024;
+				sizeStr = sizeStr.Substring(0, sizeStr.Length - 2);
 			}
 			else if (sizeStr.EndsWith(" MB"))
 			{
