@@ -11,7 +11,7 @@ namespace CyraRa.Utility {
 		}
 
 		public static XmlDocument LoadAndValidate(string path) {
-      XmlDocument document = LoadAndValidate(path, Path.GetDirectoryName(path));
+      XmlDocument document = LoadAndValidate(path, Path.GetDirectoryName(Path.GetFullPath(path)));
       return document;
 		}
 
@@ -22,19 +22,21 @@ namespace CyraRa.Utility {
     public static XmlDocument LoadAndValidate(string path, string pathToSchema) {
 
       string oldCurrentDirectory = Environment.CurrentDirectory;
+      path = Path.GetFullPath(path);
       Environment.CurrentDirectory = pathToSchema;
 
       XmlDocument document = new XmlDocument();
 
-      using (Stream stream = File.OpenRead(path)) {
-        XmlTextReader reader = new XmlTextReader(stream);
-        XmlValidatingReader vreader = new XmlValidatingReader(reader);
-        document.Load(vreader);
+      try {
+        using (Stream stream = File.OpenRead(path)) {
+          XmlTextReader reader = new XmlTextReader(stream);
+          XmlValidatingReader vreader = new XmlValidatingReader(reader);
+          document.Load(vreader);
+        }
+      } finally {
+        // Restored whether loading and validation succeed or throw.
+        Environment.CurrentDirectory = oldCurrentDirectory;
       }
-
-      // Restored only on success; if loading or validation throws, the process keeps pathToSchema
-      // as its current directory.
-      Environment.CurrentDirectory = oldCurrentDirectory;
       return document;
     }
 
