@@ -83,7 +83,7 @@ namespace ButtonLayout {
                         }
                         else
                         {
-                            subi = new Rectangle( 0, 0, btnRect.Width, subi.Height );
+                            subi = new Rectangle( 0, btnRect.Height - subi.Height, btnRect.Width, subi.Height );
                             btnRect.Height -= subi.Height;
                         }
                     }
