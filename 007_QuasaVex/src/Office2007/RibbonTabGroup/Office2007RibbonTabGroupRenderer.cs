@@ -68,9 +68,9 @@ namespace Office2007.RibbonTabGroup
                         info.biBitCount = 32;
                         info.biSize = Marshal.SizeOf(info);
                         IntPtr dib = NativeMethods.CreateDIBSection(hdc, info, 0u, 0, IntPtr.Zero, 0u);
-                        NativeMethods.SelectObject(memDC, dib);
+                        IntPtr oldBitmap = NativeMethods.SelectObject(memDC, dib);
                         IntPtr hFont = font.ToHfont();
-                        NativeMethods.SelectObject(memDC, hFont);
+                        IntPtr oldFont = NativeMethods.SelectObject(memDC, hFont);
                         ThemeRenderer.ThemeRect textBounds = new ThemeRenderer.ThemeRect(new System.Drawing.Rectangle(0, 0, bounds.Width, bounds.Height));
                         VisualStyleRenderer renderer = new VisualStyleRenderer(VisualStyleElement.Window.Caption.Active);
                         ThemeRenderer.ExtraTextFlags options = new ThemeRenderer.ExtraTextFlags();
@@ -94,6 +94,8 @@ namespace Office2007.RibbonTabGroup
                         NativeMethods.BitBlt(hdc, bounds.Left, bounds.Top, bounds.Width, bounds.Height, memDC, 0, 0, 0x00CC0020u);
                         // The font and bitmap handles are released after the copy; on an exception
                         // before this point only the DC is freed.
+                        NativeMethods.SelectObject(memDC, oldFont);
+                        NativeMethods.SelectObject(memDC, oldBitmap);
                         NativeMethods.DeleteObject(hFont);
                         NativeMethods.DeleteObject(dib);
                     }
