@@ -364,6 +364,7 @@ namespace Office2007Rendering {
                     c.Graphics.DrawImageUnscaled(img, new Point(b.LeftInternal + (b.WidthInternal - img.Width) / 2, b.TopInternal + (b.HeightInternal - img.Height) / 2));
                     if (Office2007ColorTable.CloneImagesOnAccess)
                         img.Dispose();
+                    return;
                 }
             }
 
