@@ -437,9 +437,9 @@ namespace QuasaVex
 												// it (vertical); a neighbour after it means left or
 												// above.
 												if(i<dc.Documents.IndexOf(docContainer))
-													dockSiteInfo2.MouseOverDockSide=(dc.Orientation==eOrientation.Horizontal?eDockSide.Left:eDockSide.Top);
-												else
 													dockSiteInfo2.MouseOverDockSide=(dc.Orientation==eOrientation.Horizontal?eDockSide.Right:eDockSide.Bottom);
+												else
+													dockSiteInfo2.MouseOverDockSide=(dc.Orientation==eOrientation.Horizontal?eDockSide.Left:eDockSide.Top);
 												break;
 											}
 										}
@@ -464,8 +464,8 @@ namespace QuasaVex
 
 					if(!this.isTopLevel)
 						this.LayoutAutoHidePanel();
-					// Shown only when animation will not play; otherwise it stays hidden until
-					// AnimateAutoHide reveals it.
+					// Shown at once unless its animation is skipped (a new or loading bar) or off; then
+					// it stays hidden until AnimateAutoHide reveals it.
 					if(!this.animationSkipped && this.autoHideAnimationMs!=0)
 						this.Visible=true;
 				}
