@@ -130,7 +130,7 @@ namespace QuasaVex
         System.Windows.Forms.Control c = objPopup.PopupControl;
         // Popups without a control, or not under the pointer, are skipped. The first popup that
         // matches handles the hover and stops the search.
-        if (c == null || !c.DisplayRectangle.Contains(System.Windows.Forms.Control.MousePosition)) continue;
+        if (c == null || !c.DisplayRectangle.Contains(c.PointToClient(System.Windows.Forms.Control.MousePosition))) continue;
         if (c is MenuPanel)
         {
           ((MenuPanel)c).RouteMouseHover();
