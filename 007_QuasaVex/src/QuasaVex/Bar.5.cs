@@ -343,6 +343,7 @@ namespace QuasaVex {
                         }
                     }
                 }
+                if (pen != null) { pen.Dispose(); }
                 // Pen colour is chosen in layers: grab-handle style first, then hot, pressed,
                 // explicit caption colour and inactive state override it in that order; a later
                 // assignment always wins.
@@ -351,6 +352,7 @@ namespace QuasaVex {
                 } else {
                     pen = new System.Drawing.Pen(this.IsActive || this.LayoutType == eLayoutType.TaskPane ? pa.Colors.BarCaptionText : pa.Colors.BarCaptionInactiveText);
                 }
+                System.Drawing.Pen basePen = pen;
                 // Hot and pressed colours take precedence over an explicit caption text colour, so
                 // feedback stays visible on custom-coloured captions.
                 if (this.buttons.GetIsOpen()) {
@@ -362,6 +364,7 @@ namespace QuasaVex {
                 } else if (!this.IsActive && this.barState != eBarState.Floating && this.grabHandleStyle != eGrabHandleStyle.CaptionTaskPane && this.grabHandleStyle != eGrabHandleStyle.CaptionDotted) {
                     pen = new System.Drawing.Pen(pa.Colors.BarCaptionInactiveText);
                 }
+                if (pen != basePen) { basePen.Dispose(); }
                 System.Drawing.Point[] xPoints = new System.Drawing.Point[2];
                 System.Drawing.Rectangle rect = this.buttons.DockedBounds;
                 // The X glyph is drawn inside a 1 px inset so it never touches the hot or pressed
@@ -388,6 +391,7 @@ namespace QuasaVex {
                 xPoints[0].X -= 1;
                 xPoints[1].X -= 1;
                 g.DrawLine(pen, xPoints[0], xPoints[1]);
+                pen.Dispose();
             }
         }
         
