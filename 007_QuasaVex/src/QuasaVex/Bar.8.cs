@@ -99,12 +99,12 @@ namespace QuasaVex
 			}
 			else if ((objDockSiteInfo.DockLine == -1 || objDockSiteInfo.DockLine == 999) && (objDockSiteInfo.objDockSite.Dock == DockStyle.Left || objDockSiteInfo.objDockSite.Dock == DockStyle.Right))
 			{
-				objDockUIManager.Dock(null, this, objDockSiteInfo.DockLine == -1 ? eDockSide.Left : eDockSide.None);
+				objDockUIManager.Dock(null, this, objDockSiteInfo.DockLine == -1 ? eDockSide.Left : eDockSide.Right);
 				return;
 			}
 			else if ((objDockSiteInfo.DockLine == -1 || objDockSiteInfo.DockLine == 999) && (objDockSiteInfo.objDockSite.Dock == DockStyle.Top || objDockSiteInfo.objDockSite.Dock == DockStyle.Bottom))
 			{
-				objDockUIManager.Dock(null, this, objDockSiteInfo.DockLine == -1 ? eDockSide.Top : eDockSide.None);
+				objDockUIManager.Dock(null, this, objDockSiteInfo.DockLine == -1 ? eDockSide.Top : eDockSide.Bottom);
 				return;
 			}
 			else
