@@ -22,7 +22,7 @@ namespace QuasaVex
 			// also record their public key so the type can be found again.
 			if(myAssemblyName.Name!="QuasaVex")
 			{
-				xe.SetAttribute("Assembly", myAssemblyName.Name+", PublicKeyToken="+System.Text.Encoding.ASCII.GetString(myAssemblyName.GetPublicKey()));
+				xe.SetAttribute("Assembly", myAssemblyName.Name+", PublicKeyToken="+BitConverter.ToString(myAssemblyName.GetPublicKeyToken()).Replace("-","").ToLowerInvariant());
 			}
 			else
 				xe.SetAttribute("Assembly", myAssemblyName.Name);
