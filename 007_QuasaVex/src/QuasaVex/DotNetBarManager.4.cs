@@ -65,11 +65,12 @@ namespace QuasaVex
 			if(this.floatRightDockSite!=null)
 				WriteDockSiteLayout(this.floatRightDockSite,dwbars);
 
-			// Only bars docked as documents that have a non-empty name and SaveLayoutChanges set
-			// are written here. Bars in the edge sites are written by WriteDockSiteLayout.
+			// Only floating bars and bars docked as documents that have a non-empty name and
+			// SaveLayoutChanges set are written here; a document site writes only its bars' names
+			// and sizes. Bars in the edge sites are written by WriteDockSiteLayout.
 			foreach(Bar b in this.bars)
 			{
-				if(b.DockSide==eDockSide.Document && b.Name!="" && b.SaveLayoutChanges==true)
+				if((b.DockSide==eDockSide.None || b.DockSide==eDockSide.Document) && b.Name!="" && b.SaveLayoutChanges==true)
 				{
 					XmlElement barnode=doc.CreateElement(CustomConst.Bar);
 					dwbars.AppendChild(barnode);
