@@ -285,8 +285,8 @@ namespace QuasaVex
 					maxBouce.X -= layoutPass;
 				}
 			}
-			// In right-to-left mode the layout rectangle, not the measured content, goes to
-			// UpdateLayoutBounds, so the shifted origin drives placement.
+			// In right-to-left mode the shifted layout rectangle drives placement, and the
+			// measured content goes to UpdateLayoutBounds.
 			if (IsRightToLeft())
 			{
 				// When scrolling buttons show, the origin moves right by the button area so the
@@ -302,7 +302,7 @@ namespace QuasaVex
 				{
 					contentBounds.Width = minTabWidth;
 				}
-				UpdateLayoutBounds(bounds, maxBouce);
+				UpdateLayoutBounds(bounds, contentBounds);
 			}
 			else
 			{
