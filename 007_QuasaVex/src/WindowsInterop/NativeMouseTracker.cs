@@ -24,9 +24,9 @@ namespace WindowsInterop
 			TrackMouseEventData eventData;
 			eventData=new TrackMouseEventData();
 			eventData.Flags=TME_QUERY;
-			eventData.TrackHandle=(int)b.Handle;
+			eventData.TrackHandle=b.Handle;
 			// The API needs the structure size filled in before the call; with these four fields
-			// it is 16.
+			// it is 16 in a 32-bit process and 24 in a 64-bit process.
 			eventData.Size=Marshal.SizeOf(eventData);
 			// Because of TME_QUERY, this call only overwrites the structure with the tracking
 			// already in effect, including its flags and hover time.
@@ -43,12 +43,12 @@ namespace WindowsInterop
 		/// Field order and widths must match the native layout, because the structure is passed by
 		/// reference to user32.
 		/// </summary>
-		private struct TrackMouseEventData		/* size is 16 bytes */
+		private struct TrackMouseEventData		/* size is 16 bytes in 32-bit, 24 bytes in 64-bit */
 		{
 			public Int32 Size;
 			public uint Flags;
+			public IntPtr TrackHandle;
 			public Int32 HoverTime;
-			public Int32 TrackHandle;
 		}
 		#endregion
 
