@@ -122,6 +122,9 @@ namespace CyraRa.Tests.Addins
 				Assert.True(dlg.Save());
 			}
 			Assert.Equal(new[] { "BckupJob2" }, NetworkProvider.GetExistingStoreInstanceNames(dest));
+			Settings saved = new Settings(jobFile);
+			Assert.Equal("BckupJob2", saved.GetKeyString("BaseDirectory", "", null));
+			Assert.Equal(dest, saved.GetKeyString(Values.CYRARA_JOB_INFO, Values.KEY_VAL_BASEDIRECTORY, null));
 
 			using (DlgBackupJob dlg = new DlgBackupJob(typeof(NetworkProvider), jobFile, null))
 			{

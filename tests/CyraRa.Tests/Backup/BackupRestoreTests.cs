@@ -104,6 +104,7 @@ namespace CyraRa.Tests.Backup
 			EngineController controller = NewJob(null);
 			controller.Backup();
 			string target = NewFolder();
+			File.WriteAllText(Path.Combine(target, "a.txt"), "an older, longer first file");
 			new EngineController(jobFile, new List<Type> { typeof(HardDiskProvider) }).Restore(target);
 			AssertRestoredInto(target);
 		}

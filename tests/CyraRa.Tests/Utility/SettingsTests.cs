@@ -51,5 +51,24 @@ namespace CyraRa.Tests.Utility
 				File.Delete(file);
 			}
 		}
+
+		[Fact]
+		public void AFileThatCouldNotBeReadIsNotWrittenOver()
+		{
+			string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".xml");
+			try
+			{
+				new Settings(file).SaveKeyString("Job", "Name", "Daily");
+				Settings settings;
+				using (new FileStream(file, FileMode.Open, FileAccess.ReadWrite, FileShare.None))
+					settings = new Settings(file);
+				settings.SaveKeyString("Job", "Days", "7");
+				Assert.Equal("Daily", new Settings(file).GetKeyString("Job", "Name", ""));
+			}
+			finally
+			{
+				File.Delete(file);
+			}
+		}
 	}
 }

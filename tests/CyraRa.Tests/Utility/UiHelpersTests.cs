@@ -73,7 +73,7 @@ namespace CyraRa.Tests.Utility
 				Assert.Equal("7", XMLUtility.LoadAndValidate(good).DocumentElement.GetAttribute("days"));
 				string directory = Environment.CurrentDirectory;
 				Assert.ThrowsAny<XmlSchemaException>(() => XMLUtility.LoadAndValidate(bad));
-				Environment.CurrentDirectory = directory;
+				Assert.Equal(directory, Environment.CurrentDirectory);
 			}
 			finally
 			{
