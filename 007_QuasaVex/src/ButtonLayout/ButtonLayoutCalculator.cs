@@ -153,10 +153,10 @@ namespace ButtonLayout {
 
             // Empty text with no formatted content needs no space, so callers get Size.Empty and
             // add only padding and image size.
-            if ( b.Text == "" && b.t8sHKAHrh() == null)
+            if ( b.Text == "" && b.GetTextMarkupElement() == null)
                 return Size.Empty;
             Size fSize = Size.Empty;
-            if ( b.t8sHKAHrh() == null )
+            if ( b.GetTextMarkupElement() == null )
                 fSize = 
                     Runtime.TextDrawingHelper.MeasureWrappedText( g, 
                         App.Rendering.ButtonItem.ButtonItemRendererBase.IdentityText( b.Text ), font, width, format );
@@ -170,9 +170,9 @@ namespace ButtonLayout {
 
                 // The first pass measures at the requested width, or at 1600 when width is zero,
                 // and the second pass lays the content out again at the size it reports.
-                b.t8sHKAHrh().cQjKtLkESJ( mWidth, s );
+                b.GetTextMarkupElement().cQjKtLkESJ( mWidth, s );
 
-                mWidth = b.t8sHKAHrh().Bounds.Size;
+                mWidth = b.GetTextMarkupElement().Bounds.Size;
                 // Forces the measured width back to the requested width so that text aligns across
                 // the full area, except when the ribbon top-image wrap wants the narrowest width
                 // that fits.
@@ -182,8 +182,8 @@ namespace ButtonLayout {
                 // Right-to-left is set only for the second pass, so the first pass measures in
                 // left-to-right order and the final placement uses the real direction.
                 s.tu1OXU1ri = rightToLeft;
-                b.t8sHKAHrh().ew(new Rectangle( 0, 0, mWidth.Width, mWidth.Height ), s );
-                fSize = b.t8sHKAHrh().Bounds.Size;
+                b.GetTextMarkupElement().ew(new Rectangle( 0, 0, mWidth.Width, mWidth.Height ), s );
+                fSize = b.GetTextMarkupElement().Bounds.Size;
             }
             return fSize;
         }
@@ -197,12 +197,12 @@ namespace ButtonLayout {
         static bool ShouldWrapText( QuasaVex.ButtonItem b ) {
             // Plain text wraps only when a space appears after the first character; a leading
             // space alone does not count.
-            if(b.t8sHKAHrh() ==null)
+            if(b.GetTextMarkupElement() ==null)
                 return b.Text.IndexOf(' ') > 0;
             // Formatted text that takes the mFG5mN6uI path wraps only when it has at least two
             // spaces and the style is not Default.
-            return (b.Text.IndexOf( ' ' ) > 0 && b.t8sHKAHrh().mFG5mN6uI==false || (b.Text.Split(new char[]{' '}).Length>2 &&
-                b.t8sHKAHrh().mFG5mN6uI==true && b.ButtonStyle !=QuasaVex.eButtonStyle.Default)) ;
+            return (b.Text.IndexOf( ' ' ) > 0 && b.GetTextMarkupElement().mFG5mN6uI==false || (b.Text.Split(new char[]{' '}).Length>2 &&
+                b.GetTextMarkupElement().mFG5mN6uI==true && b.ButtonStyle !=QuasaVex.eButtonStyle.Default)) ;
         }
         [MethodImplAttribute( MethodImplOptions.NoInlining )]
         static public void ComputeButtonLayout( QuasaVex.ButtonItem b, bool largerSubItemSize ) {
@@ -300,7 +300,7 @@ namespace ButtonLayout {
                 // Skips measuring for a default-style item that shows an image beside the text
                 // inside a container but not on a menu, since that button shows only its image and
                 // fSize stays empty.
-                if ( ( b.Text != "" || b.t8sHKAHrh() != null ) && !( containerInMenu == true && onMenu == false &&
+                if ( ( b.Text != "" || b.GetTextMarkupElement() != null ) && !( containerInMenu == true && onMenu == false &&
                 		b.ButtonStyle == QuasaVex.eButtonStyle.Default && ( b.ImagePosition == QuasaVex.eImagePosition.Left || containerInMenu == false )))
                 {
                     
@@ -519,7 +519,7 @@ namespace ButtonLayout {
             // The arrow shows for sub items or a container popup, unless the item is on a menu bar
             // or its formatted content uses the mFG5mN6uI mode with a non-Default style.
             return ( b.SubItems.Count > 0 || b.PopupType == QuasaVex.ePopupType.Container )
-            && ( b.ShowSubItems && ! b.IsOnMenuBar ) && ( b.t8sHKAHrh() == null || !b.t8sHKAHrh().mFG5mN6uI ||
+            && ( b.ShowSubItems && ! b.IsOnMenuBar ) && ( b.GetTextMarkupElement() == null || !b.GetTextMarkupElement().mFG5mN6uI ||
 					    b.ButtonStyle == QuasaVex.eButtonStyle.Default );
         }
 
@@ -665,7 +665,7 @@ namespace ButtonLayout {
 
             // Unlike HasExpandableSubItems, only real sub items count here, not a container popup
             // type or the menu bar check.
-            if ( b.SubItems.Count > 0 && ( b.ShowSubItems == true && ( b.t8sHKAHrh() == null || !b.t8sHKAHrh().mFG5mN6uI ||
+            if ( b.SubItems.Count > 0 && ( b.ShowSubItems == true && ( b.GetTextMarkupElement() == null || !b.GetTextMarkupElement().mFG5mN6uI ||
                 b.ButtonStyle == QuasaVex.eButtonStyle.Default )))
             {
                 if ( b.Orientation == QuasaVex.eOrientation.Horizontal )
@@ -739,7 +739,7 @@ namespace ButtonLayout {
 
                 if ( b.Text != "" )
                 {
-                    if ( b.t8sHKAHrh() == null )
+                    if ( b.GetTextMarkupElement() == null )
                     {
                         if ( b.Orientation == QuasaVex.eOrientation.Vertical && ! onMenu )
                             fSize = Runtime.TextDrawingHelper.MeasureStringSize( g, 
@@ -757,11 +757,11 @@ namespace ButtonLayout {
 
                         LayoutModel.RenderContext s = new LayoutModel.RenderContext(g, font,Color.Empty, false);
                         s.tu1OXU1ri = rightToLeft;
-                        b.t8sHKAHrh().cQjKtLkESJ( mWidth, s );
+                        b.GetTextMarkupElement().cQjKtLkESJ( mWidth, s );
 
-                        mWidth = b.t8sHKAHrh().Bounds.Size;
-                        b.t8sHKAHrh().ew(new Rectangle( 0, 0, mWidth.Width, mWidth.Height ), s );
-                        fSize = b.t8sHKAHrh().Bounds.Size;
+                        mWidth = b.GetTextMarkupElement().Bounds.Size;
+                        b.GetTextMarkupElement().ew(new Rectangle( 0, 0, mWidth.Width, mWidth.Height ), s );
+                        fSize = b.GetTextMarkupElement().Bounds.Size;
                     }
                 }
 

@@ -16,9 +16,9 @@ namespace ItemPainting
 			{
 				if (baseItem.Visible && baseItem.Displayed)
 				{
-					if (baseItem.BeginGroup && c.g1eGovyq3() != null)
+					if (baseItem.BeginGroup && c.GetRenderer() != null)
 					{
-						c.g1eGovyq3().DrawItemContainerSeparator(new ItemContainerSeparatorRendererEventArgs(c.Graphics, b, baseItem));
+						c.GetRenderer().DrawItemContainerSeparator(new ItemContainerSeparatorRendererEventArgs(c.Graphics, b, baseItem));
 					}
 					// An empty ClipRectangle means paint everything rather than nothing.
 					if (c.ClipRectangle.IsEmpty || c.ClipRectangle.IntersectsWith(baseItem.DisplayRectangle))

@@ -531,7 +531,7 @@ namespace QuasaVex
 				// The items are copied into a separate list first, so that removing items does not
 				// change the collection being iterated.
 				ArrayList objDockedItems = new ArrayList(this.parentBar.Items.Count);
-				this.parentBar.Items.xvowcnyGG(objDockedItems);
+				this.parentBar.Items.CopyToList(objDockedItems);
 				foreach (BaseItem objItem in objDockedItems)
 				{
 					if (objItem.Tag != null && objItem.Tag.ToString() == "Navy")

@@ -14,7 +14,7 @@ namespace QuasaVex
 	public abstract partial class BaseItem
 	{
 		private string m_Name = "";
-		private string HVOys8vBh = "";
+		private string m_GlobalName = "";
 		private string m_Text = "";
 		private bool m_IsContainer;
 		private bool m_Visible = true;
@@ -25,20 +25,20 @@ namespace QuasaVex
 		private string m_Description = "";
 		private string m_Tooltip = "";
 		private string m_Category = "";
-		private bool KvFQeQIfK;
-		private bool hrOz8qpJl;
-		private eItemAlignment DmQSoqWbc5 = eItemAlignment.Near;
-		private bool f3kSSB85fS;
-		private bool JxJSuWtVnw;
+		private bool m_HotTrackingGroup;
+		private bool m_IsOnMenu;
+		private eItemAlignment m_ItemAlignment = eItemAlignment.Near;
+		private bool m_HasKeyboardCoding;
+		private bool m_ItemAutoExpand;
 		private bool m_ThemeAware;
-		private string KGWS7t0XYI = "";
-		private string Ky7SCEuYHK = "";
-		private string LfESA6h9qV = "";
-		private AccessibleRole RmMSWOfvsj = AccessibleRole.Default;
-		private bool pBpS5dI92s = true;
-		private bool AwnSdOqD9r;
-		private int csQS2USgGr = 600;
-		private Cursor Kg5SvOfAJu;
+		private string m_HelpKeyword = "";
+		private string m_HelpString = "";
+		private string m_AccessibleName = "";
+		private AccessibleRole m_AccessibleRole = AccessibleRole.Default;
+		private bool m_ShouldSerialize = true;
+		private bool m_DisabledCancelsCommand;
+		private int m_PopupWidth = 600;
+		private Cursor m_Cursor;
 		private ShortcutsCollection gz;
 
 		private SubItemsCollection m_SubItems;
@@ -72,8 +72,8 @@ namespace QuasaVex
 
 		public string GlobalName
 		{
-			get { return HVOys8vBh; }
-			set { HVOys8vBh = value == null ? "" : value; }
+			get { return m_GlobalName; }
+			set { m_GlobalName = value == null ? "" : value; }
 		}
 
 		public virtual string Text
@@ -144,20 +144,20 @@ namespace QuasaVex
 
 		public bool ShouldSerialize
 		{
-			get { return pBpS5dI92s; }
-			set { pBpS5dI92s = value; }
+			get { return m_ShouldSerialize; }
+			set { m_ShouldSerialize = value; }
 		}
 
 		public int PopupWidth
 		{
-			get { return csQS2USgGr; }
-			set { csQS2USgGr = value; }
+			get { return m_PopupWidth; }
+			set { m_PopupWidth = value; }
 		}
 
 		public Cursor Cursor
 		{
-			get { return Kg5SvOfAJu; }
-			set { Kg5SvOfAJu = value; }
+			get { return m_Cursor; }
+			set { m_Cursor = value; }
 		}
 
 		public ShortcutsCollection Shortcuts
@@ -175,8 +175,8 @@ namespace QuasaVex
 		/// </summary>
 		public bool IsOnMenu
 		{
-			get { return hrOz8qpJl; }
-			set { hrOz8qpJl = value; }
+			get { return m_IsOnMenu; }
+			set { m_IsOnMenu = value; }
 		}
 
 		public bool IsContainer
@@ -363,7 +363,7 @@ namespace QuasaVex
 		/// <summary>
 		/// The parsed text markup, or null when the text is plain.
 		/// </summary>
-		internal virtual ElementBase t8sHKAHrh()
+		internal virtual ElementBase GetTextMarkupElement()
 		{
 			return null;
 		}
@@ -380,7 +380,7 @@ namespace QuasaVex
 		{
 			XmlElement xe = context.ItemXmlElement;
 			m_Name = xe.GetAttribute("Name");
-			HVOys8vBh = xe.GetAttribute("FId");
+			m_GlobalName = xe.GetAttribute("FId");
 			m_Text = xe.GetAttribute("Text");
 			m_IsContainer = XmlConvert.ToBoolean(xe.GetAttribute("IsContainer"));
 			m_Visible = XmlConvert.ToBoolean(xe.GetAttribute("Visible"));
@@ -391,25 +391,25 @@ namespace QuasaVex
 			m_Description = xe.GetAttribute("Description");
 			m_Tooltip = xe.GetAttribute("Tooltip");
 			m_Category = xe.GetAttribute("Category");
-			KvFQeQIfK = XmlConvert.ToBoolean(xe.GetAttribute("HotTrackingGroup"));
-			hrOz8qpJl = XmlConvert.ToBoolean(xe.GetAttribute("IsOnMenu"));
-			DmQSoqWbc5 = (eItemAlignment)XmlConvert.ToInt32(xe.GetAttribute("ItemAlignment"));
-			f3kSSB85fS = XmlConvert.ToBoolean(xe.GetAttribute("HasKeyboardCoding"));
-			JxJSuWtVnw = XmlConvert.ToBoolean(xe.GetAttribute("ItemAutoExpand"));
+			m_HotTrackingGroup = XmlConvert.ToBoolean(xe.GetAttribute("HotTrackingGroup"));
+			m_IsOnMenu = XmlConvert.ToBoolean(xe.GetAttribute("IsOnMenu"));
+			m_ItemAlignment = (eItemAlignment)XmlConvert.ToInt32(xe.GetAttribute("ItemAlignment"));
+			m_HasKeyboardCoding = XmlConvert.ToBoolean(xe.GetAttribute("HasKeyboardCoding"));
+			m_ItemAutoExpand = XmlConvert.ToBoolean(xe.GetAttribute("ItemAutoExpand"));
 			m_ThemeAware = XmlConvert.ToBoolean(xe.GetAttribute("ThemeAware"));
-			KGWS7t0XYI = xe.GetAttribute("HelpKeyword");
-			Ky7SCEuYHK = xe.GetAttribute("HelpString");
-			LfESA6h9qV = xe.GetAttribute("AccessibleName");
+			m_HelpKeyword = xe.GetAttribute("HelpKeyword");
+			m_HelpString = xe.GetAttribute("HelpString");
+			m_AccessibleName = xe.GetAttribute("AccessibleName");
 			if (xe.HasAttribute("AccessibleRole"))
-				RmMSWOfvsj = (AccessibleRole)XmlConvert.ToInt32(xe.GetAttribute("AccessibleRole"));
+				m_AccessibleRole = (AccessibleRole)XmlConvert.ToInt32(xe.GetAttribute("AccessibleRole"));
 			if (xe.HasAttribute("ShouldSerialize"))
-				pBpS5dI92s = XmlConvert.ToBoolean(xe.GetAttribute("ShouldSerialize"));
+				m_ShouldSerialize = XmlConvert.ToBoolean(xe.GetAttribute("ShouldSerialize"));
 			if (xe.HasAttribute("DisabledCancelsCommand"))
-				AwnSdOqD9r = XmlConvert.ToBoolean(xe.GetAttribute("DisabledCancelsCommand"));
+				m_DisabledCancelsCommand = XmlConvert.ToBoolean(xe.GetAttribute("DisabledCancelsCommand"));
 			if (xe.HasAttribute("PopupWidth"))
-				csQS2USgGr = XmlConvert.ToInt32(xe.GetAttribute("PopupWidth"));
+				m_PopupWidth = XmlConvert.ToInt32(xe.GetAttribute("PopupWidth"));
 			if (xe.HasAttribute("MouseCursor"))
-				Kg5SvOfAJu = (Cursor)typeof(Cursors).GetProperty(xe.GetAttribute("MouseCursor")).GetValue(null, null);
+				m_Cursor = (Cursor)typeof(Cursors).GetProperty(xe.GetAttribute("MouseCursor")).GetValue(null, null);
 			if (xe.HasAttribute("Shortcuts"))
 				Shortcuts.FromString(xe.GetAttribute("Shortcuts"), ";");
 			XmlElement xeSubItems = xe["SubItems"];

@@ -28,7 +28,7 @@ namespace QuasaVex
 				xe.SetAttribute("Assembly", myAssemblyName.Name);
 			xe.SetAttribute("Type", myType.FullName);
 			xe.SetAttribute("Name", this.m_Name);
-            xe.SetAttribute("FId", HVOys8vBh);
+            xe.SetAttribute("FId", m_GlobalName);
 			xe.SetAttribute("Text", m_Text);
 			xe.SetAttribute("IsContainer", XmlConvert.ToString(m_IsContainer));
 			xe.SetAttribute("Visible", XmlConvert.ToString(m_Visible));
@@ -44,90 +44,90 @@ namespace QuasaVex
 			xe.SetAttribute("Description", m_Description);
 			xe.SetAttribute("Tooltip", m_Tooltip);
 			xe.SetAttribute("Category", m_Category);
-			xe.SetAttribute("HotTrackingGroup", XmlConvert.ToString(KvFQeQIfK));
-			xe.SetAttribute("IsOnMenu", XmlConvert.ToString(hrOz8qpJl));
-			xe.SetAttribute("ItemAlignment", XmlConvert.ToString((int)DmQSoqWbc5));
-			xe.SetAttribute("HasKeyboardCoding", XmlConvert.ToString(f3kSSB85fS));
-			xe.SetAttribute("ItemAutoExpand", XmlConvert.ToString(JxJSuWtVnw));
+			xe.SetAttribute("HotTrackingGroup", XmlConvert.ToString(m_HotTrackingGroup));
+			xe.SetAttribute("IsOnMenu", XmlConvert.ToString(m_IsOnMenu));
+			xe.SetAttribute("ItemAlignment", XmlConvert.ToString((int)m_ItemAlignment));
+			xe.SetAttribute("HasKeyboardCoding", XmlConvert.ToString(m_HasKeyboardCoding));
+			xe.SetAttribute("ItemAutoExpand", XmlConvert.ToString(m_ItemAutoExpand));
 			xe.SetAttribute("ThemeAware", XmlConvert.ToString(m_ThemeAware));
 			// Help and accessibility values are written only when they differ from their defaults,
 			// which keeps the element short; a reader must treat a missing attribute as the
 			// default.
-			if(KGWS7t0XYI!="")
-				xe.SetAttribute("HelpKeyword", KGWS7t0XYI);
-			if(Ky7SCEuYHK!="")
-				xe.SetAttribute("HelpString", Ky7SCEuYHK);
-			if(LfESA6h9qV!="")
-				xe.SetAttribute("AccessibleName", LfESA6h9qV);
-			if(RmMSWOfvsj!=AccessibleRole.Default)
-				xe.SetAttribute("AccessibleRole", XmlConvert.ToString((int)RmMSWOfvsj));
+			if(m_HelpKeyword!="")
+				xe.SetAttribute("HelpKeyword", m_HelpKeyword);
+			if(m_HelpString!="")
+				xe.SetAttribute("HelpString", m_HelpString);
+			if(m_AccessibleName!="")
+				xe.SetAttribute("AccessibleName", m_AccessibleName);
+			if(m_AccessibleRole!=AccessibleRole.Default)
+				xe.SetAttribute("AccessibleRole", XmlConvert.ToString((int)m_AccessibleRole));
 			// ShouldSerialize is stored only when false, and DisabledCancelsCommand only when
 			// true.
-			if(pBpS5dI92s!=true)
-				xe.SetAttribute("ShouldSerialize", XmlConvert.ToString(pBpS5dI92s));
-			if(AwnSdOqD9r!=false)
-				xe.SetAttribute("DisabledCancelsCommand", XmlConvert.ToString(AwnSdOqD9r));
+			if(m_ShouldSerialize!=true)
+				xe.SetAttribute("ShouldSerialize", XmlConvert.ToString(m_ShouldSerialize));
+			if(m_DisabledCancelsCommand!=false)
+				xe.SetAttribute("DisabledCancelsCommand", XmlConvert.ToString(m_DisabledCancelsCommand));
 			// A popup width of 600 is the default and is omitted, so 600 is written as nothing and
 			// 601 as "601".
-			if(csQS2USgGr!=600)
-				xe.SetAttribute("PopupWidth", XmlConvert.ToString(csQS2USgGr));
-			if(Kg5SvOfAJu!=null)
+			if(m_PopupWidth!=600)
+				xe.SetAttribute("PopupWidth", XmlConvert.ToString(m_PopupWidth));
+			if(m_Cursor!=null)
 			{
 				// Only the standard cursors are matched, by reference; any other cursor writes no
 				// MouseCursor attribute, so it is not saved.
-				if(Kg5SvOfAJu==Cursors.Hand)
+				if(m_Cursor==Cursors.Hand)
 					xe.SetAttribute("MouseCursor", "Hand");
-				else if(Kg5SvOfAJu==Cursors.AppStarting)
+				else if(m_Cursor==Cursors.AppStarting)
 					xe.SetAttribute("MouseCursor", "AppStarting");
-				else if(Kg5SvOfAJu==Cursors.Arrow)
+				else if(m_Cursor==Cursors.Arrow)
 					xe.SetAttribute("MouseCursor", "Arrow");
-				else if(Kg5SvOfAJu==Cursors.Cross)
+				else if(m_Cursor==Cursors.Cross)
 					xe.SetAttribute("MouseCursor", "Cross");
-				else if(Kg5SvOfAJu==Cursors.Help)
+				else if(m_Cursor==Cursors.Help)
 					xe.SetAttribute("MouseCursor", "Help");
-				else if(Kg5SvOfAJu==Cursors.HSplit)
+				else if(m_Cursor==Cursors.HSplit)
 					xe.SetAttribute("MouseCursor", "HSplit");
-				else if(Kg5SvOfAJu==Cursors.IBeam)
+				else if(m_Cursor==Cursors.IBeam)
 					xe.SetAttribute("MouseCursor", "IBeam");
-				else if(Kg5SvOfAJu==Cursors.No)
+				else if(m_Cursor==Cursors.No)
 					xe.SetAttribute("MouseCursor", "No");
-				else if(Kg5SvOfAJu==Cursors.NoMove2D)
+				else if(m_Cursor==Cursors.NoMove2D)
 					xe.SetAttribute("MouseCursor", "NoMove2D");
-				else if(Kg5SvOfAJu==Cursors.NoMoveHoriz)
+				else if(m_Cursor==Cursors.NoMoveHoriz)
 					xe.SetAttribute("MouseCursor", "NoMoveHoriz");
-				else if(Kg5SvOfAJu==Cursors.NoMoveVert)
+				else if(m_Cursor==Cursors.NoMoveVert)
 					xe.SetAttribute("MouseCursor", "NoMoveVert");
-				else if(Kg5SvOfAJu==Cursors.PanEast)
+				else if(m_Cursor==Cursors.PanEast)
 					xe.SetAttribute("MouseCursor", "PanEast");
-				else if(Kg5SvOfAJu==Cursors.PanNE)
+				else if(m_Cursor==Cursors.PanNE)
 					xe.SetAttribute("MouseCursor", "PanNE");
-				else if(Kg5SvOfAJu==Cursors.PanNorth)
+				else if(m_Cursor==Cursors.PanNorth)
 					xe.SetAttribute("MouseCursor", "PanNorth");
-				else if(Kg5SvOfAJu==Cursors.PanNW)
+				else if(m_Cursor==Cursors.PanNW)
 					xe.SetAttribute("MouseCursor", "PanNW");
-				else if(Kg5SvOfAJu==Cursors.PanSE)
+				else if(m_Cursor==Cursors.PanSE)
 					xe.SetAttribute("MouseCursor", "PanSE");
-				else if(Kg5SvOfAJu==Cursors.PanSouth)
+				else if(m_Cursor==Cursors.PanSouth)
 					xe.SetAttribute("MouseCursor", "PanSouth");
-				else if(Kg5SvOfAJu==Cursors.PanSW)
+				else if(m_Cursor==Cursors.PanSW)
 					xe.SetAttribute("MouseCursor", "PanSW");
-				else if(Kg5SvOfAJu==Cursors.PanWest)
+				else if(m_Cursor==Cursors.PanWest)
 					xe.SetAttribute("MouseCursor", "PanWest");
-				else if(Kg5SvOfAJu==Cursors.SizeAll)
+				else if(m_Cursor==Cursors.SizeAll)
 					xe.SetAttribute("MouseCursor", "SizeAll");
-				else if(Kg5SvOfAJu==Cursors.SizeNESW)
+				else if(m_Cursor==Cursors.SizeNESW)
 					xe.SetAttribute("MouseCursor", "SizeNESW");
-				else if(Kg5SvOfAJu==Cursors.SizeNS)
+				else if(m_Cursor==Cursors.SizeNS)
 					xe.SetAttribute("MouseCursor", "SizeNS");
-				else if(Kg5SvOfAJu==Cursors.SizeNWSE)
+				else if(m_Cursor==Cursors.SizeNWSE)
 					xe.SetAttribute("MouseCursor", "SizeNWSE");
-				else if(Kg5SvOfAJu==Cursors.SizeWE)
+				else if(m_Cursor==Cursors.SizeWE)
 					xe.SetAttribute("MouseCursor", "SizeWE");
-				else if(Kg5SvOfAJu==Cursors.UpArrow)
+				else if(m_Cursor==Cursors.UpArrow)
 					xe.SetAttribute("MouseCursor", "UpArrow");
-				else if(Kg5SvOfAJu==Cursors.VSplit)
+				else if(m_Cursor==Cursors.VSplit)
 					xe.SetAttribute("MouseCursor", "VSplit");
-				else if(Kg5SvOfAJu==Cursors.WaitCursor)
+				else if(m_Cursor==Cursors.WaitCursor)
 					xe.SetAttribute("MouseCursor", "WaitCursor");
 			}
 			// A "SubItems" element is written only when there are children and the item allows it;

@@ -253,7 +253,7 @@ namespace QuasaVex
 
 		public override void Paint(ItemPaintArgs p)
 		{
-			BaseRenderer renderer = p.g1eGovyq3();
+			BaseRenderer renderer = p.GetRenderer();
 			// The rendered styles paint through the renderer, the others in the standard look
 			// from the colours of the paint args.
 			if (!Drawing3.GradientBrushFactory.IsRenderedStyle(Style))
@@ -350,7 +350,7 @@ namespace QuasaVex
 
 		internal ElementBase GetTextMarkup()
 		{
-			return t8sHKAHrh();
+			return GetTextMarkupElement();
 		}
 	}
 }

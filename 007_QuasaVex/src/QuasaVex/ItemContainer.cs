@@ -82,7 +82,7 @@ namespace QuasaVex
 
 		public override void Paint(ItemPaintArgs p)
 		{
-			BaseRenderer renderer = p.g1eGovyq3();
+			BaseRenderer renderer = p.GetRenderer();
 			if (renderer != null)
 				renderer.DrawItemContainer(new ItemContainerRendererEventArgs(p.Graphics, this, p));
 			new ItemPainter().PaintContainerItems(this, p);

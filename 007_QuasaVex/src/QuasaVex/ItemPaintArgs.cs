@@ -42,7 +42,7 @@ namespace QuasaVex
 		/// <summary>
 		/// The renderer the items paint through; null paints them with the defaults.
 		/// </summary>
-		internal BaseRenderer g1eGovyq3()
+		internal BaseRenderer GetRenderer()
 		{
 			return m_Renderer;
 		}

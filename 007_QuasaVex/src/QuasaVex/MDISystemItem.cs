@@ -18,13 +18,13 @@ namespace QuasaVex
 		private CaptionButtonStatus m_MouseOverButton = CaptionButtonStatus.None;
 
 		/// <summary>The button the mouse is pressed on.</summary>
-		internal CaptionButtonStatus K3Ad6uvFX()
+		internal CaptionButtonStatus GetMouseDownButton()
 		{
 			return m_MouseDownButton;
 		}
 
 		/// <summary>The button the mouse is over.</summary>
-		internal CaptionButtonStatus bmw()
+		internal CaptionButtonStatus GetMouseOverButton()
 		{
 			return m_MouseOverButton;
 		}
@@ -40,7 +40,7 @@ namespace QuasaVex
 		}
 
 		/// <summary>The size of one button.</summary>
-		internal Size ry1rh0cXBh()
+		internal Size GetButtonSize()
 		{
 			return new Size(16, 16);
 		}
@@ -49,7 +49,7 @@ namespace QuasaVex
 		/// The glyph of the button (a bar, two windows or a cross) in the scheme's item text
 		/// colour; the caller disposes it.
 		/// </summary>
-		internal Image mnFGxQdJO(Graphics g, CaptionButtonStatus button, Rectangle r, ColorScheme colors)
+		internal Image CreateButtonImage(Graphics g, CaptionButtonStatus button, Rectangle r, ColorScheme colors)
 		{
 			Bitmap image = new Bitmap(System.Math.Max(1, r.Width), System.Math.Max(1, r.Height));
 			using (Graphics ig = Graphics.FromImage(image))

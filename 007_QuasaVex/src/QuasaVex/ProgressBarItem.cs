@@ -50,7 +50,7 @@ namespace QuasaVex
 
 		public override void Paint(ItemPaintArgs p)
 		{
-			Rendering.BaseRenderer renderer = p.g1eGovyq3();
+			Rendering.BaseRenderer renderer = p.GetRenderer();
 			if (renderer == null)
 				renderer = Rendering.GlobalManager.Renderer;
 			renderer.DrawProgressBarItem(new ProgressBarItemRenderEventArgs(p.Graphics, this));

@@ -16,7 +16,7 @@ namespace QuasaVex
 		}
 
 		/// <summary>Key of the tab's colour table.</summary>
-		internal string XMntWsIIt6()
+		internal string GetTabColorTableKey()
 		{
 			if (CustomColorName != "")
 				return CustomColorName;
@@ -24,13 +24,13 @@ namespace QuasaVex
 		}
 
 		/// <summary>Whether an idle tab paints with the Default colours.</summary>
-		internal bool uYsbJVokN()
+		internal bool UseDefaultColors()
 		{
 			return false;
 		}
 
 		/// <summary>Whether the tab draws a separator on its right.</summary>
-		internal bool xwtZo6HJx()
+		internal bool GetReducedSize()
 		{
 			return m_ReducedSize;
 		}

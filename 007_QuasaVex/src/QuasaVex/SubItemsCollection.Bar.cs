@@ -17,7 +17,7 @@ namespace QuasaVex
 		/// <summary>
 		/// Copies the items to a list.
 		/// </summary>
-		internal void xvowcnyGG(ArrayList list)
+		internal void CopyToList(ArrayList list)
 		{
 			list.AddRange(InnerList);
 		}

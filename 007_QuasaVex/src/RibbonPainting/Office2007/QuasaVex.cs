@@ -143,7 +143,7 @@ namespace RibbonPainting.Office2007
 			}
 			// The 1 px separator at the right edge is skipped when the ribbon outer border color
 			// is empty.
-			if (tabItem.xwtZo6HJx() && !tabItem.Checked && !tabItem.IsMouseOver && ct != null && ct.Selected!=null)
+			if (tabItem.GetReducedSize() && !tabItem.Checked && !tabItem.IsMouseOver && ct != null && ct.Selected!=null)
 			{
 				Color oc = ColorTable.RibbonControl.OuterBorder.Start;
 				if (!oc.IsEmpty)
@@ -215,7 +215,7 @@ namespace RibbonPainting.Office2007
 		{
 			if(ct == null)
 				return null;
-			QuasaVex.Rendering.Office2007RibbonTabItemColorTable colors=ct.RibbonTabItemColors[tabItem.XMntWsIIt6()];
+			QuasaVex.Rendering.Office2007RibbonTabItemColorTable colors=ct.RibbonTabItemColors[tabItem.GetTabColorTableKey()];
 			// A missing key falls back to the first table; an empty collection yields null.
 			if (colors == null && ct.RibbonTabItemColors.Count>0)
 				colors = ct.RibbonTabItemColors[0];
@@ -249,7 +249,7 @@ namespace RibbonPainting.Office2007
 				s = colorTable.Selected;
 			else if (tabItem.IsMouseOver)
 				s = colorTable.MouseOver;
-			else if (tabItem.uYsbJVokN())
+			else if (tabItem.UseDefaultColors())
 				s = colorTable.Default;
 			return s;
 		}

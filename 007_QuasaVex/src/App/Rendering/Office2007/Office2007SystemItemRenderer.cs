@@ -47,7 +47,7 @@ internal class Office2007SystemItemRenderer : BaseSystemItemRenderer, IColorTabl
         {
             // All three buttons share this one size; the rectangle then moves along the
             // orientation axis from one button to the next.
-            rectangle = new Rectangle(mDISystemItem.DisplayRectangle.Location, mDISystemItem.ry1rh0cXBh());
+            rectangle = new Rectangle(mDISystemItem.DisplayRectangle.Location, mDISystemItem.GetButtonSize());
             isSystemIcon = mDISystemItem.Orientation == eOrientation.Horizontal;
             if (isSystemIcon)
                 rectangle.Offset(0, (mDISystemItem.DisplayRectangle.Height - rectangle.Height) / 2);
@@ -87,7 +87,7 @@ internal class Office2007SystemItemRenderer : BaseSystemItemRenderer, IColorTabl
         var office2007ButtonItemColorTable =
             colorTable.ButtonItemColors[eButtonColor.Orange.ToString()];
         var result = office2007ButtonItemColorTable.Default;
-        var mouseDownButton = mdiItem.K3Ad6uvFX();
+        var mouseDownButton = mdiItem.GetMouseDownButton();
         bool flag;
         if (mouseDownButton == button)
         {
@@ -95,7 +95,7 @@ internal class Office2007SystemItemRenderer : BaseSystemItemRenderer, IColorTabl
         }
         else
         {
-            mouseDownButton = mdiItem.bmw();
+            mouseDownButton = mdiItem.GetMouseOverButton();
             flag = mouseDownButton == button;
             if (flag)
                 result = office2007ButtonItemColorTable.MouseOver;
@@ -121,7 +121,7 @@ internal class Office2007SystemItemRenderer : BaseSystemItemRenderer, IColorTabl
         // The glyph goes 1 pixel inside the frame and is shifted 1 pixel to the right.
         rect.Inflate(-1, -1);
         rect.Offset(1, 0);
-        using (var image = mdiItem.mnFGxQdJO(g, button, rect, lct))
+        using (var image = mdiItem.CreateButtonImage(g, button, rect, lct))
         {
             // A button counts as disabled only when its own enabled flag is false; the other two
             // flags have no effect on it.
@@ -149,7 +149,7 @@ internal class Office2007SystemItemRenderer : BaseSystemItemRenderer, IColorTabl
             else
             {
                 // A pressed button's glyph moves 1 pixel right and down.
-                if (button == mdiItem.K3Ad6uvFX())
+                if (button == mdiItem.GetMouseDownButton())
                     rect.Offset(1, 1);
                 g.DrawImageUnscaled(image, rect);
             }
