@@ -29,7 +29,7 @@ namespace ButtonLayout {
             if ( onMenu && b.Parent is QuasaVex.ItemContainer )
                 onMenu = false;
             bool containerInMenu = false;
-            if ( b.QFlwtDYI3() != null )
+            if ( b.GetButtonImage() != null )
                 containerInMenu = true;
 
             bool rightToLeft = b.IsRightToLeft;
@@ -45,19 +45,19 @@ namespace ButtonLayout {
                 imgSize.Height += 2;
                 imgSize.Width += 7;
                 if (b.IsOnCustomizeMenu && !rightToLeft)
-                    b.nwfEDrGyt( new Rectangle( btnRect.Height + 2, Math.Max( 0, ( btnRect.Height - imgSize.Height ) / 2 ), imgSize.Width, imgSize.Height ) );
+                    b.SetImageRect( new Rectangle( btnRect.Height + 2, Math.Max( 0, ( btnRect.Height - imgSize.Height ) / 2 ), imgSize.Width, imgSize.Height ) );
                 else
-                    b.nwfEDrGyt( new Rectangle( 0, Math.Max( 0, ( btnRect.Height - imgSize.Height ) / 2 ), imgSize.Width, imgSize.Height ) );
+                    b.SetImageRect( new Rectangle( 0, Math.Max( 0, ( btnRect.Height - imgSize.Height ) / 2 ), imgSize.Width, imgSize.Height ) );
 
-                b.LmYna0bOy( new Rectangle( b.pjdlspWNq().Right + 8, Math.Max( 0, ( btnRect.Height - b.ROIifbMR5().Height ) / 2 ), b.ROIifbMR5().Width, b.ROIifbMR5().Height ) );
+                b.SetTextRect( new Rectangle( b.GetImageRect().Right + 8, Math.Max( 0, ( btnRect.Height - b.GetTextRect().Height ) / 2 ), b.GetTextRect().Width, b.GetTextRect().Height ) );
             }
             else {
                 // Toolbar Item
                 int subItemsExpWidth = 0;
                 // The arrow area is carved off the body first, so the text and image placement
                 // below uses the reduced rectangle.
-                if ( b.yu().IsEmpty != true) {
-                    Rectangle subi = b.yu();
+                if ( b.GetSubItemsExpandRect().IsEmpty != true) {
+                    Rectangle subi = b.GetSubItemsExpandRect();
                     if ( b.ContainerControl is QuasaVex.RibbonBar && ( b.ImagePosition == QuasaVex.eImagePosition.Top || b.ImagePosition == QuasaVex.eImagePosition.Bottom ))
                     {
                         subi = new Rectangle( 0, btnRect.Height - subi.Height, btnRect.Width, subi.Height );
@@ -87,59 +87,59 @@ namespace ButtonLayout {
                             btnRect.Height -= subi.Height;
                         }
                     }
-                    b.yLP1N3yab( subi );
+                    b.SetSubItemsExpandRect( subi );
                 }
 
                 // Without an image, the text fills the body less a 2 pixel margin on every side.
                 if ( containerInMenu == false || b.ButtonStyle == QuasaVex.eButtonStyle.TextOnlyAlways )
                 {
                     int y = btnRect.Height - 2;
-                    b.LmYna0bOy( new Rectangle( 2, Math.Max( 0, ( btnRect.Height - y ) / 2 ), btnRect.Width - 4, y ) );
+                    b.SetTextRect( new Rectangle( 2, Math.Max( 0, ( btnRect.Height - y ) / 2 ), btnRect.Width - 4, y ) );
                 }
                 else if ( b.ButtonStyle == QuasaVex.eButtonStyle.Default &&
                           b.ImagePosition != QuasaVex.eImagePosition.Top &&
                           b.ImagePosition != QuasaVex.eImagePosition.Bottom||
                           (btnRect.Width < (imgSize.Width + extraSpaceForIndent))) {
-                    b.nwfEDrGyt( new Rectangle( Math.Max( 0, ( btnRect.Width - b.pjdlspWNq().Width ) / 2 ), Math.Max( 0, ( btnRect.Height - b.pjdlspWNq().Height ) / 2 ), b.pjdlspWNq().Width, b.pjdlspWNq().Height ) );
+                    b.SetImageRect( new Rectangle( Math.Max( 0, ( btnRect.Width - b.GetImageRect().Width ) / 2 ), Math.Max( 0, ( btnRect.Height - b.GetImageRect().Height ) / 2 ), b.GetImageRect().Width, b.GetImageRect().Height ) );
                     // When the body is too narrow, the text rectangle is cleared so that only the
                     // image draws.
                     if (btnRect.Width < (imgSize.Width + extraSpaceForIndent))
-                        b.LmYna0bOy(Rectangle.Empty);
+                        b.SetTextRect(Rectangle.Empty);
                 }
                 else if ( b.ImagePosition == QuasaVex.eImagePosition.Left && ! rightToLeft || b.ImagePosition == QuasaVex.eImagePosition.Right && rightToLeft )
                 {
-                    b.nwfEDrGyt( new Rectangle( 0, Math.Max( 0, ( btnRect.Height - b.pjdlspWNq().Height ) / 2 ), b.pjdlspWNq().Width, b.pjdlspWNq().Height ) );
+                    b.SetImageRect( new Rectangle( 0, Math.Max( 0, ( btnRect.Height - b.GetImageRect().Height ) / 2 ), b.GetImageRect().Width, b.GetImageRect().Height ) );
                     // The text starts 2 pixels inside the image and is clipped to the remaining
                     // width. It can become zero or negative when the image fills the body.
-                    b.LmYna0bOy(new Rectangle( b.pjdlspWNq().Right - 2, Math.Max( 0, ( btnRect.Height - b.ROIifbMR5().Height ) / 2 ), Math.Min( b.ROIifbMR5().Width, btnRect.Width - ( b.pjdlspWNq().Right - 2 )), b.ROIifbMR5().Height ) );
+                    b.SetTextRect(new Rectangle( b.GetImageRect().Right - 2, Math.Max( 0, ( btnRect.Height - b.GetTextRect().Height ) / 2 ), Math.Min( b.GetTextRect().Width, btnRect.Width - ( b.GetImageRect().Right - 2 )), b.GetTextRect().Height ) );
                 }
                 else if (( b.ImagePosition == QuasaVex.eImagePosition.Right && ! rightToLeft || b.ImagePosition == QuasaVex.eImagePosition.Left && rightToLeft ))
                 {
-                    b.nwfEDrGyt( new Rectangle( btnRect.Width - b.pjdlspWNq().Width, Math.Max( 0, ( btnRect.Height - b.ROIifbMR5().Height ) / 2 ), b.pjdlspWNq().Width, b.pjdlspWNq().Height ) );
-                    b.LmYna0bOy(
-                        new Rectangle( Math.Max( subItemsExpWidth, b.pjdlspWNq().X - b.ROIifbMR5().Width + 2 ), Math.Max( 0, ( btnRect.Height - b.ROIifbMR5().Height ) / 2 ), Math.Min ( b.ROIifbMR5().Width, b.pjdlspWNq().X ), b.ROIifbMR5().Height )
+                    b.SetImageRect( new Rectangle( btnRect.Width - b.GetImageRect().Width, Math.Max( 0, ( btnRect.Height - b.GetTextRect().Height ) / 2 ), b.GetImageRect().Width, b.GetImageRect().Height ) );
+                    b.SetTextRect(
+                        new Rectangle( Math.Max( subItemsExpWidth, b.GetImageRect().X - b.GetTextRect().Width + 2 ), Math.Max( 0, ( btnRect.Height - b.GetTextRect().Height ) / 2 ), Math.Min ( b.GetTextRect().Width, b.GetImageRect().X ), b.GetTextRect().Height )
                         );
                 }
                 else if (( b.ImagePosition == QuasaVex.eImagePosition.Top ))
                 {
                     // Centres the image and text stack with a 2 pixel overlap and a top margin of
                     // at least 2.
-                    int y = Math.Max( 2, ( btnRect.Height - ( b.ROIifbMR5().Height + b.pjdlspWNq().Height - 2 )) / 2 );
+                    int y = Math.Max( 2, ( btnRect.Height - ( b.GetTextRect().Height + b.GetImageRect().Height - 2 )) / 2 );
                     // Inside a top-aligned horizontal container, items pin the image 2 pixels from
                     // the top so they line up, except for the item with the named exception.
                     if(b.Name != StringLookup.StringTable.j0hS9gXoq(101646) && b.Parent is QuasaVex.ItemContainer && ((QuasaVex.ItemContainer)b.Parent).LayoutOrientation == QuasaVex.eOrientation.Horizontal && ((QuasaVex.ItemContainer)b.Parent).VerticalItemAlignment == QuasaVex.eVerticalItemsAlignment.Top)
                         y = 2;
-                    b.nwfEDrGyt( new Rectangle( 0, y, btnRect.Width, b.pjdlspWNq().Height ) );
-                    b.LmYna0bOy(
-                        new Rectangle( Math.Max( 0, ( btnRect.Width - b.ROIifbMR5().Width ) / 2 ), b.pjdlspWNq().Bottom, b.ROIifbMR5().Width, b.ROIifbMR5().Height ) );
+                    b.SetImageRect( new Rectangle( 0, y, btnRect.Width, b.GetImageRect().Height ) );
+                    b.SetTextRect(
+                        new Rectangle( Math.Max( 0, ( btnRect.Width - b.GetTextRect().Width ) / 2 ), b.GetImageRect().Bottom, b.GetTextRect().Width, b.GetTextRect().Height ) );
                 }
                 else if (( b.ImagePosition == QuasaVex.eImagePosition.Bottom ))
                 {
-                    int y = Math.Max( 0, ( btnRect.Height - ( b.ROIifbMR5().Height + b.pjdlspWNq().Height - 2 )) / 2 );
-                    b.nwfEDrGyt( new Rectangle( 0, btnRect.Height - y - b.pjdlspWNq().Height, btnRect.Width, b.pjdlspWNq().Height ) );
+                    int y = Math.Max( 0, ( btnRect.Height - ( b.GetTextRect().Height + b.GetImageRect().Height - 2 )) / 2 );
+                    b.SetImageRect( new Rectangle( 0, btnRect.Height - y - b.GetImageRect().Height, btnRect.Width, b.GetImageRect().Height ) );
                     // The text sits above the image, overlapping it by 2 pixels, and its height is
                     // clipped so it never starts above the top.
-                    b.LmYna0bOy(new Rectangle( Math.Max( 0, ( btnRect.Width - b.pjdlspWNq().Width ) / 2 ), Math.Max( 0, b.pjdlspWNq().Y + 2 - b.ROIifbMR5().Height ), b.ROIifbMR5().Width, Math.Min( b.ROIifbMR5().Height, b.pjdlspWNq().Y )) );
+                    b.SetTextRect(new Rectangle( Math.Max( 0, ( btnRect.Width - b.GetImageRect().Width ) / 2 ), Math.Max( 0, b.GetImageRect().Y + 2 - b.GetTextRect().Height ), b.GetTextRect().Width, Math.Min( b.GetTextRect().Height, b.GetImageRect().Y )) );
                 }
             }
         }
@@ -226,7 +226,7 @@ namespace ButtonLayout {
             // the fixed bounds. A fixed size with a zero side is ignored.
             if ( b.FixedSize.Width > 0 && b.FixedSize.Height > 0 )
             {
-                b.hg( new Rectangle( b.DisplayRectangle.Location , b.FixedSize ) );
+                b.SetBounds( new Rectangle( b.DisplayRectangle.Location , b.FixedSize ) );
                 LayoutButtonText(b);
                 return;
             }
@@ -236,7 +236,7 @@ namespace ButtonLayout {
                 onMenu = false;
             
             bool containerInMenu = false;
-            if ( b.QFlwtDYI3() != null || largerSubItemSize )
+            if ( b.GetButtonImage() != null || largerSubItemSize )
                 containerInMenu = true;
 
             QuasaVex.eImagePosition imagePos = b.ImagePosition;
@@ -295,7 +295,7 @@ namespace ButtonLayout {
                     topFlowMaxWidthSize = true;
                 }
 
-                Font font = b.Yh1kQpSN8(null, true);
+                Font font = b.GetButtonFont(null, true);
                 SizeF fSize = Size.Empty;
                 // Skips measuring for a default-style item that shows an image beside the text
                 // inside a container but not on a menu, since that button shows only its image and
@@ -330,12 +330,12 @@ namespace ButtonLayout {
                     imgSize.Width += 7;
 
                     // The row height is the taller of the text and the image cell plus 4. Example:
-                    // text 15 and image 18 give a height of 22 before o3aIHp9D1 is added.
+                    // text 15 and image 18 give a height of 22 before GetVerticalPadding is added.
                     if ( fSize.Height > imgSize.Height )
                         btnRect.Height = (int)fSize.Height + 4;
                     else
                         btnRect.Height = imgSize.Height + 4;
-                    btnRect.Height += b.o3aIHp9D1();
+                    btnRect.Height += b.GetVerticalPadding();
 
                     if ( b.IsOnCustomizeMenu == true && ! rightToLeft )
                         imageRect = new Rectangle( btnRect.Height + 2, ( btnRect.Height - imgSize.Height ) / 2, imgSize.Width, imgSize.Height );
@@ -343,11 +343,11 @@ namespace ButtonLayout {
                         imageRect = new Rectangle( 0, ( btnRect.Height - imgSize.Height ) / 2, imgSize.Width, imgSize.Height );
 
                     btnRect.Width = (int)fSize.Width;
-                    // A non-empty X9VoqWUmd string is measured on one line and adds its width plus
+                    // A non-empty GetShortcutDisplayText string is measured on one line and adds its width plus
                     // 14 to the row.
-                    if ( b.X9VoqWUmd() != "" )
+                    if ( b.GetShortcutDisplayText() != "" )
                     {
-                        Size iconSize = Runtime.TextDrawingHelper.MeasureWrappedText( g, b.X9VoqWUmd(),
+                        Size iconSize = Runtime.TextDrawingHelper.MeasureWrappedText( g, b.GetShortcutDisplayText(),
                             font, 0, format );
                         btnRect.Width += iconSize.Width + 14;
                     }
@@ -356,11 +356,11 @@ namespace ButtonLayout {
                     // pixels on the far side.
                     btnRect.Width += imageRect.Right + 8 + 26;
 
-                    btnRect.Width += b.t6Xq5S8Xf();
+                    btnRect.Width += b.GetHorizontalPadding();
                 }
                 else
                 {
-                    bool isAlwaysSystemFont = b.hn();
+                    bool isAlwaysSystemFont = b.IsAlwaysSystemFont();
 
                     if ( b.Orientation == QuasaVex.eOrientation.Horizontal && (imagePos == QuasaVex.eImagePosition.Left || imagePos == QuasaVex.eImagePosition.Right))
                     {
@@ -370,7 +370,7 @@ namespace ButtonLayout {
                         else
                             btnRect.Height = imgSize.Height + b.ImagePaddingVertical;
 
-                        btnRect.Height += b.o3aIHp9D1();
+                        btnRect.Height += b.GetVerticalPadding();
                         if ( isAlwaysSystemFont == true && b.IsOnMenuBar == false)
                             btnRect.Height += 4;
 
@@ -397,7 +397,7 @@ namespace ButtonLayout {
                                     textRect = new Rectangle( 2, 2, btnRect.Width, btnRect.Height - 4 );
                                 }
                                 else
-                                    textRect = new Rectangle( 2, 2, btnRect.Width + b.t6Xq5S8Xf()- 4, btnRect.Height - 4 );
+                                    textRect = new Rectangle( 2, 2, btnRect.Width + b.GetHorizontalPadding()- 4, btnRect.Height - 4 );
                             }
                         }
 
@@ -409,7 +409,7 @@ namespace ButtonLayout {
                             textRect.X = 3;
                             imageRect.X = btnRect.Width - imageRect.Width;
                         }
-                        btnRect.Width += b.t6Xq5S8Xf();
+                        btnRect.Width += b.GetHorizontalPadding();
                     }
                     else if ( b.Orientation == QuasaVex.eOrientation.Horizontal )
                     {
@@ -421,17 +421,17 @@ namespace ButtonLayout {
                         // Stacked layouts add the image and text heights. Example: 32 + 15 +
                         // padding of 4 gives a height of 51.
                         btnRect.Height = (int)( imgSize.Height + fSize.Height + b.ImagePaddingVertical );
-                        btnRect.Width += b.t6Xq5S8Xf();
-                        btnRect.Height += b.o3aIHp9D1();
+                        btnRect.Width += b.GetHorizontalPadding();
+                        btnRect.Height += b.GetVerticalPadding();
 
                         if ( imagePos == QuasaVex.eImagePosition.Top )
                         {
-                            imageRect = new Rectangle( 0, b.o3aIHp9D1() / 2 + 2, btnRect.Width, imgSize.Height );
+                            imageRect = new Rectangle( 0, b.GetVerticalPadding() / 2 + 2, btnRect.Width, imgSize.Height );
                             textRect = new Rectangle( (int)( btnRect.Width - fSize.Width ) / 2, imageRect.Bottom, (int)fSize.Width, (int)fSize.Height + 5 );
                         }
                         else
                         {
-                            textRect = new Rectangle( (int)( btnRect.Width - fSize.Width ) / 2, ( b.o3aIHp9D1() ) / 2, (int)fSize.Width, (int)fSize.Height + 2 );
+                            textRect = new Rectangle( (int)( btnRect.Width - fSize.Width ) / 2, ( b.GetVerticalPadding() ) / 2, (int)fSize.Width, (int)fSize.Height + 2 );
                             imageRect = new Rectangle( 0, textRect.Bottom, btnRect.Width, imgSize.Height + 5 );
                         }
                     }
@@ -444,7 +444,7 @@ namespace ButtonLayout {
                         else
                             btnRect.Width = imgSize.Width + 10;
 
-                        btnRect.Width += b.t6Xq5S8Xf();
+                        btnRect.Width += b.GetHorizontalPadding();
                         if ( b.ButtonStyle != QuasaVex.eButtonStyle.Default || containerInMenu == false)
                         {
                             if ( containerInMenu == true)
@@ -455,7 +455,7 @@ namespace ButtonLayout {
                         else
                             btnRect.Height = imgSize.Height + 6;
 
-                        btnRect.Height += b.o3aIHp9D1();
+                        btnRect.Height += b.GetVerticalPadding();
 
                         if ( imagePos == QuasaVex.eImagePosition.Top || imagePos == QuasaVex.eImagePosition.Left )
                         {
@@ -507,10 +507,10 @@ namespace ButtonLayout {
             // exception leaves the item's previous layout in place.
             container = null;
             // Set rectangles.
-            b.hg( btnRect );
-            b.nwfEDrGyt( imageRect );
-            b.LmYna0bOy( textRect );
-            b.yLP1N3yab( subItemRect );
+            b.SetBounds( btnRect );
+            b.SetImageRect( imageRect );
+            b.SetTextRect( textRect );
+            b.SetSubItemsExpandRect( subItemRect );
         }
 
         [MethodImplAttribute( MethodImplOptions.NoInlining )]
@@ -595,7 +595,7 @@ namespace ButtonLayout {
             {
                 if ( b.Orientation == QuasaVex.eOrientation.Horizontal )
                 {
-                    if ( b.hn() )
+                    if ( b.IsAlwaysSystemFont() )
                     {
                         if ( rightToLeft )
                             subItemRect = new Rectangle(  0, 0, b.SubItemsExpandWidth, bRect.Height );
@@ -652,7 +652,7 @@ namespace ButtonLayout {
                 onMenu = false;
             
             bool containerInMenu = false;
-            if ( b.QFlwtDYI3() != null )
+            if ( b.GetButtonImage() != null )
                 containerInMenu = true;
 
             QuasaVex.eImagePosition imagePos = b.ImagePosition;
@@ -728,7 +728,7 @@ namespace ButtonLayout {
                         imgSize.Height += btn.ImageTextSpacing * 2;
                 }
 
-                Font font = b.Yh1kQpSN8(null, true);
+                Font font = b.GetButtonFont(null, true);
                 SizeF fSize = Size.Empty;
                 QuasaVex.eTextFormat format = QuasaVex.eTextFormat.VerticalCenter;
 
@@ -825,8 +825,8 @@ namespace ButtonLayout {
                 		}
                 		else
                 		{
-                			// aX1Svmwddl centres the text just as Center alignment does.
-                			if (btn != null && btn.TextAlignment == QuasaVex.eButtonTextAlignment.Center || b.aX1Svmwddl)
+                			// m_CenterText centres the text just as Center alignment does.
+                			if (btn != null && btn.TextAlignment == QuasaVex.eButtonTextAlignment.Center || b.m_CenterText)
                 				textRect = new Rectangle( (int)((btnRect.Width-fSize.Width)/2), (int)((btnRect.Height-fSize.Height)/2), (int)fSize.Width, (int)fSize.Height );
                 			else
                 				textRect = new Rectangle( 3, (int)((btnRect.Height-fSize.Height)/2), btnRect.Width-6, (int)fSize.Height );
@@ -871,9 +871,9 @@ namespace ButtonLayout {
                 g.Dispose();
             }
             // Set rectangles.
-            b.nwfEDrGyt( imageRect );
-            b.LmYna0bOy( textRect );
-            b.yLP1N3yab( subItemRect );
+            b.SetImageRect( imageRect );
+            b.SetTextRect( textRect );
+            b.SetSubItemsExpandRect( subItemRect );
         }
         #endregion
 

@@ -28,7 +28,7 @@ namespace ButtonPainting
     /// <summary>
     /// Whether a tab is painted by the standard look rather than the Office 2007 one.
     /// </summary>
-    protected bool dc2rkAygxD(QuasaVex.ButtonItem button, ItemPaintArgs pa)
+    protected bool UseStandardTabLook(QuasaVex.ButtonItem button, ItemPaintArgs pa)
     {
       return button.ColorTable == eButtonColor.Flat || pa.Owner is DotNetBarManager;
     }

@@ -406,11 +406,11 @@ namespace CrumbBarDesign
             node.Expanded = true;
             node.Tag = item;
             node.Text = item.Text;
-            ButtonImage buttonImage = item.QFlwtDYI3();
+            ButtonImage buttonImage = item.GetButtonImage();
             bool flag = buttonImage != null;
             if (flag)
             {
-                node.Image = buttonImage.kXADIgadO();
+                node.Image = buttonImage.GetImage();
             }
             node.Cells.Add(new Cell(item.Name));
             return node;
@@ -660,11 +660,11 @@ namespace CrumbBarDesign
                     bool flag3 = e.ChangedItem.PropertyDescriptor.Name == StringLookup.StringTable.j0hS9gXoq(130352) || e.ChangedItem.PropertyDescriptor.Name == StringLookup.StringTable.j0hS9gXoq(130366);
                     if (flag3)
                     {
-                        ButtonImage buttonImage = crumbBarItem.QFlwtDYI3();
+                        ButtonImage buttonImage = crumbBarItem.GetButtonImage();
                         bool flag4 = buttonImage != null;
                         if (flag4)
                         {
-                            selectedNode.Image = buttonImage.kXADIgadO();
+                            selectedNode.Image = buttonImage.GetImage();
                         }
                     }
                     else

@@ -32,7 +32,7 @@ namespace Imaging2
 		/// <summary>
 		/// The image itself.
 		/// </summary>
-		public Image kXADIgadO()
+		public Image GetImage()
 		{
 			return m_Image;
 		}

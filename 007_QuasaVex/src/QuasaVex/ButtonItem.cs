@@ -35,7 +35,7 @@ namespace QuasaVex
 		internal bool YYFSBNWQZX;
 
 		/// <summary>Whether the text is centred in the button.</summary>
-		internal bool aX1Svmwddl;
+		internal bool m_CenterText;
 
 		public ButtonItem()
 		{
@@ -273,26 +273,26 @@ namespace QuasaVex
 		}
 
 		#region Layout results
-		internal void nwfEDrGyt(Rectangle r) { m_ImageRect = r; }
-		internal Rectangle pjdlspWNq() { return m_ImageRect; }
-		internal void LmYna0bOy(Rectangle r) { m_TextRect = r; }
-		internal Rectangle ROIifbMR5() { return m_TextRect; }
-		internal void yLP1N3yab(Rectangle r) { m_SubItemsRect = r; }
-		internal Rectangle yu() { return m_SubItemsRect; }
-		internal void hg(Rectangle r) { Bounds = r; }
-		internal int o3aIHp9D1() { return m_VerticalPadding; }
-		internal int t6Xq5S8Xf() { return m_HorizontalPadding; }
+		internal void SetImageRect(Rectangle r) { m_ImageRect = r; }
+		internal Rectangle GetImageRect() { return m_ImageRect; }
+		internal void SetTextRect(Rectangle r) { m_TextRect = r; }
+		internal Rectangle GetTextRect() { return m_TextRect; }
+		internal void SetSubItemsExpandRect(Rectangle r) { m_SubItemsRect = r; }
+		internal Rectangle GetSubItemsExpandRect() { return m_SubItemsRect; }
+		internal void SetBounds(Rectangle r) { Bounds = r; }
+		internal int GetVerticalPadding() { return m_VerticalPadding; }
+		internal int GetHorizontalPadding() { return m_HorizontalPadding; }
 
 		/// <summary>Whether the button always measures with the system menu font.</summary>
-		internal bool hn() { return false; }
+		internal bool IsAlwaysSystemFont() { return false; }
 
 		/// <summary>The button's image; null lays the button out as text only.</summary>
-		internal ButtonImage QFlwtDYI3() { return GetImage(); }
+		internal ButtonImage GetButtonImage() { return GetImage(); }
 
 		/// <summary>The shortcut text shown beside the text on menus.</summary>
-		internal string X9VoqWUmd() { return GetShortcutText(); }
+		internal string GetShortcutDisplayText() { return GetShortcutText(); }
 
-		internal Font Yh1kQpSN8(object paintArgs, bool plain) { return GetFont(paintArgs as ItemPaintArgs, plain); }
+		internal Font GetButtonFont(object paintArgs, bool plain) { return GetFont(paintArgs as ItemPaintArgs, plain); }
 
 		public Rectangle GetImageDrawRect() { return m_ImageRect; }
 		public Rectangle GetImageRectangle() { return m_ImageRect; }

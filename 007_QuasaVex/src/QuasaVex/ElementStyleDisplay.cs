@@ -88,7 +88,7 @@ namespace QuasaVex
 		/// <summary>
 		/// Adds the arc of one round corner of the rectangle to the path.
 		/// </summary>
-		public static void Ps3BXaivo(GraphicsPath path, Rectangle r, int cornerSize, RoundedCorner corner)
+		public static void AddCornerArc(GraphicsPath path, Rectangle r, int cornerSize, RoundedCorner corner)
 		{
 			int d = cornerSize * 2;
 			if (d <= 0)

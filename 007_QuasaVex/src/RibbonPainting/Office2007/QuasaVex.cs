@@ -34,7 +34,7 @@ namespace RibbonPainting.Office2007
 				return;
 			}
 			QuasaVex.RibbonTabItem tabItem = buttonItem as QuasaVex.RibbonTabItem;
-			if (tabItem == null || dc2rkAygxD(buttonItem, p))
+			if (tabItem == null || UseStandardTabLook(buttonItem, p))
 			{
 				base.PaintTabBackground(buttonItem, p, sa, bounds, ds);
 				return;
@@ -173,8 +173,8 @@ namespace RibbonPainting.Office2007
 			// (60,24). The path is left open, and the caller disposes it.
 			r.Inflate(-lineX, 0);
 
-			QuasaVex.ElementStyleDisplay.Ps3BXaivo(gp, r, cornerSize, RoundedCorner.TopLeft);
-			QuasaVex.ElementStyleDisplay.Ps3BXaivo(gp, r, cornerSize, RoundedCorner.TopRight);
+			QuasaVex.ElementStyleDisplay.AddCornerArc(gp, r, cornerSize, RoundedCorner.TopLeft);
+			QuasaVex.ElementStyleDisplay.AddCornerArc(gp, r, cornerSize, RoundedCorner.TopRight);
 			if (isRibbonStrip)
 				gp.AddLine(r.Right, r.Bottom - lineX, r.Right + lineX, r.Bottom);
 			else

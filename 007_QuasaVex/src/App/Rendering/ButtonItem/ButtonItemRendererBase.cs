@@ -124,7 +124,7 @@ internal abstract class ButtonItemRendererBase
         var graphics = pa.Graphics;
         var displayRectangle = button.DisplayRectangle;
         var array = new Point[3];
-        var subItemsExpandRect = button.yu();
+        var subItemsExpandRect = button.GetSubItemsExpandRect();
         if (button.PopupSide == ePopupSide.Default)
         {
             if (button.Orientation == eOrientation.Horizontal)
