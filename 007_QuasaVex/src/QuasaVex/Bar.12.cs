@@ -146,19 +146,19 @@ namespace QuasaVex
                     {
                         // A previous shadow window is hidden and disposed first, so only one
                         // shadow window exists per popup.
-                        if (K5Awe3ncco != null)
+                        if (helperWindow != null)
                         {
-                            K5Awe3ncco.Hide();
-                            K5Awe3ncco.Dispose();
+                            helperWindow.Hide();
+                            helperWindow.Dispose();
                         }
-                        K5Awe3ncco = new BarAnimator(true);
-                        K5Awe3ncco.CreateControl();
+                        helperWindow = new BarAnimator(true);
+                        helperWindow.CreateControl();
                         // The shadow is placed 5 px right and below the popup and is 2 px smaller
                         // on each axis. The -2 insert-after value places it below topmost windows;
                         // flags 0x0050 are the SWP_SHOWWINDOW and SWP_NOACTIVATE values, so it is
                         // shown without taking focus.
-                        NativeMethods.NativeMethods.SetWindowPos(K5Awe3ncco.Handle, -2, Left + 5, Top + 5, Width-2, Height-2, 0x0050);
-						K5Awe3ncco.RefreshWindows();
+                        NativeMethods.NativeMethods.SetWindowPos(helperWindow.Handle, -2, Left + 5, Top + 5, Width-2, Height-2, 0x0050);
+						helperWindow.RefreshWindows();
                     }
                 }
             }
@@ -174,7 +174,7 @@ namespace QuasaVex
                 // Document-layout handling is skipped when a dock change is in progress, when this
                 // path is already running, when the parent is not a DockSite, when the site fills
                 // the window, or when the site has no document container.
-                if (isChangingDock || vx4t4POstg || !(Parent is DockSite) || Parent.Dock == DockStyle.Fill || ((DockSite)Parent).DocumentDockContainer == null)
+                if (isChangingDock || isShowInProgress || !(Parent is DockSite) || Parent.Dock == DockStyle.Fill || ((DockSite)Parent).DocumentDockContainer == null)
                 {
                     base.Show();
                 }
@@ -184,9 +184,9 @@ namespace QuasaVex
                     // The flag is set around base.Show() so that any reentrant ShowBar or
                     // GrabHandleStyle call made while showing does not repeat the document-layout
                     // path or recalculate layout.
-                    vx4t4POstg = true;
+                    isShowInProgress = true;
                     base.Show();
-                    vx4t4POstg = false;
+                    isShowInProgress = false;
                     // The bar is re-inserted into the site's document layout after it becomes
                     // visible.
                     updateWindow.GetDocumentUIManager().SetItemPosition(this, true);
@@ -299,9 +299,9 @@ namespace QuasaVex
                 grabHandleStyle=value;
 
                 UpdateAccessibleNames();
-                // Layout is not recalculated while a show is in progress (vx4t4POstg) or while the
+                // Layout is not recalculated while a show is in progress (isShowInProgress) or while the
                 // bar is hidden.
-                if(Visible && !vx4t4POstg)
+                if(Visible && !isShowInProgress)
                 {
                     RecalcLayout();
                 }

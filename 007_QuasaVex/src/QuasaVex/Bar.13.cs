@@ -79,7 +79,7 @@ namespace QuasaVex
 			{
 				if (this.DesignMode)
 					return;
-				if (vx4t4POstg == true)
+				if (isShowInProgress == true)
 				{
 					autoHideRequested = value;
 					return;
@@ -401,7 +401,7 @@ namespace QuasaVex
 				this.barState=eBarState.AutoHide;
 
 
-				this.qm();
+				this.SaveAutoHideDockedSize();
 
 				// Layout is suspended while the bar is removed from the dock site and reparented,
 				// so the form lays out once; the finally block keeps layout resumed even if
@@ -477,7 +477,7 @@ namespace QuasaVex
 				if (!this.isTopLevel)
 				{
 					this.Update();
-					this.u76SgMN45M();
+					this.InvalidateAutoHidePanel();
 				}
 			}
 			else
@@ -508,11 +508,11 @@ namespace QuasaVex
 				}
 				ApplyDockState(this.dockSiteInfo2,Point.Empty);
 
-				if(this.FmJbTIx0Gt()==false)
+				if(this.ShouldStayHiddenWhenEmpty()==false)
 					this.Visible=true;
 
-				this.ZdeGT96D93(true);
-				UMXGdKKAoh();
+				this.RefreshDockContainer(true);
+				PerformParentLayout();
 
 				// Both calls reset the item container to 0 once the bar is docked again.
 				this.itemContainer.ktjMWoHja(0);

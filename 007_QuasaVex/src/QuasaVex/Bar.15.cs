@@ -117,7 +117,7 @@ namespace QuasaVex
 
 			// A shortcut is reported as handled only when the form is active and the bar is not
 			// wrapped, even if the lookup matched it.
-			bool bHandled=Drawing3.GradientBrushFactory.kvfWvPrve(s,WbitJse2Ou);
+			bool bHandled=Drawing3.GradientBrushFactory.kvfWvPrve(s,shortcutTable);
 			if(isWrapped)
 				return false;
 			return bHandled;
@@ -358,7 +358,7 @@ namespace QuasaVex
 							if(mb.Focused)
 								mb.ReleaseFocus();
 							else
-								mb.evNZZJYE3();
+								mb.ActivateMenuBar();
 							return true;
 						}
 					}

@@ -228,8 +228,8 @@ namespace QuasaVex
                     // Uses the same default-versus-AutoHide test as the themed path. This draws
                     // the pin lying on its side: a 5x4 head at x+4, a vertical bar at x+4 and a
                     // needle from x to x+3 on row 3.
-                    Rectangle rOffsetIcon = new Rectangle(_layoutState.HoverBounds.X + (_layoutState.HoverBounds.Width - F4rZAeH290) / 2,
-                        _layoutState.HoverBounds.Y + (_layoutState.HoverBounds.Height - 7) / 2, F4rZAeH290, 7);
+                    Rectangle rOffsetIcon = new Rectangle(_layoutState.HoverBounds.X + (_layoutState.HoverBounds.Width - PinGlyphWidth) / 2,
+                        _layoutState.HoverBounds.Y + (_layoutState.HoverBounds.Height - 7) / 2, PinGlyphWidth, 7);
                     Pen p2 = null;
 
                     if (_grabHandleStyle == eGrabHandleStyle.CaptionTaskPane || _grabHandleStyle == eGrabHandleStyle.CaptionDotted)
@@ -312,36 +312,36 @@ namespace QuasaVex
             if ((_sideBarImageState.GradientColor1.IsEmpty == false) && (_sideBarImageState.GradientColor2.IsEmpty == false))
             {
                 // Gradient
-                LinearGradientBrush brush = Drawing3.GradientBrushFactory.CreateLinearBrush(pJ9ZFtvsRq, _sideBarImageState.GradientColor1, _sideBarImageState.GradientColor2, _sideBarImageState.GradientAngle);
-                g.FillRectangle(brush, pJ9ZFtvsRq);
+                LinearGradientBrush brush = Drawing3.GradientBrushFactory.CreateLinearBrush(_sideBarImageBounds, _sideBarImageState.GradientColor1, _sideBarImageState.GradientColor2, _sideBarImageState.GradientAngle);
+                g.FillRectangle(brush, _sideBarImageBounds);
             }
             else
             {
                 // Back color
                 if (_sideBarImageState.BackColor.Equals(Color.Empty) == false)
-                    Drawing2.BackgroundFiller.FillRectangle(g, pJ9ZFtvsRq, _sideBarImageState.BackColor);
+                    Drawing2.BackgroundFiller.FillRectangle(g, _sideBarImageBounds, _sideBarImageState.BackColor);
             }
 
 			if(_sideBarImageState.StretchPicture==true)
 			{
-				g.DrawImage(_sideBarImageState.Picture, pJ9ZFtvsRq);
+				g.DrawImage(_sideBarImageState.Picture, _sideBarImageBounds);
 			}
 			else if(_sideBarImageState.Alignment == eAlignment.Top)
 			{
 				// Top alignment stretches the picture to the full width at its natural height.
 				// Bottom alignment keeps the natural size and anchors it to the bottom edge.
-				g.DrawImage(_sideBarImageState.Picture, pJ9ZFtvsRq.X, pJ9ZFtvsRq.Top, pJ9ZFtvsRq.Width, _sideBarImageState.Picture.Height);
+				g.DrawImage(_sideBarImageState.Picture, _sideBarImageBounds.X, _sideBarImageBounds.Top, _sideBarImageBounds.Width, _sideBarImageState.Picture.Height);
 			}
 			else if(_sideBarImageState.Alignment == eAlignment.Bottom)
 			{
-				g.DrawImage(_sideBarImageState.Picture, pJ9ZFtvsRq.Left, pJ9ZFtvsRq.Bottom - _sideBarImageState.Picture.Height,
+				g.DrawImage(_sideBarImageState.Picture, _sideBarImageBounds.Left, _sideBarImageBounds.Bottom - _sideBarImageState.Picture.Height,
 					_sideBarImageState.Picture.Width,_sideBarImageState.Picture.Height);
 			}
 			else
 			{
 				// Any other alignment centres the picture vertically. For example, a height of 200
 				// and a picture of 50 start it 75 down.
-				g.DrawImage(_sideBarImageState.Picture, pJ9ZFtvsRq.Left, pJ9ZFtvsRq.Top + (pJ9ZFtvsRq.Height - _sideBarImageState.Picture.Height)/2,
+				g.DrawImage(_sideBarImageState.Picture, _sideBarImageBounds.Left, _sideBarImageBounds.Top + (_sideBarImageBounds.Height - _sideBarImageState.Picture.Height)/2,
 					_sideBarImageState.Picture.Width,_sideBarImageState.Picture.Height);
 			}
 
@@ -378,9 +378,9 @@ namespace QuasaVex
 				// ContainerControl to this bar. Reading it afterwards would always give this bar.
 				BaseItem objItem = _customizeItem.SubItems[0];
 				if(objItem!=null)
-					IkGZj3S4A7=objItem.ContainerControl;
+					_originalContainerControl=objItem.ContainerControl;
 				else
-					IkGZj3S4A7=null;
+					_originalContainerControl=null;
 
                 _genericItemContainer.SubItems.NjctlhneA(false);
 				foreach(BaseItem item in _customizeItem.SubItems)
@@ -399,7 +399,7 @@ namespace QuasaVex
 					// container has a valid handle.
 					if(BaseItem.IsHandleValid(loc))
 					{
-						tJGZEg0EPn = loc.PointToScreen(new Point(_customizeItem.LeftInternal, _customizeItem.TopInternal));
+						_parentItemScreenLocation = loc.PointToScreen(new Point(_customizeItem.LeftInternal, _customizeItem.TopInternal));
 						loc = null;
 					}
 				}
@@ -438,7 +438,7 @@ namespace QuasaVex
             // area.
             rBounds.Width -= 1; rBounds.Height -= 1;
 
-            System.Drawing.Drawing2D.GraphicsPath gp = Drawing2.BackgroundFiller.lX72c9gNG(rBounds, WZEtl4XLbQ);
+            System.Drawing.Drawing2D.GraphicsPath gp = Drawing2.BackgroundFiller.lX72c9gNG(rBounds, _cornerRadius);
             Region r = new Region();
             r.MakeEmpty();
             r.Union(gp);
@@ -455,9 +455,9 @@ namespace QuasaVex
 		[MethodImpl(MethodImplOptions.NoInlining)]
         public void RecalcLayout()
 		{
-			// While vx4t4POstg is set, layout is skipped entirely. The same guard applies to the
+			// While isShowInProgress is set, layout is skipped entirely. The same guard applies to the
 			// docked size setters.
-			if (vx4t4POstg == true)
+			if (isShowInProgress == true)
 				return;
 
 			if(_barState==eBarState.Docked)
@@ -476,13 +476,13 @@ namespace QuasaVex
 						RecalcSize();
 						Refresh();
 					}
-					UMXGdKKAoh();
+					PerformParentLayout();
 				}
 			}
 			else
 			{
 				RecalcSize();
-				UMXGdKKAoh();
+				PerformParentLayout();
 				Refresh();
 			}
 		}
@@ -494,7 +494,7 @@ namespace QuasaVex
 		[MethodImpl(MethodImplOptions.NoInlining)]
         internal void SetDockedWidth(DockContainerItem bar, int size)
         {
-            if (vx4t4POstg == true)
+            if (isShowInProgress == true)
                 return;
             // Document docking hands the size, plus 2, to the document UI manager. Auto-hide
             // stores it locally. Any other state ignores the call.
@@ -505,14 +505,14 @@ namespace QuasaVex
             else if (_barState == eBarState.AutoHide)
             {
 				_genericItemContainer.bye(size);
-                yYkwkIJRL6.DockedWidth = size + 2;
+                _autoHideDockSiteInfo.DockedWidth = size + 2;
             }
         }
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
         internal void SetDockedHeight(DockContainerItem bar, int size)
         {
-            if (vx4t4POstg == true)
+            if (isShowInProgress == true)
                 return;
             // Unlike the width, a document-docked height adds GetBorderOffset instead of a fixed
             // 2.
@@ -523,7 +523,7 @@ namespace QuasaVex
             else if (_barState == eBarState.AutoHide)
             {
 				_genericItemContainer.ktjMWoHja(size);
-                yYkwkIJRL6.DockedHeight = size + 2;
+                _autoHideDockSiteInfo.DockedHeight = size + 2;
             }
         }
 
@@ -534,8 +534,8 @@ namespace QuasaVex
             if (this.AutoHide == false)
                 return;
 
-            yYkwkIJRL6.DockedHeight = 0;
-            yYkwkIJRL6.DockedWidth = 0;
+            _autoHideDockSiteInfo.DockedHeight = 0;
+            _autoHideDockSiteInfo.DockedWidth = 0;
         }
 
         /// <summary>
@@ -550,7 +550,7 @@ namespace QuasaVex
             {
                 Bar pBar = null, nBar = null;
                 Bar prev = GetPreviousBar(this);
-                Bar next = KHYEebWE8(this);
+                Bar next = GetNextBar(this);
                 if (next != null && next.LayoutType == eLayoutType.DockContainer && next.DockLine == DockLine)
                 {
                     pBar = this;
@@ -667,8 +667,8 @@ namespace QuasaVex
 		[MethodImpl(MethodImplOptions.NoInlining)]
         internal int GetDockedWidth()
         {
-            if (Parent != null && qZTwzQWBAu > 0)
-                return Parent.Width * qZTwzQWBAu / 1000;
+            if (Parent != null && widthRatio > 0)
+                return Parent.Width * widthRatio / 1000;
             else
                 return 0;
         }
@@ -679,10 +679,10 @@ namespace QuasaVex
             {
                 if (value > Parent.Width)
                     value = Parent.Width;
-                qZTwzQWBAu = (int)((float)value / (float)Parent.Width * 1000);
+                widthRatio = (int)((float)value / (float)Parent.Width * 1000);
             }
             else
-                qZTwzQWBAu = 0;
+                widthRatio = 0;
         }
 		[MethodImpl(MethodImplOptions.NoInlining)]
         internal int GetTotalSize()

@@ -112,8 +112,8 @@ namespace QuasaVex
 
                 // After we adjust the bar's size synchronize hole size if used
                 // for user customization bar size changed
-                if(this.K5Awe3ncco!=null)
-                    NativeMethods.NativeMethods.SetWindowPos(this.K5Awe3ncco.Handle,-2,this.Left+5,this.Top+5,this.Width-2,this.Height-2,80);
+                if(this.helperWindow!=null)
+                    NativeMethods.NativeMethods.SetWindowPos(this.helperWindow.Handle,-2,this.Left+5,this.Top+5,this.Width-2,this.Height-2,80);
 
                 // Horizontal docked sizes are kept in horizontalDockSize and vertical docked sizes
                 // in floatingSize. The outline region applies only while docked.
@@ -229,8 +229,8 @@ namespace QuasaVex
                 
                 // After we adjust the bar's size synchronize hole size if used
                 // for user customization bar size changed
-                if(this.K5Awe3ncco!=null)
-                    NativeMethods.NativeMethods.SetWindowPos(this.K5Awe3ncco.Handle,-2,this.Left+5,this.Top+5,this.Width-2,this.Height-2,80);
+                if(this.helperWindow!=null)
+                    NativeMethods.NativeMethods.SetWindowPos(this.helperWindow.Handle,-2,this.Left+5,this.Top+5,this.Width-2,this.Height-2,80);
 
                 if(this.barState==eBarState.Docked)
                 {
@@ -371,7 +371,7 @@ namespace QuasaVex
                 // their padding.
                 if(itemContainer.VisibleSubItems>1 || (hideWhenEmpty && itemContainer.VisibleSubItems==1 && barState!=eBarState.Floating))
                 {
-                    switch(this.Lb3tG0STYH)
+                    switch(this.tabStripAlignment)
                     {
                         case eTabStripAlignment.Top:
                             top+=MinimumBarSize;
@@ -661,7 +661,7 @@ namespace QuasaVex
             {
                 if (itemContainer.VisibleSubItems > 1 || (hideWhenEmpty && itemContainer.VisibleSubItems == 1 && barState != eBarState.Floating))
                 {
-                    switch (this.Lb3tG0STYH)
+                    switch (this.tabStripAlignment)
                     {
                         case eTabStripAlignment.Top:
                             top += MinimumBarSize;

@@ -225,7 +225,7 @@ namespace QuasaVex
 				this.Size = this.dockedRect.Size;
 				this.DockOrientation = eOrientation.Horizontal;
 				if (this.itemContainer.LayoutType == eLayoutType.DockContainer && this.hideWhenEmpty)
-				{ this.ZdeGT96D93(true); }
+				{ this.RefreshDockContainer(true); }
 				this.RecalcSize();
 				this.dockedRect.Size = this.Size;
 				this.floatingHost.Location = ptLocation;
@@ -254,7 +254,7 @@ namespace QuasaVex
 				IOwnerBarSupport ownerBarSup = this.owner as IOwnerBarSupport;
 				if (ownerBarSup != null)
 				{ ownerBarSup.InvokeBarUndock(this, new System.EventArgs()); }
-				this.UMXGdKKAoh();
+				this.PerformParentLayout();
 			}
 			else
 			{
@@ -468,7 +468,7 @@ namespace QuasaVex
 					{
 						eBarState saveState = this.barState;
 						this.barState = eBarState.Docked;
-						this.ZdeGT96D93(false);
+						this.RefreshDockContainer(false);
 						this.barState = saveState;
 					}
 				}
@@ -576,7 +576,7 @@ namespace QuasaVex
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal void ResetFloatingLocation()
-		{ this.a0QzRiKgn(true, Point.Empty); }
+		{ this.EndDrag(true, Point.Empty); }
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected override void OnFontChanged(EventArgs e)

@@ -21,33 +21,30 @@ namespace QuasaVex
 		private ref bool _hasFocus { get { return ref IsActive; } }
 		private ref Color op { get { return ref captionTextColor; } }
 		private ref SideBarImage _sideBarImageState { get { return ref sideImage; } }
-		private ref Rectangle pJ9ZFtvsRq { get { return ref clientBounds; } }
+		private ref Rectangle _sideBarImageBounds { get { return ref clientBounds; } }
 		private ref BaseItem _customizeItem { get { return ref rootItem; } }
-		private ref object IkGZj3S4A7 { get { return ref containerControl; } }
-		private ref Point tJGZEg0EPn { get { return ref dragStartPoint; } }
-		private ref DockSiteInfo yYkwkIJRL6 { get { return ref dockSiteInfo2; } }
-		private ref int WZEtl4XLbQ { get { return ref cornerRadius; } }
+		private ref object _originalContainerControl { get { return ref containerControl; } }
+		private ref Point _parentItemScreenLocation { get { return ref dragStartPoint; } }
+		private ref DockSiteInfo _autoHideDockSiteInfo { get { return ref dockSiteInfo2; } }
+		private ref int _cornerRadius { get { return ref cornerRadius; } }
 		private ref Point m_SizingStartPoint { get { return ref mouseDownLocation; } }
 		private ref eTabStripAlignment tabStripAlignment { get { return ref tabAlignment; } }
-		private ref eTabStripAlignment Lb3tG0STYH { get { return ref tabAlignment; } }
 		private ref BarAnimator helperWindow { get { return ref animator; } }
-		internal ref BarAnimator K5Awe3ncco { get { return ref animator; } }
 		private ref bool isCustomizing { get { return ref isDeferred; } }
 		private ref System.ComponentModel.Component hotItem { get { return ref hostComponent; } }
 		private ref System.ComponentModel.Component FyutrRaQ76 { get { return ref hostComponent; } }
-		private ref Hashtable shortcutTable { get { return ref imageCache; } }
 		private ref Hashtable shortcuts { get { return ref imageCache; } }
-		private ref Hashtable WbitJse2Ou { get { return ref imageCache; } }
+		private ref Hashtable shortcutTable { get { return ref imageCache; } }
 		private ref EventHandler popupContainerUnload { get { return ref popupContainerUnloadHandler; } }
 
 		/// <summary>Width of the auto-hide pin glyph.</summary>
-		private const int F4rZAeH290 = 10;
+		private const int PinGlyphWidth = 10;
 		/// <summary>Set while layout must not run (the bar is being set up or changed).</summary>
-		private bool vx4t4POstg;
+		private bool isShowInProgress;
 		private bool _isCreatingParams;
 		private bool initializing;
 		/// <summary>Docked height and width of the bar as a share of its line, in thousandths.</summary>
-		private int ot, qZTwzQWBAu;
+		private int ot, widthRatio;
 		private bool m_LockDockPosition, m_SaveLayoutChanges = true, m_MenuFocused;
 		private int m_UserWidth, m_UserHeight;
 		#endregion
@@ -557,7 +554,7 @@ namespace QuasaVex
 		/// <summary>
 		/// The bar after the given one on its dock line, or null.
 		/// </summary>
-		private Bar KHYEebWE8(Bar bar)
+		private Bar GetNextBar(Bar bar)
 		{
 			bool found = false;
 			if (bar.Parent == null)
@@ -576,7 +573,7 @@ namespace QuasaVex
 		/// <summary>
 		/// After a change of layout: the form lays its docked controls out again.
 		/// </summary>
-		private void UMXGdKKAoh()
+		private void PerformParentLayout()
 		{
 			if (barState == eBarState.Docked && Parent != null && Parent.Parent != null)
 				Parent.Parent.PerformLayout();
@@ -584,7 +581,7 @@ namespace QuasaVex
 
 		internal void RefreshParentLayout()
 		{
-			UMXGdKKAoh();
+			PerformParentLayout();
 		}
 		#endregion
 
@@ -685,7 +682,7 @@ namespace QuasaVex
 		/// <summary>
 		/// Refreshes the dock container after its tabs changed; an empty one hides when hideWhenEmpty.
 		/// </summary>
-		private void ZdeGT96D93(bool refresh)
+		private void RefreshDockContainer(bool refresh)
 		{
 			RefreshTabStrip(refresh);
 			if (hideWhenEmpty && itemContainer.VisibleSubItems == 0 && barState != eBarState.Floating)
@@ -695,7 +692,7 @@ namespace QuasaVex
 		/// <summary>
 		/// True when the bar stays hidden after it leaves auto-hide (it has nothing to show).
 		/// </summary>
-		private bool FmJbTIx0Gt()
+		private bool ShouldStayHiddenWhenEmpty()
 		{
 			return hideWhenEmpty && itemContainer.VisibleSubItems == 0;
 		}
@@ -703,7 +700,7 @@ namespace QuasaVex
 		/// <summary>
 		/// Before the bar is auto-hidden: the size it had docked is kept.
 		/// </summary>
-		private void qm()
+		private void SaveAutoHideDockedSize()
 		{
 			dockSiteInfo2.DockedWidth = Width;
 			dockSiteInfo2.DockedHeight = Height;
@@ -712,7 +709,7 @@ namespace QuasaVex
 		/// <summary>
 		/// After the bar is auto-hidden: its tab on the auto-hide panel is shown.
 		/// </summary>
-		private void u76SgMN45M()
+		private void InvalidateAutoHidePanel()
 		{
 			AutoHidePanel panel = GetAutoHidePanel();
 			if (panel != null)
@@ -830,7 +827,7 @@ namespace QuasaVex
 		/// <summary>
 		/// Ends a drag of the bar: the outline goes and a floating bar returns where it was.
 		/// </summary>
-		private void a0QzRiKgn(bool restore, Point location)
+		private void EndDrag(bool restore, Point location)
 		{
 			isLayoutSuspended = false;
 			Capture = false;
@@ -889,7 +886,7 @@ namespace QuasaVex
 		/// <summary>
 		/// Activates the menu bar from the keyboard.
 		/// </summary>
-		internal void evNZZJYE3()
+		internal void ActivateMenuBar()
 		{
 			SetMenuFocus(true);
 		}
