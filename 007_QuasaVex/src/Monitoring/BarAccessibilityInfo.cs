@@ -20,7 +20,7 @@ namespace Monitoring
 		public void Dispose()
 		{
 			if (m_Owner != null)
-				OwnerHookManager.vw0GWRpHZ(m_Owner);
+				OwnerHookManager.UnregisterHookOwner(m_Owner);
 			m_Owner = null;
 		}
 	}

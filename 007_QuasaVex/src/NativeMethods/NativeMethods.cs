@@ -87,19 +87,19 @@ namespace NativeMethods
 		}
 
 		/// <summary>PostMessage.</summary>
-		public static bool GKxmZrQww(int hWnd, int msg, int wParam, int lParam)
+		public static bool PostWindowMessage(int hWnd, int msg, int wParam, int lParam)
 		{
 			return PostMessage(hWnd, msg, wParam, lParam);
 		}
 
 		/// <summary>SendMessage (the bars send WM_SETREDRAW with it).</summary>
-		public static IntPtr KrtruJhnT(IntPtr hWnd, int msg, int wParam, int lParam)
+		public static IntPtr SendMessage(IntPtr hWnd, int msg, int wParam, int lParam)
 		{
 			return SendMessageNative(hWnd, msg, new IntPtr(wParam), new IntPtr(lParam));
 		}
 
 		/// <summary>MapVirtualKey.</summary>
-		public static uint AcLfTVUZD(uint code, uint mapType)
+		public static uint MapVirtualKeyCode(uint code, uint mapType)
 		{
 			return MapVirtualKey(code, mapType);
 		}
@@ -112,7 +112,7 @@ namespace NativeMethods
 		}
 
 		/// <summary>GetClassName.</summary>
-		public static string aki(IntPtr hWnd)
+		public static string GetWindowClassName(IntPtr hWnd)
 		{
 			return GetClassName(hWnd);
 		}
@@ -166,13 +166,13 @@ namespace NativeMethods
 		}
 
 		/// <summary>InitializeDisplay.</summary>
-		public static void UgSvaW2L9()
+		public static void InitializeDisplaySettings()
 		{
 			InitializeDisplay();
 		}
 
 		/// <summary>InitializeThemes.</summary>
-		public static void r9QeA1Afu()
+		public static void InitializeThemeSettings()
 		{
 			InitializeThemes();
 		}
@@ -186,7 +186,7 @@ namespace NativeMethods
 		}
 
 		/// <summary>DrawRectangle.</summary>
-		public static void kKW0c9HIv(Graphics g, Pen pen, Rectangle r)
+		public static void DrawRectangleFrame(Graphics g, Pen pen, Rectangle r)
 		{
 			DrawRectangle(g, pen, r);
 		}

@@ -68,11 +68,11 @@ namespace QuasaVex
 		/// <summary>
 		/// Slides a bar of the panel out.
 		/// </summary>
-		internal void tEbjnTOsk(Bar bar)
+		internal void SlideOutBar(Bar bar)
 		{
 			foreach (Bar other in m_Bars)
 				if (other != bar && other.Visible)
-					SPFgSFWeP(other);
+					SlideBackBar(other);
 			bar.AnimateAutoHide();
 			bar.Visible = true;
 			bar.BringToFront();
@@ -82,7 +82,7 @@ namespace QuasaVex
 		/// <summary>
 		/// Slides a bar of the panel back.
 		/// </summary>
-		internal void SPFgSFWeP(Bar bar)
+		internal void SlideBackBar(Bar bar)
 		{
 			m_MouseTimer.Stop();
 			if (bar.Visible)
@@ -92,11 +92,11 @@ namespace QuasaVex
 		/// <summary>
 		/// A bar of the panel lost the focus: it slides back.
 		/// </summary>
-		internal void ayx()
+		internal void OnBarLostFocus()
 		{
 			foreach (Bar bar in m_Bars)
 				if (bar.Visible)
-					SPFgSFWeP(bar);
+					SlideBackBar(bar);
 		}
 
 		/// <summary>
@@ -118,7 +118,7 @@ namespace QuasaVex
 				return;
 			foreach (Bar bar in m_Bars)
 				if (bar.Visible && !bar.RectangleToScreen(bar.ClientRectangle).Contains(p))
-					SPFgSFWeP(bar);
+					SlideBackBar(bar);
 		}
 
 		protected override void Dispose(bool disposing)
@@ -184,9 +184,9 @@ namespace QuasaVex
 				{
 					Bar bar = (Bar)m_Bars[i];
 					if (bar.Visible)
-						SPFgSFWeP(bar);
+						SlideBackBar(bar);
 					else
-						tEbjnTOsk(bar);
+						SlideOutBar(bar);
 					break;
 				}
 			}

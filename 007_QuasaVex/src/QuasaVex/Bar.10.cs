@@ -162,12 +162,12 @@ namespace QuasaVex
 			//Dock tabstrip
 			if(AutoHide)
 			{
-                if (itemContainer.stxN4YDB1() != 0)
-					root.SetAttribute("DockTabWidth",XmlConvert.ToString(itemContainer.stxN4YDB1()));
+                if (itemContainer.GetDockedWidth() != 0)
+					root.SetAttribute("DockTabWidth",XmlConvert.ToString(itemContainer.GetDockedWidth()));
 				else if(dockSiteInfo2.DockedWidth!=0)
 					root.SetAttribute("DockTabWidth",XmlConvert.ToString(dockSiteInfo2.DockedWidth));
-                if (itemContainer.YqoZ9ovc5() != 0)
-					root.SetAttribute("DockTabHeight",XmlConvert.ToString(itemContainer.YqoZ9ovc5()));
+                if (itemContainer.GetDockedHeight() != 0)
+					root.SetAttribute("DockTabHeight",XmlConvert.ToString(itemContainer.GetDockedHeight()));
 				else if(dockSiteInfo2.DockedHeight!=0)
 					root.SetAttribute("DockTabHeight",XmlConvert.ToString(dockSiteInfo2.DockedHeight)); 
 			}
@@ -176,10 +176,10 @@ namespace QuasaVex
                 // When not auto-hidden, width is kept only when not docked Top or Bottom, and
                 // height only when not docked Left or Right, so the size along the dock edge is
                 // not stored.
-                if (itemContainer.stxN4YDB1() != 0 && IsNotTopOrBottomDock())
-					root.SetAttribute("DockTabWidth",XmlConvert.ToString(itemContainer.stxN4YDB1()));
-                if (itemContainer.YqoZ9ovc5() != 0 && IsNotLeftOrRightDock())
-					root.SetAttribute("DockTabHeight",XmlConvert.ToString(itemContainer.YqoZ9ovc5()));
+                if (itemContainer.GetDockedWidth() != 0 && IsNotTopOrBottomDock())
+					root.SetAttribute("DockTabWidth",XmlConvert.ToString(itemContainer.GetDockedWidth()));
+                if (itemContainer.GetDockedHeight() != 0 && IsNotLeftOrRightDock())
+					root.SetAttribute("DockTabHeight",XmlConvert.ToString(itemContainer.GetDockedHeight()));
 			}
 			if(borderInset>0) root.SetAttribute(StringTable.j0hS9gXoq(9776),XmlConvert.ToString(borderInset));
 			if(lastIndex>0) root.SetAttribute(StringTable.j0hS9gXoq(9814),XmlConvert.ToString(lastIndex));

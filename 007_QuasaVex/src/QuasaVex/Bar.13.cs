@@ -114,9 +114,9 @@ namespace QuasaVex
 				{
 					AutoHidePanel panel=GetAutoHidePanelForSide(this.dockSiteInfo2.DockSide);
 					if (value && panel != null && autoHideActive)
-						panel.tEbjnTOsk(this);
+						panel.SlideOutBar(this);
 					else if (!value && panel != null && autoHideActive)
-						panel.SPFgSFWeP(this);
+						panel.SlideBackBar(this);
 				}
 			}
 		}
@@ -361,14 +361,14 @@ namespace QuasaVex
 					if (this.Height > 0)
 						this.dockSiteInfo2.DockedHeight = this.Height;
 					else 
-						if(this.itemContainer!=null && this.itemContainer.YqoZ9ovc5()>0)
-						this.dockSiteInfo2.DockedHeight=this.itemContainer.YqoZ9ovc5() + 22;
+						if(this.itemContainer!=null && this.itemContainer.GetDockedHeight()>0)
+						this.dockSiteInfo2.DockedHeight=this.itemContainer.GetDockedHeight() + 22;
 					
 					if (this.Width > 0)
 						this.dockSiteInfo2.DockedWidth = this.Width;
 					else 
-						if(this.itemContainer!=null && this.itemContainer.stxN4YDB1()>0)
-						this.dockSiteInfo2.DockedWidth=this.itemContainer.stxN4YDB1() + 22;
+						if(this.itemContainer!=null && this.itemContainer.GetDockedWidth()>0)
+						this.dockSiteInfo2.DockedWidth=this.itemContainer.GetDockedWidth() + 22;
 
 					// A recorded size smaller than the largest child minimum is reset to zero,
 					// which makes LayoutAutoHidePanel recompute it from the selected tab on the
@@ -450,7 +450,7 @@ namespace QuasaVex
 						}
 						else
 						{
-							((DockSite)this.Parent).cWL8RRu4p(this);
+							((DockSite)this.Parent).RemoveBar(this);
 						}
 					}
 
@@ -515,8 +515,8 @@ namespace QuasaVex
 				PerformParentLayout();
 
 				// Both calls reset the item container to 0 once the bar is docked again.
-				this.itemContainer.ktjMWoHja(0);
-				this.itemContainer.bye(0);
+				this.itemContainer.SetDockedHeight(0);
+				this.itemContainer.SetDockedWidth(0);
 			}
 		}
 

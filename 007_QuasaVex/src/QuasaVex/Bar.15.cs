@@ -50,7 +50,7 @@ namespace QuasaVex
 				BaseItem popup=(BaseItem)childBars[childBars.Count-1];
 				// The translated key is used when the helper returns one; when it returns zero the
 				// raw virtual-key code in wParam is used.
-				Keys key=(Keys)(int)NativeMethods.NativeMethods.AcLfTVUZD((uint)(int)wParam,2);
+				Keys key=(Keys)(int)NativeMethods.NativeMethods.MapVirtualKeyCode((uint)(int)wParam,2);
 				if(key==Keys.None)
 					key=(Keys)wParam.ToInt32();
 				// Key handling goes to the topmost popup when it has no parent, when it counts as
@@ -180,7 +180,7 @@ namespace QuasaVex
 					}
 					else
 					{
-						string cName=NativeMethods.NativeMethods.aki(hWnd);
+						string cName=NativeMethods.NativeMethods.GetWindowClassName(hWnd);
 						cName=cName.ToLower();
 						// Clicks on a Windows Forms ToolStrip dropdown, found by its window class
 						// name, are also treated as inside so that those dropdowns can open over a
@@ -290,9 +290,9 @@ namespace QuasaVex
 						// items container.
 						if((int)wParam>=(int)Keys.Escape && (int)wParam<=(int)Keys.Divide)
 						{
-							int key=(int)NativeMethods.NativeMethods.AcLfTVUZD((uint)(int)wParam,2);
+							int key=(int)NativeMethods.NativeMethods.MapVirtualKeyCode((uint)(int)wParam,2);
 							if(key==0)	key=(int)wParam;
-							if(key>0 && c.CCLYgxn2Z(key))
+							if(key>0 && c.ProcessMnemonicInternal(key))
 								return true;
 						}
 					}
@@ -312,10 +312,10 @@ namespace QuasaVex
 				if(Control.ModifierKeys==Keys.Alt && ((int)wParam)>(int)Keys.Escape)
 				{
 					altKeyConsumed=true;
-					int key=(int)NativeMethods.NativeMethods.AcLfTVUZD((uint)(int)wParam,2);
+					int key=(int)NativeMethods.NativeMethods.MapVirtualKeyCode((uint)(int)wParam,2);
 					if(key!=0 && this.DesignMode==false)
 					{
-						if(itemContainer.CCLYgxn2Z(key))
+						if(itemContainer.ProcessMnemonicInternal(key))
 							return true;
 					}
 				}

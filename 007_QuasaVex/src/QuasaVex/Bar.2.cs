@@ -201,8 +201,8 @@ using System.Drawing.Design;
 			// false.
 			if(!ColorFunctions.ColorsLoaded)
 			{
-                NativeMethods.NativeMethods.UgSvaW2L9();
-                NativeMethods.NativeMethods.r9QeA1Afu();
+                NativeMethods.NativeMethods.InitializeDisplaySettings();
+                NativeMethods.NativeMethods.InitializeThemeSettings();
                 ColorFunctions.LoadColors(); 
 			}
 
@@ -288,7 +288,7 @@ using System.Drawing.Design;
 			{
 				isFocused=true;
 				// Reading Handle here forces handle creation if it does not exist yet.
-				NativeMethods.NativeMethods.GKxmZrQww(
+				NativeMethods.NativeMethods.PostWindowMessage(
 					(int)Handle, 1126, 0, 0);
 			}
 		}
@@ -422,7 +422,7 @@ using System.Drawing.Design;
 					{
 						floatingHost.Controls.Remove(this);
 					}
-					floatingHost.H8SSNUQf4();
+					floatingHost.ReleaseBar();
 					floatingHost.Dispose();
 					floatingHost=null;
 				}
@@ -467,7 +467,7 @@ using System.Drawing.Design;
 
 			if (isLoadingDefinition)
 			{
-				OwnerHookManager.vw0GWRpHZ(this);
+				OwnerHookManager.UnregisterHookOwner(this);
 				isLoadingDefinition=false;
 			}
 
@@ -541,7 +541,7 @@ using System.Drawing.Design;
 				// An auto-hidden bar tells the panel on its dock side that it has lost focus.
 				if (barState==eBarState.AutoHide)
 				{
-					GetAutoHidePanelForSide(dockSiteInfo2.DockSide).ayx();
+					GetAutoHidePanelForSide(dockSiteInfo2.DockSide).OnBarLostFocus();
 				}
 			}
 		}
@@ -620,9 +620,9 @@ using System.Drawing.Design;
                     isMaximized=value;
 
                     if(isMaximized)
-                        NativeMethods.NativeMethods.KrtruJhnT(Handle, CloseButtonInset, 1, 0);
+                        NativeMethods.NativeMethods.SendMessage(Handle, CloseButtonInset, 1, 0);
                     else
-                        NativeMethods.NativeMethods.KrtruJhnT(Handle, CloseButtonInset, 0, 0);
+                        NativeMethods.NativeMethods.SendMessage(Handle, CloseButtonInset, 0, 0);
                 }
             }
         }
@@ -632,7 +632,7 @@ using System.Drawing.Design;
 		{
 			base.OnBindingContextChanged(e);
 			if(itemContainer!=null)
-				itemContainer.ku1uqNBws();
+				itemContainer.RefreshItemsBindingContext();
 		}
 
 		#endregion

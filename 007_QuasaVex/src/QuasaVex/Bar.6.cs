@@ -67,7 +67,7 @@ namespace QuasaVex
                             backBrush.Dispose();
                         }
                         using (Pen penBorder = new Pen(e.Colors.ItemPressedBorder))
-                            NativeMethods.NativeMethods.kKW0c9HIv(g, penBorder, _layoutState.FloatBounds);
+                            NativeMethods.NativeMethods.DrawRectangleFrame(g, penBorder, _layoutState.FloatBounds);
                     }
                     else if (_layoutState.GetIsWrapped())
                     {
@@ -85,7 +85,7 @@ namespace QuasaVex
                         }
 
                         using (Pen penBorder = new Pen(e.Colors.ItemHotBorder))
-                            NativeMethods.NativeMethods.kKW0c9HIv(g, penBorder, _layoutState.FloatBounds);
+                            NativeMethods.NativeMethods.DrawRectangleFrame(g, penBorder, _layoutState.FloatBounds);
                     }
                 }
             }
@@ -203,7 +203,7 @@ namespace QuasaVex
                             Drawing2.BackgroundFiller.FillRectangle(g, _layoutState.HoverBounds, p.Colors.ItemPressedBackground);
                         }
                         using (Pen penBorder = new Pen(p.Colors.ItemPressedBorder))
-                            NativeMethods.NativeMethods.kKW0c9HIv(g, penBorder, _layoutState.HoverBounds);
+                            NativeMethods.NativeMethods.DrawRectangleFrame(g, penBorder, _layoutState.HoverBounds);
                     }
                     else if (_layoutState.GetIsSelected() == true)
                     {
@@ -218,7 +218,7 @@ namespace QuasaVex
                             Drawing2.BackgroundFiller.FillRectangle(g, _layoutState.HoverBounds, p.Colors.ItemHotBackground);
                         }
                         using (Pen penBorder = new Pen(p.Colors.ItemHotBorder))
-                            NativeMethods.NativeMethods.kKW0c9HIv(g, penBorder, _layoutState.HoverBounds);
+                            NativeMethods.NativeMethods.DrawRectangleFrame(g, penBorder, _layoutState.HoverBounds);
                     }
                 }
 
@@ -504,7 +504,7 @@ namespace QuasaVex
             }
             else if (_barState == eBarState.AutoHide)
             {
-				_genericItemContainer.bye(size);
+				_genericItemContainer.SetDockedWidth(size);
                 _autoHideDockSiteInfo.DockedWidth = size + 2;
             }
         }
@@ -522,7 +522,7 @@ namespace QuasaVex
             }
             else if (_barState == eBarState.AutoHide)
             {
-				_genericItemContainer.ktjMWoHja(size);
+				_genericItemContainer.SetDockedHeight(size);
                 _autoHideDockSiteInfo.DockedHeight = size + 2;
             }
         }
@@ -688,8 +688,8 @@ namespace QuasaVex
         internal int GetTotalSize()
         {
             // Reports 0 rather than the border offset alone when the container has no size.
-            if (_genericItemContainer.YqoZ9ovc5() > 0)
-                return _genericItemContainer.YqoZ9ovc5() + GetBorderOffset();
+            if (_genericItemContainer.GetDockedHeight() > 0)
+                return _genericItemContainer.GetDockedHeight() + GetBorderOffset();
             else
                 return 0;
         }
@@ -702,9 +702,9 @@ namespace QuasaVex
             // This is the inverse of GetTotalSize: the border offset is subtracted, and values of
             // zero or less set the size to 0.
             if (value > 0)
-                _genericItemContainer.ktjMWoHja(value - GetBorderOffset());
+                _genericItemContainer.SetDockedHeight(value - GetBorderOffset());
             else
-                _genericItemContainer.ktjMWoHja(0);
+                _genericItemContainer.SetDockedHeight(0);
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal int GetBorderOffset()

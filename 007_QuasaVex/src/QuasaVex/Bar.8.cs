@@ -207,10 +207,10 @@ namespace QuasaVex
 				}
 				if (this.Parent != null && this.Parent is DockSite)
 				{
-					if (((DockSite)this.Parent).AMCQlP6TL() || ((DockSite)this.Parent).DocumentDockContainer != null)
+					if (((DockSite)this.Parent).IsDocumentSite() || ((DockSite)this.Parent).DocumentDockContainer != null)
 					{ ((DockSite)this.Parent).GetDocumentUIManager().UnDock(this); }
 					else
-					{ ((DockSite)this.Parent).cWL8RRu4p(this); }
+					{ ((DockSite)this.Parent).RemoveBar(this); }
 				}
 				// The bar is detached from its old site before it is added to the floating host,
 				// so it has only one parent at a time.
@@ -295,7 +295,7 @@ namespace QuasaVex
 									this.floatingHost = null;
 								}
 								else if (this.Parent != null && this.Parent is DockSite)
-								{ ((DockSite)this.Parent).cWL8RRu4p(this); }
+								{ ((DockSite)this.Parent).RemoveBar(this); }
 								this.barState = eBarState.Docked;
 								// A bar that is not top level is hidden while it is docked as
 								// tabs; only the mirror items inside the container are shown.
@@ -375,12 +375,12 @@ namespace QuasaVex
 								this.floatingHost = null;
 							}
 							this.barState = eBarState.Docked;
-							if (objDockSiteInfo.objDockSite.AMCQlP6TL() || objDockSiteInfo.objDockSite.DocumentDockContainer != null)
+							if (objDockSiteInfo.objDockSite.IsDocumentSite() || objDockSiteInfo.objDockSite.DocumentDockContainer != null)
 							{ this.DockToSite(objDockSiteInfo); }
 							else if (objDockSiteInfo.InsertPosition == -10)
-							{ objDockSiteInfo.objDockSite.t3Ob4cbp6(this); }
+							{ objDockSiteInfo.objDockSite.AddBar(this); }
 							else
-							{ objDockSiteInfo.objDockSite.ZFSIwLOHX(this, objDockSiteInfo.InsertPosition); }
+							{ objDockSiteInfo.objDockSite.InsertBar(this, objDockSiteInfo.InsertPosition); }
 							this.isChangingDock = false;
 						}
 						else if (objDockSiteInfo.objDockSite != null && objDockSiteInfo.objDockSite != this.Parent)
@@ -399,26 +399,26 @@ namespace QuasaVex
 							}
 							if (this.Parent != null && this.Parent is DockSite)
 							{
-								if (((DockSite)this.Parent).AMCQlP6TL() || ((DockSite)this.Parent).DocumentDockContainer != null)
+								if (((DockSite)this.Parent).IsDocumentSite() || ((DockSite)this.Parent).DocumentDockContainer != null)
 								{ ((DockSite)this.Parent).GetDocumentUIManager().UnDock(this); }
 								else
-								{ ((DockSite)this.Parent).cWL8RRu4p(this); }
+								{ ((DockSite)this.Parent).RemoveBar(this); }
 							}
 							if (!this.Visible && !this.isTopLevel)
 							{ this.Visible = true; }
 							this.anchorIndex = objDockSiteInfo.DockOffset;
 							this.dockIndex2 = objDockSiteInfo.DockLine;
-							if (objDockSiteInfo.objDockSite.AMCQlP6TL() || objDockSiteInfo.objDockSite.DocumentDockContainer != null)
+							if (objDockSiteInfo.objDockSite.IsDocumentSite() || objDockSiteInfo.objDockSite.DocumentDockContainer != null)
 							{ objDockSiteInfo.objDockSite.GetDocumentUIManager().Dock(objDockSiteInfo.MouseOverBar, this, objDockSiteInfo.MouseOverDockSide); }
 							else if (objDockSiteInfo.InsertPosition == -10)
-							{ objDockSiteInfo.objDockSite.t3Ob4cbp6(this); }
+							{ objDockSiteInfo.objDockSite.AddBar(this); }
 							else
-							{ objDockSiteInfo.objDockSite.ZFSIwLOHX(this, objDockSiteInfo.InsertPosition); }
+							{ objDockSiteInfo.objDockSite.InsertBar(this, objDockSiteInfo.InsertPosition); }
 							this.isChangingDock = false;
 						}
 						else if (this.Parent != null && objDockSiteInfo.objDockSite == this.Parent)
 						{
-							if (objDockSiteInfo.objDockSite.AMCQlP6TL() || objDockSiteInfo.objDockSite.DocumentDockContainer != null)
+							if (objDockSiteInfo.objDockSite.IsDocumentSite() || objDockSiteInfo.objDockSite.DocumentDockContainer != null)
 							{ objDockSiteInfo.objDockSite.GetDocumentUIManager().Dock(objDockSiteInfo.MouseOverBar, this, objDockSiteInfo.MouseOverDockSide); }
 							else if (!(this.dockIndex2 == objDockSiteInfo.DockLine && (this.anchorIndex == objDockSiteInfo.DockOffset || this.Stretch)
 							         && objDockSiteInfo.objDockSite.Controls.GetChildIndex(this) == objDockSiteInfo.InsertPosition && !objDockSiteInfo.NewLine))
@@ -428,14 +428,14 @@ namespace QuasaVex
 								if (!this.Visible && !this.isTopLevel)
 								{ this.Visible = true; }
 								if (objDockSiteInfo.NewLine)
-								{ objDockSiteInfo.objDockSite.aGMgU1jIN(this, objDockSiteInfo.InsertPosition, true); }
+								{ objDockSiteInfo.objDockSite.MoveBarToNewLine(this, objDockSiteInfo.InsertPosition, true); }
 								else if (objDockSiteInfo.InsertPosition == -10)
 								{
-									objDockSiteInfo.objDockSite.bay(this);
+									objDockSiteInfo.objDockSite.MoveBarToEnd(this);
 									objDockSiteInfo.objDockSite.RecalcLayout();
 								}
 								else
-								{ objDockSiteInfo.objDockSite.kAsw0XhtH(this, objDockSiteInfo.InsertPosition); }
+								{ objDockSiteInfo.objDockSite.MoveBar(this, objDockSiteInfo.InsertPosition); }
 							}
 						}
 						else
@@ -592,7 +592,7 @@ namespace QuasaVex
 		{
 			if (this.itemContainer != null)
 			{
-				BarUtilities.yJj419CYW(this.itemContainer.SubItems);
+				BarUtilities.RecalcSizeRecursive(this.itemContainer.SubItems);
 			}
 		}
 		#endregion

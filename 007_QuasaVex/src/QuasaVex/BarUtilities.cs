@@ -8,13 +8,13 @@ namespace QuasaVex
 		/// <summary>
 		/// Sizes every item of the collection, and their sub-items, again.
 		/// </summary>
-		public static void yJj419CYW(SubItemsCollection items)
+		public static void RecalcSizeRecursive(SubItemsCollection items)
 		{
 			foreach (BaseItem item in items)
 			{
 				item.RecalcSize();
 				if (item.SubItems.Count > 0)
-					yJj419CYW(item.SubItems);
+					RecalcSizeRecursive(item.SubItems);
 			}
 		}
 	}

@@ -69,7 +69,7 @@ namespace QuasaVex
 		/// <summary>
 		/// True when the site holds document bars (it fills the form).
 		/// </summary>
-		internal bool AMCQlP6TL()
+		internal bool IsDocumentSite()
 		{
 			return this.Dock == DockStyle.Fill;
 		}
@@ -117,7 +117,7 @@ namespace QuasaVex
 		/// <summary>
 		/// Removes a bar from the site.
 		/// </summary>
-		internal void cWL8RRu4p(Bar bar)
+		internal void RemoveBar(Bar bar)
 		{
 			if (this.Controls.Contains(bar))
 				this.Controls.Remove(bar);
@@ -127,15 +127,15 @@ namespace QuasaVex
 		/// <summary>
 		/// Adds a bar after the site's other bars.
 		/// </summary>
-		internal void t3Ob4cbp6(Bar bar)
+		internal void AddBar(Bar bar)
 		{
-			ZFSIwLOHX(bar, -10);
+			InsertBar(bar, -10);
 		}
 
 		/// <summary>
 		/// Adds a bar at a position among the site's bars (-10 = after the last).
 		/// </summary>
-		internal void ZFSIwLOHX(Bar bar, int insertPos)
+		internal void InsertBar(Bar bar, int insertPos)
 		{
 			PrepareBar(bar);
 			this.Controls.Add(bar);
@@ -147,7 +147,7 @@ namespace QuasaVex
 		/// <summary>
 		/// Moves a bar of the site to a new line of its own at the given position.
 		/// </summary>
-		internal void aGMgU1jIN(Bar bar, int insertPos, bool newLine)
+		internal void MoveBarToNewLine(Bar bar, int insertPos, bool newLine)
 		{
 			if (newLine)
 			{
@@ -158,13 +158,13 @@ namespace QuasaVex
 						b.DockLine++;
 				}
 			}
-			kAsw0XhtH(bar, insertPos);
+			MoveBar(bar, insertPos);
 		}
 
 		/// <summary>
 		/// Moves a bar of the site after the others.
 		/// </summary>
-		internal void bay(Bar bar)
+		internal void MoveBarToEnd(Bar bar)
 		{
 			if (this.Controls.Contains(bar))
 				this.Controls.SetChildIndex(bar, this.Controls.Count - 1);
@@ -173,7 +173,7 @@ namespace QuasaVex
 		/// <summary>
 		/// Moves a bar of the site to a position among its bars.
 		/// </summary>
-		internal void kAsw0XhtH(Bar bar, int insertPos)
+		internal void MoveBar(Bar bar, int insertPos)
 		{
 			if (this.Controls.Contains(bar) && insertPos >= 0 && insertPos < this.Controls.Count)
 				this.Controls.SetChildIndex(bar, insertPos);
@@ -182,7 +182,7 @@ namespace QuasaVex
 
 		public void DisposeBar(Bar bar)
 		{
-			cWL8RRu4p(bar);
+			RemoveBar(bar);
 		}
 
 		private void PrepareBar(Bar bar)
@@ -249,7 +249,7 @@ namespace QuasaVex
 							// the user gave them, else their preferred one.
 							int length = ((horizontal ? Width : Height) - share) / containers--;
 							share += length;
-							int width = bar.ItemsContainer.stxN4YDB1(), height = bar.ItemsContainer.YqoZ9ovc5();
+							int width = bar.ItemsContainer.GetDockedWidth(), height = bar.ItemsContainer.GetDockedHeight();
 							Size preferred = ((IDockInfo)bar).PreferredDockSize(horizontal ? eOrientation.Horizontal : eOrientation.Vertical);
 							bar.Size = horizontal ? new Size(length, height > 0 ? height : preferred.Height) : new Size(width > 0 ? width : preferred.Width, length);
 						}

@@ -490,37 +490,37 @@ namespace QuasaVex
 		{
 			get
 			{
-				if(UG9GW2gani==null)
+				if(leftAutoHidePanel==null)
 				{
 					// Returns null, without caching, while the left dock site has no parent, so a
 					// later call can still create the panel. The panel is created hidden with zero
 					// width and grows only when it is used.
 					if(leftDockSite.Parent==null) return null;
-					UG9GW2gani=new AutoHidePanel();
+					leftAutoHidePanel=new AutoHidePanel();
                     // The menu font is cloned so the panel owns a font separate from the shared
                     // system one.
-                    UG9GW2gani.Font = SystemInformation.MenuFont.Clone() as Font;
-					UG9GW2gani.SetOwner(this);
-					UG9GW2gani.Dock=DockStyle.Left;
-					UG9GW2gani.Width=0;
-					UG9GW2gani.Visible=false;
-					leftDockSite.Parent.Controls.Add(UG9GW2gani);
+                    leftAutoHidePanel.Font = SystemInformation.MenuFont.Clone() as Font;
+					leftAutoHidePanel.SetOwner(this);
+					leftAutoHidePanel.Dock=DockStyle.Left;
+					leftAutoHidePanel.Width=0;
+					leftAutoHidePanel.Visible=false;
+					leftDockSite.Parent.Controls.Add(leftAutoHidePanel);
 					// Placing the panel at the dock site's own index or just after it keeps the
 					// panel on the same side of the dock site in the z-order. That decides which
 					// of the two is laid out nearer the form edge.
 					if(leftDockSite.IsDockedFirst())
-						leftDockSite.Parent.Controls.SetChildIndex(UG9GW2gani,leftDockSite.Parent.Controls.GetChildIndex(leftDockSite));
+						leftDockSite.Parent.Controls.SetChildIndex(leftAutoHidePanel,leftDockSite.Parent.Controls.GetChildIndex(leftDockSite));
 					else
-                        leftDockSite.Parent.Controls.SetChildIndex(UG9GW2gani, leftDockSite.Parent.Controls.GetChildIndex(leftDockSite) + 1);
+                        leftDockSite.Parent.Controls.SetChildIndex(leftAutoHidePanel, leftDockSite.Parent.Controls.GetChildIndex(leftDockSite) + 1);
 				}
-				return UG9GW2gani;
+				return leftAutoHidePanel;
 			}
-			set{UG9GW2gani=value;}
+			set{leftAutoHidePanel=value;}
 		}
 
 		bool IOwnerAutoHideSupport.HasLeftAutoHidePanel
 		{
-			get{return (UG9GW2gani!=null);}
+			get{return (leftAutoHidePanel!=null);}
 		}
 
 		AutoHidePanel IOwnerAutoHideSupport.RightAutoHidePanel
@@ -615,12 +615,12 @@ namespace QuasaVex
 		{
 			// Each panel is taken out of its parent before it is disposed and its field is nulled.
 			// The getters then build a new panel on the next access.
-			if(UG9GW2gani!=null)
+			if(leftAutoHidePanel!=null)
 			{
-				if(UG9GW2gani.Parent!=null)
-					UG9GW2gani.Parent.Controls.Remove(UG9GW2gani);
-				UG9GW2gani.Dispose();
-				UG9GW2gani=null;
+				if(leftAutoHidePanel.Parent!=null)
+					leftAutoHidePanel.Parent.Controls.Remove(leftAutoHidePanel);
+				leftAutoHidePanel.Dispose();
+				leftAutoHidePanel=null;
 			}
 			if(rightAutoHidePanel2!=null)
 			{

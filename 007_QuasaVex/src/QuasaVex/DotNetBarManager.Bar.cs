@@ -35,12 +35,6 @@ namespace QuasaVex
 			set { leftAutoHidePanel = value; }
 		}
 
-		private AutoHidePanel UG9GW2gani
-		{
-			get { return leftAutoHidePanel; }
-			set { leftAutoHidePanel = value; }
-		}
-
 		/// <summary>
 		/// The bars the manager owns.
 		/// </summary>
@@ -102,7 +96,7 @@ namespace QuasaVex
 					if (site.DocumentDockContainer != null)
 						site.GetDocumentUIManager().Dock(null, bar, eDockSide.None);
 					else
-						site.t3Ob4cbp6(bar);
+						site.AddBar(bar);
 				}
 			}
 		}
@@ -111,7 +105,7 @@ namespace QuasaVex
 		{
 			((IOwner)this).RemoveShortcutsFromItem(bar.ItemsContainer);
 			if (bar.Parent is DockSite)
-				((DockSite)bar.Parent).cWL8RRu4p(bar);
+				((DockSite)bar.Parent).RemoveBar(bar);
 		}
 
 		/// <summary>
@@ -169,7 +163,7 @@ namespace QuasaVex
 			if (hostForm == null)
 				return;
 			DetachOwner(this, hostForm);
-			Registration.OwnerHookManager.vw0GWRpHZ(this);
+			Registration.OwnerHookManager.UnregisterHookOwner(this);
 			customizeEnabled = false;
 			hookEnabled = false;
 		}

@@ -40,7 +40,7 @@ namespace QuasaVex
 		/// <summary>
 		/// Lets go of the bar before the window is disposed, so the bar is not disposed with it.
 		/// </summary>
-		internal void H8SSNUQf4()
+		internal void ReleaseBar()
 		{
 			if (m_Bar != null && this.Controls.Contains(m_Bar))
 				this.Controls.Remove(m_Bar);

@@ -114,25 +114,25 @@ namespace QuasaVex
 		}
 
 		/// <summary>The docked width the user gave the dock container (0 = none).</summary>
-		internal int stxN4YDB1()
+		internal int GetDockedWidth()
 		{
 			return m_DockedWidth;
 		}
 
 		/// <summary>The docked height the user gave the dock container (0 = none).</summary>
-		internal int YqoZ9ovc5()
+		internal int GetDockedHeight()
 		{
 			return m_DockedHeight;
 		}
 
 		/// <summary>Sets the docked width.</summary>
-		internal void bye(int width)
+		internal void SetDockedWidth(int width)
 		{
 			m_DockedWidth = width;
 		}
 
 		/// <summary>Sets the docked height.</summary>
-		internal void ktjMWoHja(int height)
+		internal void SetDockedHeight(int height)
 		{
 			m_DockedHeight = height;
 		}
@@ -171,7 +171,7 @@ namespace QuasaVex
 		/// <summary>
 		/// After the binding context of the bar changed: the items take it.
 		/// </summary>
-		internal void ku1uqNBws()
+		internal void RefreshItemsBindingContext()
 		{
 			Control c = ContainerControl as Control;
 			foreach (BaseItem item in SubItems)
@@ -224,7 +224,7 @@ namespace QuasaVex
 		}
 
 		/// <summary>ProcessMnemonic.</summary>
-		internal bool CCLYgxn2Z(int charCode)
+		internal bool ProcessMnemonicInternal(int charCode)
 		{
 			return ProcessMnemonic(charCode);
 		}

@@ -30,7 +30,7 @@ namespace Registration
 		/// <summary>
 		/// Removes an owner; the filter goes when the last owner does.
 		/// </summary>
-		public static void vw0GWRpHZ(object owner)
+		public static void UnregisterHookOwner(object owner)
 		{
 			m_Owners.Remove(owner);
 			if (m_Owners.Count == 0 && m_Filter != null)
