@@ -15,12 +15,12 @@ namespace BoldStyling
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected override void ApplyLayout(RenderContext context)
         {
-            Font oldFont = context.poZGAa6bl;
-            FontStyle boldStyle = context.poZGAa6bl.Style | FontStyle.Bold;
+            Font oldFont = context.CurrentFont;
+            FontStyle boldStyle = context.CurrentFont.Style | FontStyle.Bold;
 
             if (!oldFont.Bold && oldFont.FontFamily.IsStyleAvailable(boldStyle))
             {
-                context.poZGAa6bl = new Font(context.poZGAa6bl, boldStyle);
+                context.CurrentFont = new Font(context.CurrentFont, boldStyle);
             }
             else
             {

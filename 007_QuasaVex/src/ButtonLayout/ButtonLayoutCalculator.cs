@@ -181,7 +181,7 @@ namespace ButtonLayout {
 
                 // Right-to-left is set only for the second pass, so the first pass measures in
                 // left-to-right order and the final placement uses the real direction.
-                s.tu1OXU1ri = rightToLeft;
+                s.RightToLeft = rightToLeft;
                 b.GetTextMarkupElement().ew(new Rectangle( 0, 0, mWidth.Width, mWidth.Height ), s );
                 fSize = b.GetTextMarkupElement().Bounds.Size;
             }
@@ -266,7 +266,7 @@ namespace ButtonLayout {
 
             // The Graphics object belongs to this method and is disposed in the finally block. Its
             // hints are reset first, so a failed measurement still frees it.
-            Graphics g = Drawing3.GradientBrushFactory.hGNStQh3yb( container );
+            Graphics g = Drawing3.GradientBrushFactory.CreateMeasureGraphics( container );
 
             try
             {
@@ -701,7 +701,7 @@ namespace ButtonLayout {
             int availableRectWidth = 0;
             availableRectWidth = btnRect.Width;
 
-            Graphics g = Drawing3.GradientBrushFactory.hGNStQh3yb( container );
+            Graphics g = Drawing3.GradientBrushFactory.CreateMeasureGraphics( container );
             try
             {
                 Size imgSize = Size.Empty;
@@ -756,7 +756,7 @@ namespace ButtonLayout {
                             mWidth.Width = 1600;
 
                         LayoutModel.RenderContext s = new LayoutModel.RenderContext(g, font,Color.Empty, false);
-                        s.tu1OXU1ri = rightToLeft;
+                        s.RightToLeft = rightToLeft;
                         b.GetTextMarkupElement().cQjKtLkESJ( mWidth, s );
 
                         mWidth = b.GetTextMarkupElement().Bounds.Size;

@@ -43,7 +43,7 @@ namespace CellLayouts
             // Set property if defined
             if (cellFont != null)
             {
-                context.poZGAa6bl = cellFont;
+                context.CurrentFont = cellFont;
             }
             // The font is cleared after one transfer, so later calls leave the context's font
             // alone unless cellFont is set again.
@@ -57,7 +57,7 @@ namespace CellLayouts
             // Set property if defined
             if (cellFont != null)
             {
-                context.poZGAa6bl = cellFont;
+                context.CurrentFont = cellFont;
             }
             cellFont = null;
             base.TransferFontWithSize(size, context);

@@ -15,7 +15,7 @@ namespace CellLayouts2
 		{
 			// The height comes from the context and availableSize is ignored, so the element keeps
 			// zero width at the origin.
-			Bounds=new System.Drawing.Rectangle(0,0,0,context.poZGAa6bl.Height);
+			Bounds=new System.Drawing.Rectangle(0,0,0,context.CurrentFont.Height);
 		}
 		
 		public override bool IsSizeValid

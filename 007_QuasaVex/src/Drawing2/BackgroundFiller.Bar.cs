@@ -27,14 +27,14 @@ namespace Drawing2
 
 		public static void DrawRoundRectangle(Graphics g, Pen pen, Rectangle r, int cornerSize)
 		{
-			using (GraphicsPath path = lX72c9gNG(r, cornerSize))
+			using (GraphicsPath path = GetRoundRectanglePath(r, cornerSize))
 				g.DrawPath(pen, path);
 		}
 
 		/// <summary>
 		/// The outline of a rectangle with rounded corners of the given size.
 		/// </summary>
-		public static GraphicsPath lX72c9gNG(Rectangle r, int cornerSize)
+		public static GraphicsPath GetRoundRectanglePath(Rectangle r, int cornerSize)
 		{
 			GraphicsPath path = new GraphicsPath();
 			if (cornerSize <= 0)
@@ -54,7 +54,7 @@ namespace Drawing2
 		/// <summary>
 		/// The extra style bars paint with: double buffering.
 		/// </summary>
-		public static ControlStyles Wis49dUrm()
+		public static ControlStyles GetDoubleBufferStyle()
 		{
 			return ControlStyles.OptimizedDoubleBuffer;
 		}

@@ -61,7 +61,7 @@ namespace Drawing2
 		/// <summary>
 		/// Draws the outline of the path with the gradient table.
 		/// </summary>
-		public static void o1ONsHgKA(Graphics g, GraphicsPath path, LinearGradientColorTable table, int width)
+		public static void DrawGradientPathBorder(Graphics g, GraphicsPath path, LinearGradientColorTable table, int width)
 		{
 			DrawGradientPath(g, path, Rectangle.Ceiling(path.GetBounds()), table, width);
 		}
@@ -69,7 +69,7 @@ namespace Drawing2
 		/// <summary>
 		/// Fills the path with a gradient from the first to the second colour.
 		/// </summary>
-		public static void spEska6gN(Graphics g, GraphicsPath path, Color start, Color end, int angle)
+		public static void FillGradientPath(Graphics g, GraphicsPath path, Color start, Color end, int angle)
 		{
 			ii(g, path, new LinearGradientColorTable(start, end, angle));
 		}
@@ -101,7 +101,7 @@ namespace Drawing2
 		/// Draws a line whose colour runs from the first to the second colour with the blend
 		/// given by factors and positions.
 		/// </summary>
-		public static void J21EpjE2s(Graphics g, Point start, Point end, Color startColor, Color endColor, int angle, int width, float[] factors, float[] positions)
+		public static void DrawBlendLine(Graphics g, Point start, Point end, Color startColor, Color endColor, int angle, int width, float[] factors, float[] positions)
 		{
 			Rectangle r = new Rectangle(start.X, start.Y, end.X - start.X + 1, end.Y - start.Y + 1);
 			using (LinearGradientBrush brush = new LinearGradientBrush(r, startColor, endColor, angle))
@@ -150,7 +150,7 @@ namespace Drawing2
 		{
 			r.Width--;
 			r.Height--;
-			using (GraphicsPath path = lX72c9gNG(r, cornerSize))
+			using (GraphicsPath path = GetRoundRectanglePath(r, cornerSize))
 				DrawGradientPath(g, path, r, table, width);
 		}
 
@@ -219,12 +219,12 @@ namespace Drawing2
 		/// Fills the rectangle with a gradient from the first to the second colour, or flat when
 		/// the second is empty.
 		/// </summary>
-		public static void C0GUKBfqA(Graphics g, Rectangle r, Color start, Color end)
+		public static void FillVerticalGradientRectangle(Graphics g, Rectangle r, Color start, Color end)
 		{
 			FillGradientRectangle(g, r, start, end, 90);
 		}
 
-		public static void nj9Wbyp5v(Graphics g, Color color, Rectangle r)
+		public static void DrawRectangleBorder(Graphics g, Color color, Rectangle r)
 		{
 			DrawRectangle(g, color, r);
 		}
@@ -236,7 +236,7 @@ namespace Drawing2
 
 		public static void PaintBorder(Graphics g, GraphicsPath path, LinearGradientColorTable table, int width)
 		{
-			o1ONsHgKA(g, path, table, width);
+			DrawGradientPathBorder(g, path, table, width);
 		}
 
 		public static void PaintFill(Graphics g, GraphicsPath path, LinearGradientColorTable table)

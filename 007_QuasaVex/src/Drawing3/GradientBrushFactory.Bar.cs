@@ -109,13 +109,13 @@ namespace Drawing3
 		/// <summary>
 		/// A colour as text: its ARGB value in hex.
 		/// </summary>
-		public static string FkeOF4T2p(Color color)
+		public static string ColorToHexString(Color color)
 		{
 			return color.ToArgb().ToString("X8", CultureInfo.InvariantCulture);
 		}
 
 		/// <summary>
-		/// Reads a colour written by FkeOF4T2p (or an RRGGBB text).
+		/// Reads a colour written by ColorToHexString (or an RRGGBB text).
 		/// </summary>
 		public static Color GetColorFromHexRGB(string text)
 		{
@@ -144,7 +144,7 @@ namespace Drawing3
 		/// <summary>
 		/// An image of the library's resources by name; a blank placeholder when there is none.
 		/// </summary>
-		public static Image o0eSWj990L(string name)
+		public static Image LoadResourceImage(string name)
 		{
 			Stream stream = typeof(GradientBrushFactory).Assembly.GetManifestResourceStream(name);
 			if (stream == null)
@@ -156,13 +156,13 @@ namespace Drawing3
 		/// <summary>
 		/// The first item of the given name in the tree under root, or null.
 		/// </summary>
-		public static BaseItem Vp5ye1BZq(BaseItem root, string name)
+		public static BaseItem GetItem(BaseItem root, string name)
 		{
 			foreach (BaseItem item in root.SubItems)
 			{
 				if (item.Name == name)
 					return item;
-				BaseItem found = Vp5ye1BZq(item, name);
+				BaseItem found = GetItem(item, name);
 				if (found != null)
 					return found;
 			}
@@ -172,17 +172,17 @@ namespace Drawing3
 		/// <summary>
 		/// Adds every item of the given name under root to the list.
 		/// </summary>
-		public static void wer9wf2Ag(BaseItem root, string name, ArrayList list)
+		public static void GetItems(BaseItem root, string name, ArrayList list)
 		{
 			FindItem(root, name, list, null, false);
 		}
 
-		public static void Cg01OtLMu(BaseItem root, string name, ArrayList list, Type itemType)
+		public static void GetItems(BaseItem root, string name, ArrayList list, Type itemType)
 		{
 			FindItem(root, name, list, itemType, false);
 		}
 
-		public static void rXEKMwyrb(BaseItem root, string name, ArrayList list, Type itemType, bool useGlobalName)
+		public static void GetItems(BaseItem root, string name, ArrayList list, Type itemType, bool useGlobalName)
 		{
 			FindItem(root, name, list, itemType, useGlobalName);
 		}
@@ -223,7 +223,7 @@ namespace Drawing3
 			return false;
 		}
 
-		public static bool kvfWvPrve(eShortcut key, Hashtable table)
+		public static bool HandleShortcut(eShortcut key, Hashtable table)
 		{
 			return ProcessShortcut(key, table);
 		}
@@ -243,7 +243,7 @@ namespace Drawing3
 		/// True when the form is the active form (or has an active floating bar), so it may take
 		/// keyboard commands.
 		/// </summary>
-		public static bool os4SwOStAl(Form form)
+		public static bool IsFormKeyboardActive(Form form)
 		{
 			Form active = Form.ActiveForm;
 			return active == null || active == form || active is FloatingBarForm || form.ContainsFocus || form.IsMdiChild && form.MdiParent == active;
@@ -279,7 +279,7 @@ namespace Drawing3
 		/// Slides a bar from one rectangle to another over the given time (auto-hide), then shows it
 		/// at the end rectangle.
 		/// </summary>
-		public static void gIySiOjtqV(Bar bar, bool show, int time, Rectangle from, Rectangle to)
+		public static void AnimateBarBounds(Bar bar, bool show, int time, Rectangle from, Rectangle to)
 		{
 			if (time > 0 && from != to)
 			{

@@ -57,7 +57,7 @@ namespace Drawing3
 		/// <summary>
 		/// A graphics to measure text for the control; the caller disposes it.
 		/// </summary>
-		public static Graphics hGNStQh3yb(Control c)
+		public static Graphics CreateMeasureGraphics(Control c)
 		{
 			Graphics g = c.CreateGraphics();
 			g.TextRenderingHint = System.Drawing.Text.TextRenderingHint.SystemDefault;

@@ -22,10 +22,10 @@ namespace Elements2
 
 		public override void ArrangeInSize(Size availableSize, RenderContext d)
 		{
-			Size size = TextDrawingHelper.MeasureTextSize(d.Graphics, Text, d.poZGAa6bl);
+			Size size = TextDrawingHelper.MeasureTextSize(d.Graphics, Text, d.CurrentFont);
 			if (TrailingSpace)
-				size.Width += TextDrawingHelper.MeasureTextSize(d.Graphics, "x x", d.poZGAa6bl).Width - TextDrawingHelper.MeasureTextSize(d.Graphics, "xx", d.poZGAa6bl).Width;
-			size.Height = System.Math.Max(size.Height, d.poZGAa6bl.Height);
+				size.Width += TextDrawingHelper.MeasureTextSize(d.Graphics, "x x", d.CurrentFont).Width - TextDrawingHelper.MeasureTextSize(d.Graphics, "xx", d.CurrentFont).Width;
+			size.Height = System.Math.Max(size.Height, d.CurrentFont.Height);
 			Bounds = new Rectangle(Point.Empty, size);
 		}
 
@@ -34,10 +34,10 @@ namespace Elements2
 			if (!d.InvalidRect.IsEmpty && !bounds.IntersectsWith(d.InvalidRect))
 				return;
 			eTextFormat format = eTextFormat.SingleLine | (d.ShowPrefix ? eTextFormat.Default : eTextFormat.HidePrefix);
-			TextDrawingHelper.DrawText(d.Graphics, Text, d.poZGAa6bl, d.CurrentForeColor, bounds, format);
+			TextDrawingHelper.DrawText(d.Graphics, Text, d.CurrentFont, d.CurrentForeColor, bounds, format);
 			if (d.Underline)
 			{
-				int width = TextDrawingHelper.MeasureTextSize(d.Graphics, Text, d.poZGAa6bl).Width;
+				int width = TextDrawingHelper.MeasureTextSize(d.Graphics, Text, d.CurrentFont).Width;
 				using (Pen pen = new Pen(d.CurrentForeColor))
 					d.Graphics.DrawLine(pen, bounds.X, bounds.Bottom - 1, bounds.X + width, bounds.Bottom - 1);
 			}

@@ -59,7 +59,7 @@ namespace LayoutElements
             // Children are laid out relative to the origin, so the context is moved by this
             // element's location while they paint. The finally block undoes the offset, so an
             // exception thrown by a child never leaves it shifted.
-            context.yGfwaGgCF.Offset(originOffset.X, originOffset.Y);
+            context.CurrentOffset.Offset(originOffset.X, originOffset.Y);
             try
             {
                 foreach (ElementBase element in Elements)
@@ -69,7 +69,7 @@ namespace LayoutElements
             }
             finally
             {
-                context.yGfwaGgCF.Offset(-originOffset.X, -originOffset.Y);
+                context.CurrentOffset.Offset(-originOffset.X, -originOffset.Y);
             }
         }
 
@@ -92,8 +92,8 @@ namespace LayoutElements
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected virtual void LayoutContent(Rectangle new_bounds, RenderContext context)
         {
-            SerialContentLayoutManager layoutManager = GetLayoutManager(context.X0AdKBbo1);
-            layoutManager.RightToLeft = context.tu1OXU1ri;
+            SerialContentLayoutManager layoutManager = GetLayoutManager(context.MultiLine);
+            layoutManager.RightToLeft = context.RightToLeft;
 
             dgWvilb1r0ApryQUhqL dummyContentManager = GetContentManager();
             dummyContentManager.xo(context);

@@ -9,26 +9,26 @@ namespace LayoutModel
 	internal class RenderContext
 	{
 		public Graphics Graphics;
-		public Font poZGAa6bl;
+		public Font CurrentFont;
 		public Color CurrentForeColor;
 		public bool ShowPrefix;
 		public object ContextObject;
 		/// <summary>Where the elements being rendered start; containers move it while their children paint.</summary>
-		public Point yGfwaGgCF = Point.Empty;
+		public Point CurrentOffset = Point.Empty;
 
 		/// <summary>Only elements that meet this rectangle are painted; empty paints all.</summary>
 		public Rectangle InvalidRect = Rectangle.Empty;
 
 		/// <summary>Whether text may wrap onto further lines.</summary>
-		public bool X0AdKBbo1 = true;
+		public bool MultiLine = true;
 
 		/// <summary>Whether links are underlined while rendering.</summary>
 		public bool Underline;
 
 		public Point Offset
 		{
-			get { return yGfwaGgCF; }
-			set { yGfwaGgCF = value; }
+			get { return CurrentOffset; }
+			set { CurrentOffset = value; }
 		}
 
 		/// <summary>Same as ShowPrefix.</summary>
@@ -39,17 +39,17 @@ namespace LayoutModel
 		}
 
 		/// <summary>Whether the context lays out a ribbon item.</summary>
-		public bool tbtt1ZOTm;
+		public bool IsRibbonItemLayout;
 
 		/// <summary>Whether the text runs right to left.</summary>
-		public bool tu1OXU1ri;
+		public bool RightToLeft;
 
 		public RenderContext(Graphics g, Font font, Color foreColor, bool rightToLeft)
 		{
 			Graphics = g;
-			poZGAa6bl = font;
+			CurrentFont = font;
 			CurrentForeColor = foreColor;
-			tu1OXU1ri = rightToLeft;
+			RightToLeft = rightToLeft;
 		}
 	}
 }

@@ -143,7 +143,7 @@ namespace QuasaVex
             // non-empty, but the value written is the container's BackColor.
             if (!itemContainer.m_BackgroundColor.IsEmpty)
             {
-                root.SetAttribute("Background", GradientBrushFactory.FkeOF4T2p(itemContainer.BackColor));
+                root.SetAttribute("Background", GradientBrushFactory.ColorToHexString(itemContainer.BackColor));
             }
 			root.SetAttribute("LayoutType",XmlConvert.ToString((int)itemContainer.LayoutType));
 			root.SetAttribute("EqualButtonSize",XmlConvert.ToString(itemContainer.EqualButtonSize));
@@ -152,11 +152,11 @@ namespace QuasaVex
 
 			if(!acceptDropItems) root.SetAttribute("XPThickBorder",XmlConvert.ToString(acceptDropItems));
 			if(borderColor!=SystemColors.ControlDark)
-				root.SetAttribute("BorderColor",GradientBrushFactory.FkeOF4T2p(borderColor));
+				root.SetAttribute("BorderColor",GradientBrushFactory.ColorToHexString(borderColor));
 			if(!captionBackColor.IsEmpty)
-				root.SetAttribute("GlowArcColor",GradientBrushFactory.FkeOF4T2p(captionBackColor));
+				root.SetAttribute("GlowArcColor",GradientBrushFactory.ColorToHexString(captionBackColor));
 			if(!captionTextColor.IsEmpty)
-				root.SetAttribute("GlowColor",GradientBrushFactory.FkeOF4T2p(captionTextColor));
+				root.SetAttribute("GlowColor",GradientBrushFactory.ColorToHexString(captionTextColor));
 			if(hideWhenEmpty) root.SetAttribute("UseGlobalColors",XmlConvert.ToString(hideWhenEmpty));
 
 			//Dock tabstrip

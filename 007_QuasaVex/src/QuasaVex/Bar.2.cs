@@ -247,7 +247,7 @@ using System.Drawing.Design;
 			SetStyle(ControlStyles.AllPaintingInWmPaint, true);
 			SetStyle(ControlStyles.Opaque, true);
 			SetStyle(ControlStyles.ResizeRedraw, true);
-			SetStyle(BackgroundFiller.Wis49dUrm(), true);
+			SetStyle(BackgroundFiller.GetDoubleBufferStyle(), true);
 
 			// Transparent Background Support
 			SetStyle(ControlStyles.SupportsTransparentBackColor, true);

@@ -151,9 +151,9 @@ namespace QuasaVex
                 if ((_layoutState.GetIsDefault() && (AutoHide == false)) || (AutoHide == true && !_layoutState.GetIsDefault()))
                 {
                     if (_layoutState.GetIsSelected())
-                        img = Drawing3.GradientBrushFactory.o0eSWj990L(StringLookup.StringTable.j0hS9gXoq(8154));
+                        img = Drawing3.GradientBrushFactory.LoadResourceImage(StringLookup.StringTable.j0hS9gXoq(8154));
                     else
-                        img = Drawing3.GradientBrushFactory.o0eSWj990L(StringLookup.StringTable.j0hS9gXoq(8198));
+                        img = Drawing3.GradientBrushFactory.LoadResourceImage(StringLookup.StringTable.j0hS9gXoq(8198));
                     // Centre the image in HoverBounds using integer division. For example, bounds
                     // 16 wide and an image 9 wide give an offset of 3.
                     g.DrawImage(img, _layoutState.HoverBounds.X + (_layoutState.HoverBounds.Width - img.Width) / 2,
@@ -162,9 +162,9 @@ namespace QuasaVex
                 else
                 {
                     if (_layoutState.GetIsSelected())
-                        img = Drawing3.GradientBrushFactory.o0eSWj990L(StringLookup.StringTable.j0hS9gXoq(8258));
+                        img = Drawing3.GradientBrushFactory.LoadResourceImage(StringLookup.StringTable.j0hS9gXoq(8258));
                     else
-                        img = Drawing3.GradientBrushFactory.o0eSWj990L(StringLookup.StringTable.j0hS9gXoq(8314));
+                        img = Drawing3.GradientBrushFactory.LoadResourceImage(StringLookup.StringTable.j0hS9gXoq(8314));
                     g.DrawImage(img, _layoutState.HoverBounds.X + (_layoutState.HoverBounds.Width - img.Width) / 2,
                         _layoutState.HoverBounds.Y + (_layoutState.HoverBounds.Height - img.Height) / 2, img.Width, img.Height);
                 }
@@ -438,7 +438,7 @@ namespace QuasaVex
             // area.
             rBounds.Width -= 1; rBounds.Height -= 1;
 
-            System.Drawing.Drawing2D.GraphicsPath gp = Drawing2.BackgroundFiller.lX72c9gNG(rBounds, _cornerRadius);
+            System.Drawing.Drawing2D.GraphicsPath gp = Drawing2.BackgroundFiller.GetRoundRectanglePath(rBounds, _cornerRadius);
             Region r = new Region();
             r.MakeEmpty();
             r.Union(gp);

@@ -28,12 +28,12 @@ namespace QuasaVex
 
 		public GraphicsPath GetShape(Rectangle bounds)
 		{
-			return Drawing2.BackgroundFiller.lX72c9gNG(bounds, m_CornerSize);
+			return Drawing2.BackgroundFiller.GetRoundRectanglePath(bounds, m_CornerSize);
 		}
 
 		public GraphicsPath GetInnerShape(Rectangle bounds, int borderSize)
 		{
-			return Drawing2.BackgroundFiller.lX72c9gNG(bounds, m_CornerSize > borderSize ? m_CornerSize - borderSize : 0);
+			return Drawing2.BackgroundFiller.GetRoundRectanglePath(bounds, m_CornerSize > borderSize ? m_CornerSize - borderSize : 0);
 		}
 	}
 }

@@ -6,7 +6,7 @@ using CellLayouts;
 namespace RibbonRendering2
 {
 	/// <summary>
-	/// Sets the context flag tbtt1ZOTm before delegating, so the base class sees it: true while
+	/// Sets the context flag IsRibbonItemLayout before delegating, so the base class sees it: true while
 	/// laying out, false while transferring fonts.
 	/// </summary>
 	internal class RibbonItemRenderer : FontCellLayout
@@ -14,7 +14,7 @@ namespace RibbonRendering2
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected override void ApplyLayout(RenderContext b)
 		{
-			b.tbtt1ZOTm = true;
+			b.IsRibbonItemLayout = true;
 			base.ApplyLayout(b);
 		}
 
@@ -23,14 +23,14 @@ namespace RibbonRendering2
 		{
 			// Cleared before the base call so a flag left set by ApplyLayout does not carry into
 			// font transfer.
-			c.tbtt1ZOTm = false;
+			c.IsRibbonItemLayout = false;
 			base.TransferFontWithSize(b, c);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public override void TransferFont(RenderContext b)
 		{
-			b.tbtt1ZOTm = false;
+			b.IsRibbonItemLayout = false;
 			base.TransferFont(b);
 		}
 	}

@@ -61,7 +61,7 @@ namespace RibbonPainting.Office2007
 				using (GraphicsPath path = CreateTabPath(bounds, cornerSize, true))
 				{
 					Drawing2.BackgroundFiller.ii(g, path, s.Background);
-					Drawing2.BackgroundFiller.o1ONsHgKA(g, path, s.OuterBorder, 1);
+					Drawing2.BackgroundFiller.DrawGradientPathBorder(g, path, s.OuterBorder, 1);
 				}
 				if (tabItem.Checked && expanded)
 				{
@@ -76,13 +76,13 @@ namespace RibbonPainting.Office2007
 						{
 							path.AddRectangle(new Rectangle(bounds.Right - 1, bounds.Y + cornerSize + 1, 1,
 								bounds.Height - cornerSize - 3));
-							Drawing2.BackgroundFiller.spEska6gN(g, path, Color.FromArgb(96, s.OuterBorder.Start), Color.FromArgb(32, s.OuterBorder.End), 90);
+							Drawing2.BackgroundFiller.FillGradientPath(g, path, Color.FromArgb(96, s.OuterBorder.Start), Color.FromArgb(32, s.OuterBorder.End), 90);
 						}
 						using (GraphicsPath path = new GraphicsPath())
 						{
 							path.AddRectangle(new Rectangle(bounds.X + 1, bounds.Y + cornerSize + 1, 1,
 								bounds.Height - cornerSize - 3));
-							Drawing2.BackgroundFiller.spEska6gN(g, path, Color.FromArgb(32, s.OuterBorder.Start), Color.FromArgb(8, s.OuterBorder.End), 90);
+							Drawing2.BackgroundFiller.FillGradientPath(g, path, Color.FromArgb(32, s.OuterBorder.Start), Color.FromArgb(8, s.OuterBorder.End), 90);
 						}
 					}
 					g.SmoothingMode = oldSmoothing;
@@ -95,7 +95,7 @@ namespace RibbonPainting.Office2007
 				ir.Y += 1;
 				using (GraphicsPath path = CreateTabPath(ir, cornerSize, true))
 				{
-					Drawing2.BackgroundFiller.o1ONsHgKA(g, path, s.InnerBorder, 1);
+					Drawing2.BackgroundFiller.DrawGradientPathBorder(g, path, s.InnerBorder, 1);
 				}
 				if (tabItem.Checked && expanded)
 				{
@@ -148,7 +148,7 @@ namespace RibbonPainting.Office2007
 				Color oc = ColorTable.RibbonControl.OuterBorder.Start;
 				if (!oc.IsEmpty)
 				{
-					Drawing2.BackgroundFiller.J21EpjE2s(g,
+					Drawing2.BackgroundFiller.DrawBlendLine(g,
 						new Point(bounds.Right - 1, bounds.Y),
 						new Point(bounds.Right - 1, bounds.Bottom - 1),
 						Color.Transparent, oc, 90, 1, new float[] { 0, 0.8f, 1f }, new float[] { 0f, 0.5f, 1f });
