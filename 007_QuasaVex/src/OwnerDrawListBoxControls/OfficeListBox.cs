@@ -43,7 +43,7 @@ namespace OwnerDrawListBoxControls
 				i.InternalMouseMove(new MouseEventArgs(MouseButtons.None,0,i.LeftInternal+2,i.TopInternal+2,0));
 			}
             ItemPaintArgs pa = new ItemPaintArgs(null, this, b.Graphics, new ColorScheme(this.barStyle));
-			pa.Efrbuuekl(GetRenderer());
+			pa.SetRenderer(GetRenderer());
 			i.Paint(pa);
 			if((b.State & DrawItemState.Selected)==DrawItemState.Selected)
 			{

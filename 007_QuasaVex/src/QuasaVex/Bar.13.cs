@@ -149,8 +149,8 @@ namespace QuasaVex
 		[EditorBrowsable(EditorBrowsableState.Never),DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden),Browsable(false)]
 		public System.ComponentModel.Component GlobalParentComponent
 		{
-			get{return FyutrRaQ76;}
-			set{FyutrRaQ76=value;}
+			get{return hostComponent;}
+			set{hostComponent=value;}
 		}
 		#endregion
 

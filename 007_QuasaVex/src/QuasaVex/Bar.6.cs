@@ -382,7 +382,7 @@ namespace QuasaVex
 				else
 					_originalContainerControl=null;
 
-                _genericItemContainer.SubItems.NjctlhneA(false);
+                _genericItemContainer.SubItems.SetNotificationsEnabled(false);
 				foreach(BaseItem item in _customizeItem.SubItems)
 				{
 					// Each item is reparented to this bar while it also stays in
@@ -390,7 +390,7 @@ namespace QuasaVex
 					item.ContainerControl = this;
 					_genericItemContainer.SubItems.Add(item);
 				}
-                _genericItemContainer.SubItems.NjctlhneA(true);
+                _genericItemContainer.SubItems.SetNotificationsEnabled(true);
 
 				if(_customizeItem.Displayed == true)
 				{

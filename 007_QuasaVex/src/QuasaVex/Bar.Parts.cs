@@ -32,7 +32,6 @@ namespace QuasaVex
 		private ref BarAnimator helperWindow { get { return ref animator; } }
 		private ref bool isCustomizing { get { return ref isDeferred; } }
 		private ref System.ComponentModel.Component hotItem { get { return ref hostComponent; } }
-		private ref System.ComponentModel.Component FyutrRaQ76 { get { return ref hostComponent; } }
 		private ref Hashtable shortcuts { get { return ref imageCache; } }
 		private ref Hashtable shortcutTable { get { return ref imageCache; } }
 		private ref EventHandler popupContainerUnload { get { return ref popupContainerUnloadHandler; } }
@@ -291,7 +290,7 @@ namespace QuasaVex
 			pa.IsOnMenuBar = MenuBar;
 			pa.IsOnPopupBar = barState == eBarState.Popup;
 			pa.IsOnMenu = barState == eBarState.Popup;
-			pa.Efrbuuekl(GetRenderer());
+			pa.SetRenderer(GetRenderer());
 			return pa;
 		}
 

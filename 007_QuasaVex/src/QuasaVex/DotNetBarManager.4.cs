@@ -34,7 +34,7 @@ namespace QuasaVex
 		{
 			// Save all dock sites and their position
 			XmlElement dm=doc.CreateElement(CustomConst.DotNetBarManager);
-			dm.SetAttribute(LayoutXmlNames.btt,CustomConst.VersionValue);
+			dm.SetAttribute(LayoutXmlNames.Version,CustomConst.VersionValue);
 			doc.AppendChild(dm);
 
 			// The dock-site order is stored as an attribute on the root element so it can be

@@ -11,7 +11,7 @@ namespace QuasaVex
 		public static void Save(DotNetBarManager manager, XmlDocument doc)
 		{
 			XmlElement root = doc.CreateElement(CustomConst.DotNetBarManager);
-			root.SetAttribute(LayoutXmlNames.btt, CustomConst.VersionValue);
+			root.SetAttribute(LayoutXmlNames.Version, CustomConst.VersionValue);
 			doc.AppendChild(root);
 			XmlElement bars = doc.CreateElement(CustomConst.DockWindowsBars);
 			root.AppendChild(bars);

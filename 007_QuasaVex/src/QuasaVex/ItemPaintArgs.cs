@@ -50,7 +50,7 @@ namespace QuasaVex
 		/// <summary>
 		/// Sets the renderer the items paint through.
 		/// </summary>
-		internal void Efrbuuekl(BaseRenderer renderer)
+		internal void SetRenderer(BaseRenderer renderer)
 		{
 			m_Renderer = renderer;
 		}

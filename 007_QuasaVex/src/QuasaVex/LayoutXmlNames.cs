@@ -6,6 +6,6 @@ namespace QuasaVex
 	internal static class LayoutXmlNames
 	{
 		/// <summary>The layout's version.</summary>
-		public const string btt = "version";
+		public const string Version = "version";
 	}
 }

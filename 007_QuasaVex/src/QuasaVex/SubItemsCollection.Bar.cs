@@ -9,7 +9,7 @@ namespace QuasaVex
 		/// <summary>
 		/// Suspends (false) or resumes (true) the notifications of a bulk change.
 		/// </summary>
-		internal void NjctlhneA(bool notify)
+		internal void SetNotificationsEnabled(bool notify)
 		{
 			m_NotificationsSuspended = !notify;
 		}

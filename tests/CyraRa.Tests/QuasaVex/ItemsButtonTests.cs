@@ -55,7 +55,7 @@ namespace CyraRa.Tests.QuasaVex
 			{
 				g.Clear(Color.White);
 				ItemPaintArgs pa = new ItemPaintArgs(null, host, g, new ColorScheme(eDotNetBarStyle.Office2007));
-				pa.Efrbuuekl(renderer);
+				pa.SetRenderer(renderer);
 				b.Paint(pa);
 				return bitmap.GetPixel(sample.X, sample.Y);
 			}

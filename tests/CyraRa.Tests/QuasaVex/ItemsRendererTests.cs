@@ -46,7 +46,7 @@ namespace CyraRa.Tests.QuasaVex
 			using (Bitmap bitmap = Paint(60, 30, g =>
 			{
 				ItemPaintArgs pa = new ItemPaintArgs(null, host, g, new ColorScheme(eDotNetBarStyle.Office2007));
-				pa.Efrbuuekl(renderer);
+				pa.SetRenderer(renderer);
 				renderer.DrawItemContainer(new ItemContainerRendererEventArgs(g, container, pa));
 			}))
 			{
@@ -104,7 +104,7 @@ namespace CyraRa.Tests.QuasaVex
 			Func<Bitmap> paint = () => Paint(100, 16, g =>
 			{
 				ItemPaintArgs pa = new ItemPaintArgs(null, null, g, new ColorScheme(eDotNetBarStyle.Office2007));
-				pa.Efrbuuekl(renderer);
+				pa.SetRenderer(renderer);
 				item.Paint(pa);
 			});
 			using (Bitmap bitmap = paint())
