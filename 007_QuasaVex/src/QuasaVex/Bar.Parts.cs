@@ -13,7 +13,7 @@ namespace QuasaVex
 	public partial class Bar
 	{
 		#region Other names of declared fields
-		// Bar.6 and some other files use these names for fields Bar.cs declares.
+		// Bar.DockedSize.cs and some other files use these names for fields Bar.cs declares.
 		private ref BarLayoutInfo _layoutState { get { return ref buttons; } }
 		private ref GenericItemContainer _genericItemContainer { get { return ref itemContainer; } }
 		private ref eBarState _barState { get { return ref barState; } }
