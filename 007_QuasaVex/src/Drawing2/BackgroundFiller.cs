@@ -49,7 +49,7 @@ namespace Drawing2
 		/// <summary>
 		/// Fills the path with the gradient table.
 		/// </summary>
-		public static void ii(Graphics g, GraphicsPath path, LinearGradientColorTable table)
+		public static void FillGradientPath(Graphics g, GraphicsPath path, LinearGradientColorTable table)
 		{
 			using (Brush brush = CreateBrush(Rectangle.Ceiling(path.GetBounds()), table))
 			{
@@ -71,7 +71,7 @@ namespace Drawing2
 		/// </summary>
 		public static void FillGradientPath(Graphics g, GraphicsPath path, Color start, Color end, int angle)
 		{
-			ii(g, path, new LinearGradientColorTable(start, end, angle));
+			FillGradientPath(g, path, new LinearGradientColorTable(start, end, angle));
 		}
 
 		public static void DrawGradientPath(Graphics g, GraphicsPath path, Rectangle r, LinearGradientColorTable table, int width)
@@ -241,7 +241,7 @@ namespace Drawing2
 
 		public static void PaintFill(Graphics g, GraphicsPath path, LinearGradientColorTable table)
 		{
-			ii(g, path, table);
+			FillGradientPath(g, path, table);
 		}
 
 		public static void PaintItemLinearGradientBackground(Graphics g, Rectangle r, LinearGradientColorTable table)

@@ -102,7 +102,7 @@ namespace QuasaVex
 		/// <summary>
 		/// A bar of the panel got the focus with the mouse over it: it stays out until it loses the focus.
 		/// </summary>
-		internal void OKObHjn43()
+		internal void OnBarGotFocus()
 		{
 			m_MouseTimer.Stop();
 		}

@@ -567,7 +567,7 @@ using System.Drawing.Design;
 					Point p=PointToClient(Control.MousePosition);
 					if (ClientRectangle.Contains(p))
 					{
-						GetAutoHidePanelForSide(dockSiteInfo2.DockSide).OKObHjn43();
+						GetAutoHidePanelForSide(dockSiteInfo2.DockSide).OnBarGotFocus();
 					}
 				}
 			}

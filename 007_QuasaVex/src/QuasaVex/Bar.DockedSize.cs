@@ -46,11 +46,11 @@ namespace QuasaVex
                 }
                 else
                 {
-                    if (!op.IsEmpty)
-                        captionTextBrush = new SolidBrush(op);
+                    if (!captionTextColor.IsEmpty)
+                        captionTextBrush = new SolidBrush(captionTextColor);
 
-                    // This test comes after op, so an unfocused bar that is not floating uses the
-                    // inactive colour even when op is set.
+                    // This test comes after captionTextColor, so an unfocused bar that is not floating uses the
+                    // inactive colour even when captionTextColor is set.
                     if (!_hasFocus && _barState != eBarState.Floating)
                         captionTextBrush = new SolidBrush(e.Colors.BarCaptionInactiveText);
 
@@ -94,7 +94,7 @@ namespace QuasaVex
                 captionTextBrush = new SolidBrush(e.Colors.ItemText);
             else
                 captionTextBrush = new SolidBrush((_hasFocus == true || LayoutType == eLayoutType.Toolbar) ? e.Colors.BarCaptionText : e.Colors.BarCaptionInactiveText);
-            // Final text colour precedence: wrapped, then expanded, then op, then the inactive
+            // Final text colour precedence: wrapped, then expanded, then captionTextColor, then the inactive
             // colour for an unfocused, non-floating bar whose grab handle is not a caption style.
             if (_layoutState.GetIsWrapped())
             {
@@ -106,8 +106,8 @@ namespace QuasaVex
             }
             else
             {
-                if (!op.IsEmpty)
-                    captionTextBrush = new SolidBrush(op);
+                if (!captionTextColor.IsEmpty)
+                    captionTextBrush = new SolidBrush(captionTextColor);
                 else if (!_hasFocus && _barState != eBarState.Floating && _grabHandleStyle != eGrabHandleStyle.CaptionTaskPane && _grabHandleStyle != eGrabHandleStyle.CaptionDotted)
                     captionTextBrush = new SolidBrush(e.Colors.BarCaptionInactiveText);
             }
@@ -237,7 +237,7 @@ namespace QuasaVex
                     else
                         p2 = new Pen((_hasFocus == true || LayoutType == eLayoutType.Toolbar) ? p.Colors.BarCaptionText : p.Colors.BarCaptionInactiveText);
                     // Pen precedence matches the caption arrow: selected uses hot text, default
-                    // uses pressed text, then op, then the inactive colour for an unfocused,
+                    // uses pressed text, then captionTextColor, then the inactive colour for an unfocused,
                     // non-floating bar without a caption-style grab handle.
                     if (_layoutState.GetIsSelected() == true)
                     {
@@ -249,8 +249,8 @@ namespace QuasaVex
                     }
                     else
                     {
-                        if (!op.IsEmpty)
-                            p2 = new Pen(op, 1);
+                        if (!captionTextColor.IsEmpty)
+                            p2 = new Pen(captionTextColor, 1);
                         else if (!_hasFocus && _barState != eBarState.Floating && _grabHandleStyle != eGrabHandleStyle.CaptionTaskPane && _grabHandleStyle != eGrabHandleStyle.CaptionDotted)
                             p2 = new Pen(p.Colors.BarCaptionInactiveText);
                     }
@@ -283,8 +283,8 @@ namespace QuasaVex
                     }
                     else
                     {
-                        if (!op.IsEmpty)
-                            p2 = new Pen(op, 1);
+                        if (!captionTextColor.IsEmpty)
+                            p2 = new Pen(captionTextColor, 1);
                         else if (!_hasFocus && _barState != eBarState.Floating && _grabHandleStyle != eGrabHandleStyle.CaptionTaskPane && _grabHandleStyle != eGrabHandleStyle.CaptionDotted)
                             p2 = new Pen(p.Colors.BarCaptionInactiveText);
                     }
@@ -636,12 +636,12 @@ namespace QuasaVex
 		[MethodImpl(MethodImplOptions.NoInlining)]
         internal int GetDockedHeight()
         {
-            if (Parent != null && ot > 0)
+            if (Parent != null && heightRatio > 0)
             {
                 // The ratio is in thousandths of the parent height, and multiplying before
-                // dividing avoids truncating to zero. For example, a parent of 600 with ot 250
+                // dividing avoids truncating to zero. For example, a parent of 600 with heightRatio 250
                 // gives 150. The result is never below the minimum dock height.
-                int l = Parent.Height * ot / 1000;
+                int l = Parent.Height * heightRatio / 1000;
                 Size s1 = TranslateDpi(MinimumDockSize(eOrientation.Horizontal));
                 if (l < s1.Height)
                     l = s1.Height;
@@ -659,10 +659,10 @@ namespace QuasaVex
                     value = Parent.Height;
                 // The value is clamped to the parent height, so the ratio stays within 0..1000.
                 // The float result is truncated, so 100 of 300 gives 333.
-                ot = (int)((float)value / (float)Parent.Height * 1000);
+                heightRatio = (int)((float)value / (float)Parent.Height * 1000);
             }
             else
-                ot = 0;
+                heightRatio = 0;
         }
 		[MethodImpl(MethodImplOptions.NoInlining)]
         internal int GetDockedWidth()

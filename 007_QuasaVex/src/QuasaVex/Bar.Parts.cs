@@ -19,7 +19,6 @@ namespace QuasaVex
 		private ref eBarState _barState { get { return ref barState; } }
 		private ref eGrabHandleStyle _grabHandleStyle { get { return ref grabHandleStyle; } }
 		private ref bool _hasFocus { get { return ref IsActive; } }
-		private ref Color op { get { return ref captionTextColor; } }
 		private ref SideBarImage _sideBarImageState { get { return ref sideImage; } }
 		private ref Rectangle _sideBarImageBounds { get { return ref clientBounds; } }
 		private ref BaseItem _customizeItem { get { return ref rootItem; } }
@@ -43,7 +42,7 @@ namespace QuasaVex
 		private bool _isCreatingParams;
 		private bool initializing;
 		/// <summary>Docked height and width of the bar as a share of its line, in thousandths.</summary>
-		private int ot, widthRatio;
+		private int heightRatio, widthRatio;
 		private bool m_LockDockPosition, m_SaveLayoutChanges = true, m_MenuFocused;
 		private int m_UserWidth, m_UserHeight;
 		#endregion

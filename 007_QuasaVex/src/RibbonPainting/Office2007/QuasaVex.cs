@@ -60,7 +60,7 @@ namespace RibbonPainting.Office2007
 			{
 				using (GraphicsPath path = CreateTabPath(bounds, cornerSize, true))
 				{
-					Drawing2.BackgroundFiller.ii(g, path, s.Background);
+					Drawing2.BackgroundFiller.FillGradientPath(g, path, s.Background);
 					Drawing2.BackgroundFiller.DrawGradientPathBorder(g, path, s.OuterBorder, 1);
 				}
 				if (tabItem.Checked && expanded)
