@@ -170,7 +170,7 @@ namespace ButtonLayout {
 
                 // The first pass measures at the requested width, or at 1600 when width is zero,
                 // and the second pass lays the content out again at the size it reports.
-                b.GetTextMarkupElement().cQjKtLkESJ( mWidth, s );
+                b.GetTextMarkupElement().Measure( mWidth, s );
 
                 mWidth = b.GetTextMarkupElement().Bounds.Size;
                 // Forces the measured width back to the requested width so that text aligns across
@@ -199,10 +199,10 @@ namespace ButtonLayout {
             // space alone does not count.
             if(b.GetTextMarkupElement() ==null)
                 return b.Text.IndexOf(' ') > 0;
-            // Formatted text that takes the mFG5mN6uI path wraps only when it has at least two
+            // Formatted text that takes the MultiLine path wraps only when it has at least two
             // spaces and the style is not Default.
-            return (b.Text.IndexOf( ' ' ) > 0 && b.GetTextMarkupElement().mFG5mN6uI==false || (b.Text.Split(new char[]{' '}).Length>2 &&
-                b.GetTextMarkupElement().mFG5mN6uI==true && b.ButtonStyle !=QuasaVex.eButtonStyle.Default)) ;
+            return (b.Text.IndexOf( ' ' ) > 0 && b.GetTextMarkupElement().MultiLine==false || (b.Text.Split(new char[]{' '}).Length>2 &&
+                b.GetTextMarkupElement().MultiLine==true && b.ButtonStyle !=QuasaVex.eButtonStyle.Default)) ;
         }
         [MethodImplAttribute( MethodImplOptions.NoInlining )]
         static public void ComputeButtonLayout( QuasaVex.ButtonItem b, bool largerSubItemSize ) {
@@ -517,9 +517,9 @@ namespace ButtonLayout {
         static bool HasExpandableSubItems( QuasaVex.ButtonItem b )
         {
             // The arrow shows for sub items or a container popup, unless the item is on a menu bar
-            // or its formatted content uses the mFG5mN6uI mode with a non-Default style.
+            // or its formatted content uses the MultiLine mode with a non-Default style.
             return ( b.SubItems.Count > 0 || b.PopupType == QuasaVex.ePopupType.Container )
-            && ( b.ShowSubItems && ! b.IsOnMenuBar ) && ( b.GetTextMarkupElement() == null || !b.GetTextMarkupElement().mFG5mN6uI ||
+            && ( b.ShowSubItems && ! b.IsOnMenuBar ) && ( b.GetTextMarkupElement() == null || !b.GetTextMarkupElement().MultiLine ||
 					    b.ButtonStyle == QuasaVex.eButtonStyle.Default );
         }
 
@@ -665,7 +665,7 @@ namespace ButtonLayout {
 
             // Unlike HasExpandableSubItems, only real sub items count here, not a container popup
             // type or the menu bar check.
-            if ( b.SubItems.Count > 0 && ( b.ShowSubItems == true && ( b.GetTextMarkupElement() == null || !b.GetTextMarkupElement().mFG5mN6uI ||
+            if ( b.SubItems.Count > 0 && ( b.ShowSubItems == true && ( b.GetTextMarkupElement() == null || !b.GetTextMarkupElement().MultiLine ||
                 b.ButtonStyle == QuasaVex.eButtonStyle.Default )))
             {
                 if ( b.Orientation == QuasaVex.eOrientation.Horizontal )
@@ -757,7 +757,7 @@ namespace ButtonLayout {
 
                         LayoutModel.RenderContext s = new LayoutModel.RenderContext(g, font,Color.Empty, false);
                         s.RightToLeft = rightToLeft;
-                        b.GetTextMarkupElement().cQjKtLkESJ( mWidth, s );
+                        b.GetTextMarkupElement().Measure( mWidth, s );
 
                         mWidth = b.GetTextMarkupElement().Bounds.Size;
                         b.GetTextMarkupElement().ew(new Rectangle( 0, 0, mWidth.Width, mWidth.Height ), s );

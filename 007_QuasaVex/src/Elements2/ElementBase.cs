@@ -14,7 +14,7 @@ namespace Elements2
 		/// <summary>
 		/// Whether the element breaks its content over several lines.
 		/// </summary>
-		public bool mFG5mN6uI;
+		public bool MultiLine;
 
 		public Rectangle Bounds
 		{
@@ -51,7 +51,7 @@ namespace Elements2
 		/// <summary>
 		/// Measures the element for the available size; the result is in Bounds.Size.
 		/// </summary>
-		public virtual void cQjKtLkESJ(Size availableSize, RenderContext d)
+		public virtual void Measure(Size availableSize, RenderContext d)
 		{
 			ResetBounds(availableSize, d);
 			IsSizeValid = true;

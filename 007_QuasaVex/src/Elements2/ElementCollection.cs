@@ -27,7 +27,7 @@ namespace Elements2
 		/// <summary>
 		/// Copies the elements into the array, in order.
 		/// </summary>
-		public void JESWu2PWV(ElementBase[] array)
+		public void CopyTo(ElementBase[] array)
 		{
 			List.CopyTo(array, 0);
 		}

@@ -17,7 +17,7 @@ namespace LayoutElements
     class BlockContainer : ElementBase
     {
         private SerialContentLayoutManager serialLayoutManager;
-        private dgWvilb1r0ApryQUhqL contentManager;
+        private ElementBlockLayout contentManager;
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override void ArrangeInSize(Size availableSize, RenderContext context)
@@ -43,11 +43,11 @@ namespace LayoutElements
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private dgWvilb1r0ApryQUhqL GetContentManager()
+        private ElementBlockLayout GetContentManager()
         {
             if (contentManager == null)
             {
-                contentManager = new dgWvilb1r0ApryQUhqL();
+                contentManager = new ElementBlockLayout();
             }
             return contentManager;
         }
@@ -95,13 +95,13 @@ namespace LayoutElements
             SerialContentLayoutManager layoutManager = GetLayoutManager(context.MultiLine);
             layoutManager.RightToLeft = context.RightToLeft;
 
-            dgWvilb1r0ApryQUhqL dummyContentManager = GetContentManager();
-            dummyContentManager.xo(context);
+            ElementBlockLayout dummyContentManager = GetContentManager();
+            dummyContentManager.SetContext(context);
 
             // The children are copied into an array, so the layout works on a snapshot of
             // Elements.
             ElementBase[] children = new ElementBase[Elements.Count];
-            Elements.JESWu2PWV(children);
+            Elements.CopyTo(children);
 
             // Layout works in local coordinates starting at Point.Empty. The result keeps the
             // requested location but takes the laid-out size, which can differ from the requested

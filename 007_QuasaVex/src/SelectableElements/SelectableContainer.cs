@@ -47,7 +47,7 @@ namespace SelectableElements
         {
             if (hoveredItem != null)
             {
-                hoveredItem.lG7rP0NOIe(owner);
+                hoveredItem.InternalMouseLeave(owner);
             }
             hoveredItem = null;
         }
@@ -63,7 +63,7 @@ namespace SelectableElements
             }
             if (hoveredItem != null)
             {
-                hoveredItem.lG7rP0NOIe(owner);
+                hoveredItem.InternalMouseLeave(owner);
             }
             hoveredItem = null;
             // The loop does not stop at the first hit. If items overlap, the last matching item
@@ -73,7 +73,7 @@ namespace SelectableElements
                 if (link.HitTest(e.X, e.Y))
                 {
                     hoveredItem = link;
-                    hoveredItem.fcnryv88aT(owner);
+                    hoveredItem.InternalMouseEnter(owner);
                 }
             }
         }
@@ -83,7 +83,7 @@ namespace SelectableElements
         {
             if (hoveredItem != null)
             {
-                hoveredItem.UUmriXph6r(owner, e);
+                hoveredItem.InternalMouseDown(owner, e);
             }
         }
 
@@ -92,7 +92,7 @@ namespace SelectableElements
         {
             if (hoveredItem != null)
             {
-                hoveredItem.bdi(owner, e);
+                hoveredItem.InternalMouseUp(owner, e);
             }
         }
 
@@ -101,7 +101,7 @@ namespace SelectableElements
         {
             if (hoveredItem != null)
             {
-                hoveredItem.bdj(owner);
+                hoveredItem.InternalClick(owner);
                 // The item's own click handling runs first, and the event is raised only
                 // afterwards, with the item as sender.
                 if (hoveredItem is ClickableElement)

@@ -37,7 +37,7 @@ namespace pNpkM8Wi4dCyuRW2Xfv
 		}
 
 		/// <summary>Mouse leave.</summary>
-		public virtual void lG7rP0NOIe(Control owner)
+		public virtual void InternalMouseLeave(Control owner)
 		{
 			m_MouseOver = false;
 			if (owner != null)
@@ -45,7 +45,7 @@ namespace pNpkM8Wi4dCyuRW2Xfv
 		}
 
 		/// <summary>Mouse enter.</summary>
-		public virtual void fcnryv88aT(Control owner)
+		public virtual void InternalMouseEnter(Control owner)
 		{
 			m_MouseOver = true;
 			if (owner != null)
@@ -53,17 +53,17 @@ namespace pNpkM8Wi4dCyuRW2Xfv
 		}
 
 		/// <summary>Mouse down.</summary>
-		public virtual void UUmriXph6r(Control owner, MouseEventArgs e)
+		public virtual void InternalMouseDown(Control owner, MouseEventArgs e)
 		{
 		}
 
 		/// <summary>Mouse up.</summary>
-		public virtual void bdi(Control owner, MouseEventArgs e)
+		public virtual void InternalMouseUp(Control owner, MouseEventArgs e)
 		{
 		}
 
 		/// <summary>Click.</summary>
-		public virtual void bdj(Control owner)
+		public virtual void InternalClick(Control owner)
 		{
 		}
 	}

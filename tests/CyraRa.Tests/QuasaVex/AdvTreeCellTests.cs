@@ -69,7 +69,7 @@ namespace CyraRa.Tests.QuasaVex
 			{
 				ElementBase body = MarkupParser.Parse("<b>Hello</b> Hello<br/><img width=\"10\" height=\"30\"/><a href=\"x\">link</a>");
 				RenderContext context = new RenderContext(g, font, Color.Black, false);
-				body.cQjKtLkESJ(new Size(400, 100), context);
+				body.Measure(new Size(400, 100), context);
 				ElementBase bold = body.Elements[1], plain = body.Elements[3], image = body.Elements[5], link = body.Elements[7];
 				Assert.Equal(TextDrawingHelper.MeasureTextSize(g, "Hello", font).Width, plain.Bounds.Width);
 				Assert.True(bold.Bounds.Width > plain.Bounds.Width);
@@ -78,7 +78,7 @@ namespace CyraRa.Tests.QuasaVex
 				Assert.Equal(new Rectangle(10, image.Bounds.Y, link.Bounds.Width, 30), link.Bounds);
 				Assert.Equal(new Size(bold.Bounds.Width + plain.Bounds.Width, bold.Bounds.Height + 30), body.Bounds.Size);
 
-				body.cQjKtLkESJ(new Size(bold.Bounds.Width + 2, 100), context);
+				body.Measure(new Size(bold.Bounds.Width + 2, 100), context);
 				Assert.True(plain.Bounds.Y >= bold.Bounds.Bottom);
 
 				Assert.Null(MarkupParser.Parse("plain text"));

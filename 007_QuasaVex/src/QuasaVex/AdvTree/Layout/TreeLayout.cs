@@ -153,7 +153,7 @@ namespace QuasaVex.AdvTree.Layout
 			ElementBase markup = cell.GetTextMarkup();
 			if (markup != null)
 			{
-				markup.cQjKtLkESJ(new Size(short.MaxValue, short.MaxValue), new RenderContext(g, font, Color.Empty, false));
+				markup.Measure(new Size(short.MaxValue, short.MaxValue), new RenderContext(g, font, Color.Empty, false));
 				text = markup.Bounds.Size;
 			}
 			else

@@ -8,14 +8,14 @@ namespace PlIiDfbLD8qYxvP2qSp
 	/// <summary>
 	/// Measures markup elements for the layout manager with the render context it was given.
 	/// </summary>
-	internal class dgWvilb1r0ApryQUhqL : IBlockLayout
+	internal class ElementBlockLayout : IBlockLayout
 	{
 		private RenderContext m_Context;
 
 		/// <summary>
 		/// Sets the render context the elements are measured with.
 		/// </summary>
-		public void xo(RenderContext context)
+		public void SetContext(RenderContext context)
 		{
 			m_Context = context;
 		}
@@ -23,7 +23,7 @@ namespace PlIiDfbLD8qYxvP2qSp
 		public Rectangle Layout(IBlock block, Size availableSize)
 		{
 			ElementBase element = (ElementBase)block;
-			element.cQjKtLkESJ(availableSize, m_Context);
+			element.Measure(availableSize, m_Context);
 			return element.Bounds;
 		}
 	}
