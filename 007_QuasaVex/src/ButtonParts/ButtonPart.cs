@@ -6,7 +6,7 @@ namespace ButtonParts
     /// Typed set of button parts. Instances are made only through the protected constructor, so the
     /// static fields are the whole set.
     /// </summary>
-    internal class ButtonPart : UNlpWXSrLqrQRWuWZSv.ThemePart
+    internal class ButtonPart : ThemeParts.ThemePart
     {
         /// <summary>
         /// Whole button.

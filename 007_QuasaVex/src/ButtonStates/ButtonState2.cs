@@ -6,7 +6,7 @@ namespace ButtonStates
     /// Typed set of button states. The number passed to the base is the value the theme receives,
     /// and several fields here share a number.
     /// </summary>
-    internal class ButtonState2 : a.ThemeElement
+    internal class ButtonState2 : ThemeStates.ThemeElement
     {
         /// <summary>
         /// Default state.

@@ -5,7 +5,7 @@ namespace CheckBoxParts
     /// <summary>
     /// Typed set of check-box parts, numbered from 1 to 5.
     /// </summary>
-    internal class CheckBoxPart : UNlpWXSrLqrQRWuWZSv.ThemePart
+    internal class CheckBoxPart : ThemeParts.ThemePart
     {
         /// <summary>
         /// Part value 1.

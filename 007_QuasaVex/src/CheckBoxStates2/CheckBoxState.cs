@@ -6,7 +6,7 @@ namespace CheckBoxStates2
     /// Typed set of check-box states. Each field's number is what the theme receives, so fields
     /// with the same number draw the same way.
     /// </summary>
-    internal class CheckBoxState : a.ThemeElement
+    internal class CheckBoxState : ThemeStates.ThemeElement
     {
         /// <summary>
         /// State value 1.

@@ -10,7 +10,7 @@ namespace ColorItemRendering
 	/// Draws colour picker swatches. ColorTable is null after construction and must be assigned
 	/// before DrawColorItem runs.
 	/// </summary>
-	internal class ColorItemRenderer : ah.ItemRendererBase, IColorTableProvider
+	internal class ColorItemRenderer : ColorItemRendering.ItemRendererBase, IColorTableProvider
 	{
 		private QuasaVex.Rendering.Office2007ColorTable colorTable;
 

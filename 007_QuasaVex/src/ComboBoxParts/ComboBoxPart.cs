@@ -5,7 +5,7 @@ namespace ComboBoxParts
     /// <summary>
     /// Typed set of combo-box parts, numbered 0 to 5.
     /// </summary>
-    internal class ComboBoxPart : UNlpWXSrLqrQRWuWZSv.ThemePart
+    internal class ComboBoxPart : ThemeParts.ThemePart
     {
         /// <summary>
         /// Part value 0.

@@ -5,7 +5,7 @@ namespace ComboBoxStates2
     /// <summary>
     /// Typed set of combo-box states, numbered 0 to 3. The number is what the theme receives.
     /// </summary>
-    internal class ComboBoxState : a.ThemeElement
+    internal class ComboBoxState : ThemeStates.ThemeElement
     {
         /// <summary>
         /// Default state.

@@ -2,10 +2,10 @@ using System;
 using System.Windows.Forms;
 using System.Runtime.CompilerServices;
 using System.Drawing;
-using UNlpWXSrLqrQRWuWZSv;
-using av;
-using hJfYjjbPGeVIbEZCR6p;
-using a;
+using ThemeParts;
+using CaptionParts;
+using CaptionStates;
+using ThemeStates;
 using DR6QQfSUZd3VZPPLVtu;
 
 namespace ControlRendering

@@ -5,7 +5,7 @@ namespace GroupBoxParts
     /// <summary>
     /// Typed set of group-box parts: value 1 for the frame and value 2 for the caption.
     /// </summary>
-    internal class GroupBoxPart : UNlpWXSrLqrQRWuWZSv.ThemePart
+    internal class GroupBoxPart : ThemeParts.ThemePart
     {
         /// <summary>
         /// Part value 1.

@@ -5,7 +5,7 @@ namespace GroupBoxStates2
     /// <summary>
     /// Typed set of group-box states, numbered 1 to 6. The number is what the theme receives.
     /// </summary>
-    internal class GroupBoxState : a.ThemeElement
+    internal class GroupBoxState : ThemeStates.ThemeElement
     {
         /// <summary>
         /// Default state.

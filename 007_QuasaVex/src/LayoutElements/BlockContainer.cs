@@ -5,7 +5,6 @@ using Runtime;
 using Elements2;
 using QuasaVex.ContentManager;
 using BoldStyling;
-using PlIiDfbLD8qYxvP2qSp;
 using LayoutModel;
 
 namespace LayoutElements

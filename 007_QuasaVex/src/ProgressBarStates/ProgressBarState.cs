@@ -1,5 +1,5 @@
 using System.Runtime.CompilerServices;
-using a;
+using ThemeStates;
 
 namespace ProgressBarStates
 {

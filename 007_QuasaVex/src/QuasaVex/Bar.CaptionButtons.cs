@@ -1,6 +1,6 @@
 #pragma warning disable 1591
-using av;
-using hJfYjjbPGeVIbEZCR6p;
+using CaptionParts;
+using CaptionStates;
 namespace QuasaVex {
     public partial class Bar {
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

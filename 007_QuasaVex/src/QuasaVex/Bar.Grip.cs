@@ -384,8 +384,8 @@ namespace QuasaVex
                             if (!captionArgs.Cancel)
                             {
                                 ControlRendering.ControlRenderer captionRenderer = null;
-                                av.CaptionButtonKind buttonKind = av.CaptionButtonKind.Default;
-                                hJfYjjbPGeVIbEZCR6p.CaptionButtonState buttonState = hJfYjjbPGeVIbEZCR6p.CaptionButtonState.Normal;
+                                CaptionParts.CaptionButtonKind buttonKind = CaptionParts.CaptionButtonKind.Default;
+                                CaptionStates.CaptionButtonState buttonState = CaptionStates.CaptionButtonState.Normal;
                                 // captionRenderer stays null unless themed buttons are used. It is
                                 // read only inside the same test below.
                                 if (UseThemedButtons())
@@ -413,7 +413,7 @@ namespace QuasaVex
                                     else if (UseThemedButtons())
                                     {
                                         if (IsActive)
-                                            buttonState = hJfYjjbPGeVIbEZCR6p.CaptionButtonState.Active;
+                                            buttonState = CaptionStates.CaptionButtonState.Active;
                                         captionRenderer.DrawBackground(e.Graphics, buttonKind, buttonState, captionRect);
                                     }
                                     else

@@ -9,8 +9,8 @@ using ControlRendering;
 using ComboBoxRendering;
 using ComboBoxParts;
 using ComboBoxStates2;
-using av;
-using hJfYjjbPGeVIbEZCR6p;
+using CaptionParts;
+using CaptionStates;
 
 namespace QuasaVex
 {

@@ -1,5 +1,5 @@
 using System.Drawing;
-using ah;
+using ColorItemRendering;
 
 namespace QuasaVex
 {

@@ -422,7 +422,7 @@ namespace QuasaVex {
             // The customize entry is separated from the bar list only when that list is not empty.
             if (activePopup.SubItems.Count > 0)
                 it.BeginGroup = true;
-            using (xlN1VYWNfcCnRBE2uGJ.Localizer str = new xlN1VYWNfcCnRBE2uGJ.Localizer(this)) {
+            using (Localization.Localizer str = new Localization.Localizer(this)) {
                 it.Text = str.GetLocalizedString(LocalizationKeys.CustomizeItemCustomize);
             }
             it.SetCheckOnClick(true);

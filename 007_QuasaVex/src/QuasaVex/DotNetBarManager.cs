@@ -112,7 +112,7 @@ namespace QuasaVex
 
 		private System.Collections.ArrayList openPopups=null;
 
-		private uT4SdCdOXDpZw5Wqaoh.LayoutContext layoutContext=null;
+		private BarLayout.LayoutContext layoutContext=null;
 
 		private System.Windows.Forms.Form ownerForm=null;
 		/// <summary>
@@ -215,11 +215,11 @@ namespace QuasaVex
 		private string cachedText = "";
 		private bool isRightToLeft = false;
 
-		private am.ButtonStyle normalStyle=null;
-		private am.ButtonStyle hotStyle=null;
-		private am.ButtonStyle pressedStyle=null;
-		private am.ButtonStyle disabledStyle=null;
-		private am.ButtonStyle checkedStyle = null;
+		private ButtonStyles.ButtonStyle normalStyle=null;
+		private ButtonStyles.ButtonStyle hotStyle=null;
+		private ButtonStyles.ButtonStyle pressedStyle=null;
+		private ButtonStyles.ButtonStyle disabledStyle=null;
+		private ButtonStyles.ButtonStyle checkedStyle = null;
 
 		private bool isOverflowing = false;
 		private bool isLocked = false;

@@ -4,11 +4,7 @@ using System.Drawing.Text;
 using System.Windows.Forms;
 using System.Runtime.CompilerServices;
 using Drawing2;
-using h;
-using LSu0i9U58gH80l6DpJX;
 using TabStripRendering;
-using UaSRTgkFCnSovn40RWS;
-using l7qMLPomQleEYlYmHMt;
 
 namespace QuasaVex
 {

@@ -5,7 +5,7 @@ namespace RadioParts
     /// <summary>
     /// Typed set of radio parts, numbered from 1 to 6.
     /// </summary>
-    internal class RadioPart : UNlpWXSrLqrQRWuWZSv.ThemePart
+    internal class RadioPart : ThemeParts.ThemePart
     {
         /// <summary>
         /// Part value 1.

@@ -5,7 +5,7 @@ namespace RadioStates
     /// <summary>
     /// Typed set of radio states, numbered 1 to 3. The number is what the theme receives.
     /// </summary>
-    internal class RadioState : a.ThemeElement
+    internal class RadioState : ThemeStates.ThemeElement
     {
         /// <summary>
         /// State value 1.

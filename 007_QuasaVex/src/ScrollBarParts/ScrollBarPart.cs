@@ -5,7 +5,7 @@ namespace ScrollBarParts
     /// <summary>
     /// Typed set of scroll-bar parts, numbered 1 to 4.
     /// </summary>
-    internal class ScrollBarPart : UNlpWXSrLqrQRWuWZSv.ThemePart
+    internal class ScrollBarPart : ThemeParts.ThemePart
     {
         /// <summary>
         /// Part value 1.

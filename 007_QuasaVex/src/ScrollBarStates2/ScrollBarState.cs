@@ -5,7 +5,7 @@ namespace ScrollBarStates2
     /// <summary>
     /// Only one state exists, so every scroll-bar draw passes state value 1 to the theme.
     /// </summary>
-    internal class ScrollBarState : a.ThemeElement
+    internal class ScrollBarState : ThemeStates.ThemeElement
     {
         /// <summary>
         /// Default state.

@@ -3,11 +3,7 @@ using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 
 using Runtime;
-using SelectableElements;
 using LayoutElements;
-using vyLRfBUqSVmwsCvXrQG;
-using pNpkM8Wi4dCyuRW2Xfv;
-using XQ9jcdWs7brcN6iXOQv;
 
 namespace SelectableElements
 {

@@ -1,4 +1,4 @@
-using a;
+using ThemeStates;
 
 namespace States
 {

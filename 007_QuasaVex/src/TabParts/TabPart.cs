@@ -5,7 +5,7 @@ namespace TabParts
     /// <summary>
     /// Typed set of tab parts, numbered 1 to 4.
     /// </summary>
-    internal class TabPart : UNlpWXSrLqrQRWuWZSv.ThemePart
+    internal class TabPart : ThemeParts.ThemePart
     {
         /// <summary>
         /// Part value 1.

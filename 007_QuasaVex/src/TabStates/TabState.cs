@@ -5,7 +5,7 @@ namespace TabStates
     /// <summary>
     /// Typed set of tab states, numbered 1 to 4. The number is what the theme receives.
     /// </summary>
-    internal class TabState : a.ThemeElement
+    internal class TabState : ThemeStates.ThemeElement
     {
         /// <summary>
         /// Default state.

@@ -1,5 +1,5 @@
 using System.Runtime.CompilerServices;
-using UNlpWXSrLqrQRWuWZSv;
+using ThemeParts;
 
 namespace TextBoxStates
 {

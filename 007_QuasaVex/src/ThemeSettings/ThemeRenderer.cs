@@ -2,8 +2,8 @@ using System;
 using System.Drawing;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
-using UNlpWXSrLqrQRWuWZSv;
-using a;
+using ThemeParts;
+using ThemeStates;
 using DR6QQfSUZd3VZPPLVtu;
 
 namespace ThemeSettings

@@ -1,4 +1,4 @@
-using UNlpWXSrLqrQRWuWZSv;
+using ThemeParts;
 
 namespace Theming
 {

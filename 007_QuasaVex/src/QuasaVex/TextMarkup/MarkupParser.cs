@@ -6,9 +6,7 @@ using CellLayouts;
 using CellLayouts2;
 using Elements2;
 using ImageWidgets;
-using pNpkM8Wi4dCyuRW2Xfv;
 using SelectableElements;
-using XQ9jcdWs7brcN6iXOQv;
 
 namespace QuasaVex.TextMarkup
 {

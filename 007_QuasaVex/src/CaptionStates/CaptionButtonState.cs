@@ -1,6 +1,6 @@
-using a;
+using ThemeStates;
 
-namespace hJfYjjbPGeVIbEZCR6p
+namespace CaptionStates
 {
 	/// <summary>
 	/// States of the caption and frame parts. Button states and frame/caption states are numbered

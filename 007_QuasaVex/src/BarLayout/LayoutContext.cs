@@ -1,4 +1,4 @@
-namespace uT4SdCdOXDpZw5Wqaoh
+namespace BarLayout
 {
 	/// <summary>
 	/// What a layout pass of the manager's bars shares.

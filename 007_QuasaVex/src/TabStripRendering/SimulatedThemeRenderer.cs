@@ -3,7 +3,7 @@ using System.Drawing.Drawing2D;
 using QuasaVex;
 using TabStripRendering;
 
-namespace h
+namespace TabStripRendering
 {
 	/// <summary>
 	/// Paints tabs in the look of a system theme: rectangles with the two corners away from the page rounded.

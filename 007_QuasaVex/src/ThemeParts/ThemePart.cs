@@ -1,4 +1,4 @@
-namespace UNlpWXSrLqrQRWuWZSv
+namespace ThemeParts
 {
 	/// <summary>
 	/// Base of the typed theme part sets. It keeps the part number it is given, which is the

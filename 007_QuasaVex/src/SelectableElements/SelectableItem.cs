@@ -2,7 +2,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using Elements2;
 
-namespace pNpkM8Wi4dCyuRW2Xfv
+namespace SelectableElements
 {
 	/// <summary>
 	/// A markup element that reacts to the mouse: it covers the rectangles of the elements

@@ -3,7 +3,7 @@ using System.Drawing.Drawing2D;
 using QuasaVex;
 using TabStripRendering;
 
-namespace UaSRTgkFCnSovn40RWS
+namespace TabStripRendering
 {
 	/// <summary>
 	/// Paints tabs as plain rectangles, as the tool windows of a docking layout show them.

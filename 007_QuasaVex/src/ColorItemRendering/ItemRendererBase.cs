@@ -1,6 +1,6 @@
 using QuasaVex;
 
-namespace ah
+namespace ColorItemRendering
 {
 	/// <summary>
 	/// Base of the colour swatch renderers.

@@ -3,7 +3,7 @@ using System.Drawing.Drawing2D;
 using QuasaVex;
 using TabStripRendering;
 
-namespace LSu0i9U58gH80l6DpJX
+namespace TabStripRendering
 {
 	/// <summary>
 	/// Paints tabs as round-ended headers.

@@ -1,7 +1,7 @@
 using System;
 using QuasaVex;
 
-namespace xlN1VYWNfcCnRBE2uGJ
+namespace Localization
 {
 	/// <summary>
 	/// Gets the texts of an owner's bars: a LocalizeString handler of the owner may replace the

@@ -3,7 +3,7 @@ using Elements2;
 using LayoutModel;
 using QuasaVex.ContentManager;
 
-namespace PlIiDfbLD8qYxvP2qSp
+namespace LayoutElements
 {
 	/// <summary>
 	/// Measures markup elements for the layout manager with the render context it was given.

@@ -3,7 +3,7 @@ using System.Drawing.Drawing2D;
 using QuasaVex;
 using TabStripRendering;
 
-namespace l7qMLPomQleEYlYmHMt
+namespace TabStripRendering
 {
 	/// <summary>
 	/// Paints document tabs with a sloped side, as office documents show them.

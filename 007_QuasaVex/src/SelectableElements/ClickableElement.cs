@@ -3,10 +3,10 @@ using System.Drawing;
 using System.Xml;
 using Elements2;
 using LayoutModel;
-using pNpkM8Wi4dCyuRW2Xfv;
+using SelectableElements;
 using QuasaVex.TextMarkup;
 
-namespace XQ9jcdWs7brcN6iXOQv
+namespace SelectableElements
 {
 	/// <summary>
 	/// A link (&lt;a href="..."&gt;): the text up to its closing tag is drawn in the link colours

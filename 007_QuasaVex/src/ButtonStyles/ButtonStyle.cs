@@ -1,4 +1,4 @@
-namespace am
+namespace ButtonStyles
 {
 	/// <summary>
 	/// A style shared by the manager's buttons.

@@ -1,4 +1,4 @@
-namespace a
+namespace ThemeStates
 {
 	/// <summary>
 	/// Base of the typed theme state sets. It keeps the state number it is given, which is the

@@ -1,7 +1,7 @@
 using System.Collections;
-using pNpkM8Wi4dCyuRW2Xfv;
+using SelectableElements;
 
-namespace vyLRfBUqSVmwsCvXrQG
+namespace SelectableElements
 {
 	/// <summary>
 	/// The selectable items (links) of a markup body.

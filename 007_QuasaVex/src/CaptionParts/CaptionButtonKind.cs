@@ -1,6 +1,6 @@
-using UNlpWXSrLqrQRWuWZSv;
+using ThemeParts;
 
-namespace av
+namespace CaptionParts
 {
 	/// <summary>
 	/// Parts of a window caption and frame, drawn by ControlRenderer. The numbers are the Windows
