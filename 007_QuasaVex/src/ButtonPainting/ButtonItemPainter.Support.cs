@@ -1,7 +1,6 @@
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
-using DR6QQfSUZd3VZPPLVtu;
 using Imaging2;
 using QuasaVex;
 
@@ -98,9 +97,9 @@ namespace ButtonPainting
   /// </summary>
   internal static class TextDrawer
   {
-    public static void DrawGlowText(Graphics g, string text, Font font, Rectangle bounds, TextFormatFlags2 format)
+    public static void DrawGlowText(Graphics g, string text, Font font, Rectangle bounds, TextFormatFlags format)
     {
-      TextRenderer.DrawText(g, text, font, bounds, SystemColors.ActiveCaptionText, (TextFormatFlags)format);
+      TextRenderer.DrawText(g, text, font, bounds, SystemColors.ActiveCaptionText, format);
     }
   }
 }

@@ -72,7 +72,7 @@ namespace ButtonRendering
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void DrawText(Graphics g, string text, Font font, Rectangle bounds,
                                  ButtonPart state, ButtonState2 colors,
-                                 DR6QQfSUZd3VZPPLVtu.TextFormatFlags2 format, bool showMnemonic)
+                                 TextFormatFlags format, bool showMnemonic)
         {
             // All three text overloads end in this one base call, so text drawing behaves the same
             // whichever overload is used.
@@ -84,7 +84,7 @@ namespace ButtonRendering
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void DrawTextWithFlags(Graphics g, string text, Font font, Rectangle bounds,
                                  ButtonPart state, ButtonState2 colors,
-                                 DR6QQfSUZd3VZPPLVtu.TextFormatFlags2 format)
+                                 TextFormatFlags format)
         {
             // Passing false means an accelerator marker in the text gets no special display.
             InternalDrawText(g, text, font, bounds, state, colors, format, false);
@@ -97,8 +97,8 @@ namespace ButtonRendering
         public void DrawTextSimple(Graphics g, string text, Font font, Rectangle bounds,
                                  ButtonPart state, ButtonState2 colors)
         {
-            // TextFormatFlags2.Default stands in for any format the caller would otherwise choose.
-            InternalDrawText(g, text, font, bounds, state, colors, DR6QQfSUZd3VZPPLVtu.TextFormatFlags2.Default, false);
+            // TextFormatFlags.Default stands in for any format the caller would otherwise choose.
+            InternalDrawText(g, text, font, bounds, state, colors, TextFormatFlags.Default, false);
         }
 
 

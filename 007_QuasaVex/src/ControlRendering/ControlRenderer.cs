@@ -6,7 +6,6 @@ using ThemeParts;
 using CaptionParts;
 using CaptionStates;
 using ThemeStates;
-using DR6QQfSUZd3VZPPLVtu;
 
 namespace ControlRendering
 {
@@ -38,13 +37,13 @@ namespace ControlRendering
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public void DrawText(Graphics b, string c, Font e, Rectangle f, CaptionButtonKind g, CaptionButtonState h, TextFormatFlags2 i, bool j)
+		public void DrawText(Graphics b, string c, Font e, Rectangle f, CaptionButtonKind g, CaptionButtonState h, TextFormatFlags i, bool j)
 		{
 			base.InternalDrawText(b, c, e, f, g, h, i, j);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public void DrawTextBasic(Graphics b, string c, Font e, Rectangle f, CaptionButtonKind g, CaptionButtonState h, TextFormatFlags2 i)
+		public void DrawTextBasic(Graphics b, string c, Font e, Rectangle f, CaptionButtonKind g, CaptionButtonState h, TextFormatFlags i)
 		{
 			// Same as DrawText with the final flag fixed to false.
 			base.InternalDrawText(b, c, e, f, g, h, i, false);
@@ -54,11 +53,11 @@ namespace ControlRendering
 		public void DrawTextPlain(Graphics b, string c, Font e, Rectangle f, CaptionButtonKind g, CaptionButtonState h)
 		{
 			// Uses the default format flags as well as false for the final flag.
-			base.InternalDrawText(b, c, e, f, g, h, default(TextFormatFlags2), false);
+			base.InternalDrawText(b, c, e, f, g, h, default(TextFormatFlags), false);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public void DrawTextEx(Graphics b, string c, Font e, Rectangle f, ThemePart g, ThemeElement h, TextFormatFlags2 i, ThemeSettings.ThemeRenderer.ExtraTextFlags j)
+		public void DrawTextEx(Graphics b, string c, Font e, Rectangle f, ThemePart g, ThemeElement h, TextFormatFlags i, ThemeSettings.ThemeRenderer.ExtraTextFlags j)
 		{
 			base.InternalDrawTextEx(b, c, e, f, g, h, i, j);
 		}

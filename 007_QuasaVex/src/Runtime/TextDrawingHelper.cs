@@ -2,7 +2,6 @@ using System.Drawing;
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 
-using DR6QQfSUZd3VZPPLVtu;
 using StringLookup;
 using QuasaVex;
 
@@ -10,8 +9,7 @@ namespace Runtime
 {
     /// <summary>
     /// Draws and measures text with GDI+ (Graphics.DrawString) or GDI (TextRenderer), chosen by
-    /// UseTextRenderer. It also converts eTextFormat to StringFormat, TextFormatFlags or
-    /// TextFormatFlags2.
+    /// UseTextRenderer. It also converts eTextFormat to StringFormat or TextFormatFlags.
     /// </summary>
     internal class TextDrawingHelper
     {
@@ -250,56 +248,55 @@ namespace Runtime
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static TextFormatFlags2 ToLegacyFormatFlags(eTextFormat flags)
+        public static TextFormatFlags ToLegacyFormatFlags(eTextFormat flags)
         {
-            // TextFormatFlags2 is assembled bit by bit, not cast, so its values do not need to
-            // match eTextFormat.
-            TextFormatFlags2 result = 0;
+            // Here TextFormatFlags is assembled bit by bit, not cast, for the themed text calls.
+            TextFormatFlags result = 0;
             if (flags == eTextFormat.Default)
             {
                 return result;
             }
             if ((flags & eTextFormat.HorizontalCenter) == eTextFormat.HorizontalCenter)
             {
-                result |= TextFormatFlags2.HorizontalCenter;
+                result |= TextFormatFlags.HorizontalCenter;
             }
             else if ((flags & eTextFormat.Right) == eTextFormat.Right)
             {
-                result |= TextFormatFlags2.Right;
+                result |= TextFormatFlags.Right;
             }
             if ((flags & eTextFormat.VerticalCenter) == eTextFormat.VerticalCenter)
             {
-                result |= TextFormatFlags2.VerticalCenter;
+                result |= TextFormatFlags.VerticalCenter;
             }
             else if ((flags & eTextFormat.Bottom) == eTextFormat.Bottom)
             {
-                result |= TextFormatFlags2.Bottom;
+                result |= TextFormatFlags.Bottom;
             }
             if ((flags & eTextFormat.EndEllipsis) == eTextFormat.EndEllipsis)
             {
-                result |= TextFormatFlags2.EndEllipsis;
+                result |= TextFormatFlags.EndEllipsis;
             }
             if ((flags & eTextFormat.HidePrefix) == eTextFormat.HidePrefix)
             {
-                result |= TextFormatFlags2.HidePrefix;
+                result |= TextFormatFlags.HidePrefix;
             }
             else if ((flags & eTextFormat.NoPrefix) == eTextFormat.NoPrefix)
             {
-                result |= TextFormatFlags2.NoPrefix;
+                result |= TextFormatFlags.NoPrefix;
             }
             if ((flags & eTextFormat.WordBreak) == eTextFormat.WordBreak)
             {
-                result |= TextFormatFlags2.WordBreak;
+                result |= TextFormatFlags.WordBreak;
             }
             else
             {
                 // Without WordBreak, SingleLine is set explicitly, matching the NoWrap rule in
                 // ToStringFormat.
-                result |= TextFormatFlags2.SingleLine;
+                result |= TextFormatFlags.SingleLine;
             }
             if ((flags & eTextFormat.RightToLeft) == eTextFormat.RightToLeft)
             {
-                result |= TextFormatFlags2.RightToLeft;
+                result |= TextFormatFlags.RightToLeft;
             }
             return result;
         }

@@ -4,7 +4,6 @@ using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using ThemeParts;
 using ThemeStates;
-using DR6QQfSUZd3VZPPLVtu;
 
 namespace ThemeSettings
 {
@@ -45,12 +44,12 @@ namespace ThemeSettings
 			});
 		}
 
-		protected void InternalDrawText(Graphics g, string text, Font font, Rectangle bounds, ThemePart part, ThemeElement state, TextFormatFlags2 format, bool showMnemonic)
+		protected void InternalDrawText(Graphics g, string text, Font font, Rectangle bounds, ThemePart part, ThemeElement state, TextFormatFlags format, bool showMnemonic)
 		{
 			ThemeRect rect = new ThemeRect(bounds);
 			// Without the mnemonic the prefix character is hidden, not printed.
 			if (!showMnemonic)
-				format |= TextFormatFlags2.HidePrefix;
+				format |= TextFormatFlags.HidePrefix;
 			CallTheme(g, font, delegate(IntPtr theme, IntPtr hdc)
 			{
 				DrawThemeText(theme, hdc, part.Value, state.Value, text, -1, (int)format, 0, ref rect);
@@ -58,7 +57,7 @@ namespace ThemeSettings
 			});
 		}
 
-		protected void InternalDrawTextEx(Graphics g, string text, Font font, Rectangle bounds, ThemePart part, ThemeElement state, TextFormatFlags2 format, ExtraTextFlags options)
+		protected void InternalDrawTextEx(Graphics g, string text, Font font, Rectangle bounds, ThemePart part, ThemeElement state, TextFormatFlags format, ExtraTextFlags options)
 		{
 			ThemeRect rect = new ThemeRect(bounds);
 			options.Size = Marshal.SizeOf(options);

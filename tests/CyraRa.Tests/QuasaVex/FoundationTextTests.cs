@@ -1,6 +1,6 @@
 using System.Drawing;
 using System.Drawing.Text;
-using DR6QQfSUZd3VZPPLVtu;
+using System.Windows.Forms;
 using QuasaVex;
 using Runtime;
 using Xunit;
@@ -61,11 +61,11 @@ namespace CyraRa.Tests.QuasaVex
 			Assert.Equal(HotkeyPrefix.None, format.HotkeyPrefix);
 			Assert.Equal((StringFormatFlags)0, format.FormatFlags & StringFormatFlags.NoWrap);
 
-			Assert.Equal(TextFormatFlags2.HorizontalCenter | TextFormatFlags2.Bottom | TextFormatFlags2.EndEllipsis | TextFormatFlags2.HidePrefix | TextFormatFlags2.SingleLine,
+			Assert.Equal(TextFormatFlags.HorizontalCenter | TextFormatFlags.Bottom | TextFormatFlags.EndEllipsis | TextFormatFlags.HidePrefix | TextFormatFlags.SingleLine,
 				TextDrawingHelper.ToLegacyFormatFlags(eTextFormat.HorizontalCenter | eTextFormat.Right | eTextFormat.Bottom | eTextFormat.EndEllipsis | eTextFormat.HidePrefix | eTextFormat.NoPrefix));
-			Assert.Equal(TextFormatFlags2.Right | TextFormatFlags2.VerticalCenter | TextFormatFlags2.NoPrefix | TextFormatFlags2.WordBreak | TextFormatFlags2.RightToLeft,
+			Assert.Equal(TextFormatFlags.Right | TextFormatFlags.VerticalCenter | TextFormatFlags.NoPrefix | TextFormatFlags.WordBreak | TextFormatFlags.RightToLeft,
 				TextDrawingHelper.ToLegacyFormatFlags(eTextFormat.Right | eTextFormat.VerticalCenter | eTextFormat.NoPrefix | eTextFormat.WordBreak | eTextFormat.RightToLeft));
-			Assert.Equal(TextFormatFlags2.Default, TextDrawingHelper.ToLegacyFormatFlags(eTextFormat.Default));
+			Assert.Equal(TextFormatFlags.Default, TextDrawingHelper.ToLegacyFormatFlags(eTextFormat.Default));
 		}
 
 		private static int InkedPixels(Bitmap bitmap)

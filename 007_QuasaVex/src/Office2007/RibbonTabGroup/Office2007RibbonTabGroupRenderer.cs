@@ -5,7 +5,6 @@ namespace Office2007.RibbonTabGroup
     using Drawing2;
     using Interop;
     using Ribbon.TabGroupBase;
-    using DR6QQfSUZd3VZPPLVtu;
     using ThemeSettings;
     using System;
     using System.Drawing;
@@ -51,7 +50,7 @@ namespace Office2007.RibbonTabGroup
                 IntPtr hdc = g.GetHdc();
                 Font font = e.GroupFont;
                 string text = e.RibbonTabItemGroup.GroupTitle;
-                TextFormatFlags2 format = TextFormatFlags2.HorizontalCenter | TextFormatFlags2.VerticalCenter | TextFormatFlags2.SingleLine | TextFormatFlags2.EndEllipsis;
+                TextFormatFlags format = TextFormatFlags.HorizontalCenter | TextFormatFlags.VerticalCenter | TextFormatFlags.SingleLine | TextFormatFlags.EndEllipsis;
                 try
                 {
                     IntPtr memDC = NativeMethods.CreateCompatibleDC(hdc);
