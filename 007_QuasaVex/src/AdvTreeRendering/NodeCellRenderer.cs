@@ -109,7 +109,7 @@ namespace AdvTreeRendering{
         {
             Cell cell = args.Cell;
             Office2007CheckBoxStateColorTable result;
-            if (colorTable != null && Drawing3.GradientBrushFactory.IsOffice2007Style(args.ColorScheme.GetStyle()))
+            if (colorTable != null && Drawing.GradientBrushFactory.IsOffice2007Style(args.ColorScheme.GetStyle()))
             {
                 Office2007CheckBoxColorTable office2007CheckBoxColorTable = colorTable;
                 if (!cell.IsEnabled())

@@ -47,7 +47,7 @@ namespace Borders
 				return null;
 			if (m_Colors.End.IsEmpty)
 				return new Pen(m_Colors.Start, Width);
-			using (Brush brush = Drawing2.BackgroundFiller.CreateBrush(bounds, m_Colors))
+			using (Brush brush = Drawing.BackgroundFiller.CreateBrush(bounds, m_Colors))
 				return new Pen(brush, Width);
 		}
 	}

@@ -266,7 +266,7 @@ namespace ButtonLayout {
 
             // The Graphics object belongs to this method and is disposed in the finally block. Its
             // hints are reset first, so a failed measurement still frees it.
-            Graphics g = Drawing3.GradientBrushFactory.CreateMeasureGraphics( container );
+            Graphics g = Drawing.GradientBrushFactory.CreateMeasureGraphics( container );
 
             try
             {
@@ -644,7 +644,7 @@ namespace ButtonLayout {
 
             // Layout stops when the host check fails. After it, container is used without a null
             // check.
-            if ( Drawing3.GradientBrushFactory.CanCreateGraphics( container ) == false)
+            if ( Drawing.GradientBrushFactory.CanCreateGraphics( container ) == false)
                 return;
 
             bool onMenu = b.IsOnMenu;
@@ -701,7 +701,7 @@ namespace ButtonLayout {
             int availableRectWidth = 0;
             availableRectWidth = btnRect.Width;
 
-            Graphics g = Drawing3.GradientBrushFactory.CreateMeasureGraphics( container );
+            Graphics g = Drawing.GradientBrushFactory.CreateMeasureGraphics( container );
             try
             {
                 Size imgSize = Size.Empty;

@@ -1,7 +1,7 @@
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
-using Imaging2;
+using Imaging;
 using QuasaVex;
 
 namespace ButtonPainting

@@ -7,9 +7,8 @@ using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using App.Rendering.ButtonItem;
 
-using Drawing2;
-using Drawing3;
-using Imaging2;
+using Drawing;
+using Imaging;
 using LayoutModel;
 using QuasaVex;
 using StringLookup;

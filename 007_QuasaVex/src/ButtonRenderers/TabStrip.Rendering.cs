@@ -7,9 +7,8 @@ using System.Windows.Forms;
 using System.Windows.Forms.Design;
 
 using QuasaVex;
-using Drawing2;
-using Drawing3;
-using Imaging2;
+using Drawing;
+using Imaging;
 using Runtime;
 
 namespace ButtonRenderers

@@ -3,7 +3,7 @@ using System.Runtime.CompilerServices;
 
 namespace CellLayouts
 {
-    internal class FontCellLayout : Elements2.ElementBase
+    internal class FontCellLayout : Elements.ElementBase
     {
         /// <summary>
         /// Font to be used

@@ -73,7 +73,7 @@ namespace ColorItemRendering
 					// Inflating by one on each side turns a 16x16 swatch at (0,0) into 18x18 at
 					// (-1,-1). The fill then covers the edges, and the clip trims it back.
 					rectangle.Inflate(1, 1);
-					Drawing2.BackgroundFiller.FillVerticalGradientRectangle(graphics, rectangle, colorItem.Color, Color.Empty);
+					Drawing.BackgroundFiller.FillVerticalGradientRectangle(graphics, rectangle, colorItem.Color, Color.Empty);
 				}
 				// The hovered item, and the one matching the selected colour, get the two-tone
 				// highlight instead of the normal border.
@@ -82,8 +82,8 @@ namespace ColorItemRendering
 				{
 					Rectangle rectangle1 = bounds;
 					rectangle1.Inflate(-1, -1);
-					Drawing2.BackgroundFiller.DrawRectangleBorder(graphics, mouseOverInnerBorder, rectangle1);
-					Drawing2.BackgroundFiller.DrawRectangleBorder(graphics, mouseOverOuterBorder, bounds);
+					Drawing.BackgroundFiller.DrawRectangleBorder(graphics, mouseOverInnerBorder, rectangle1);
+					Drawing.BackgroundFiller.DrawRectangleBorder(graphics, mouseOverOuterBorder, bounds);
 				}
 				else
 				{
@@ -93,7 +93,7 @@ namespace ColorItemRendering
 					flag = !(border == eColorItemBorder.All);
 					if (!flag)
 					{
-						Drawing2.BackgroundFiller.DrawRectangleBorder(graphics, borderColor, bounds);
+						Drawing.BackgroundFiller.DrawRectangleBorder(graphics, borderColor, bounds);
 					}
 					else
 					{

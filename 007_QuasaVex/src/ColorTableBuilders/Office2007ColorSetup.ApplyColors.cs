@@ -68,9 +68,9 @@ namespace ColorTableBuilders
             colors.RibbonControl.PanelBottomBackground = new LinearGradientColorTable(factory.GetColor(11844549), factory.GetColor(15461355));
             // The three start button colors come from strings read from the string table and
             // parsed into colors, not from RGB integers. They do not go through the color factory.
-            colors.RibbonControl.StartButtonDefault = Drawing3.GradientBrushFactory.ColorFromString(StringLookup.StringTable.GetString(86628));
-            colors.RibbonControl.StartButtonMouseOver = Drawing3.GradientBrushFactory.ColorFromString(StringLookup.StringTable.GetString(86720));
-            colors.RibbonControl.StartButtonPressed = Drawing3.GradientBrushFactory.ColorFromString(StringLookup.StringTable.GetString(86806));
+            colors.RibbonControl.StartButtonDefault = Drawing.GradientBrushFactory.ColorFromString(StringLookup.StringTable.GetString(86628));
+            colors.RibbonControl.StartButtonMouseOver = Drawing.GradientBrushFactory.ColorFromString(StringLookup.StringTable.GetString(86720));
+            colors.RibbonControl.StartButtonPressed = Drawing.GradientBrushFactory.ColorFromString(StringLookup.StringTable.GetString(86806));
 
             colors.ItemGroup.TopBackground = new LinearGradientColorTable(factory.GetColor(14081759), factory.GetColor(14410468));
             colors.ItemGroup.BottomBackground = new LinearGradientColorTable(factory.GetColor(13883610), factory.GetColor(14738919));

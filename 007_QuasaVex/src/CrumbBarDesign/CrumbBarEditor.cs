@@ -1,7 +1,7 @@
 using QuasaVex;
 using QuasaVex.AdvTree;
 using QuasaVex.Design;
-using Imaging2;
+using Imaging;
 using System;
 using System.ComponentModel;
 using System.ComponentModel.Design;

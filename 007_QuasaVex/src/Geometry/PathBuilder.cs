@@ -1,6 +1,6 @@
 using System.Drawing;
 using System.Drawing.Drawing2D;
-using Layout2;
+using Layout;
 
 namespace Geometry
 {

@@ -1,5 +1,5 @@
 using System;
-using Elements2;
+using Elements;
 using System.Drawing;
 using LayoutModel;
 using StringLookup;

@@ -2,7 +2,7 @@ using System.Drawing;
 using System.Runtime.CompilerServices;
 
 using Runtime;
-using Elements2;
+using Elements;
 using QuasaVex.ContentManager;
 using BoldStyling;
 using LayoutModel;

@@ -1,5 +1,5 @@
 using System.Drawing;
-using Elements2;
+using Elements;
 using LayoutModel;
 using QuasaVex.ContentManager;
 

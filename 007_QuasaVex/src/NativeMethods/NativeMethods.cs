@@ -182,7 +182,7 @@ namespace NativeMethods
 		/// </summary>
 		public static void DrawRectangle(Graphics g, Pen pen, Rectangle r)
 		{
-			Drawing2.BackgroundFiller.DrawRectangle(g, pen, r);
+			Drawing.BackgroundFiller.DrawRectangle(g, pen, r);
 		}
 
 		/// <summary>DrawRectangle.</summary>

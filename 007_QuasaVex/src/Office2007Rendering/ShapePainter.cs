@@ -3,7 +3,7 @@ namespace Office2007Rendering {
     
     using QuasaVex;
     using QuasaVex.Rendering;
-    using Imaging2;
+    using Imaging;
     using System.Drawing;
     using System.Drawing.Drawing2D;
     using System.ComponentModel;
@@ -296,7 +296,7 @@ namespace Office2007Rendering {
                         rect.Height -= 1;
                         gp = borderShape.GetShape(rect);
                         if (gp != null) {
-                            Drawing2.BackgroundFiller.DrawGradientPath(g, gp, r, fw.OuterBorder, 1);
+                            Drawing.BackgroundFiller.DrawGradientPath(g, gp, r, fw.OuterBorder, 1);
                             gp.Dispose();
                         }
 
@@ -308,9 +308,9 @@ namespace Office2007Rendering {
                             // the outer border start color.
                             Color innerBorderColor = Color.FromArgb(128, fw.OuterBorder.Start);
                             r.Inflate(-1, -1);
-                            Drawing2.BackgroundFiller.DrawRectangle(g, innerBorderColor, r);
+                            Drawing.BackgroundFiller.DrawRectangle(g, innerBorderColor, r);
                             r.Inflate(-1, -1);
-                            Drawing2.BackgroundFiller.DrawRectangle(g, innerBorderColor, r);
+                            Drawing.BackgroundFiller.DrawRectangle(g, innerBorderColor, r);
                         }
                     }
 
@@ -322,7 +322,7 @@ namespace Office2007Rendering {
                         rect.Height -= 1;
                         gp = borderShape.GetInnerShape(rect, 1);
                         try {
-                            Drawing2.BackgroundFiller.DrawGradientPath(g, gp, rect, fw.InnerBorder, 1);
+                            Drawing.BackgroundFiller.DrawGradientPath(g, gp, rect, fw.InnerBorder, 1);
                         }
                         finally {
                             if (gp != null)
@@ -618,26 +618,26 @@ namespace Office2007Rendering {
             r.Inflate(0,1);
             // Items hidden until recently used, and not yet used, get the unused side color.
             if (b.MenuVisibility==eMenuVisibility.VisibleIfRecentlyUsed && !b.RecentlyUsed) {
-                Drawing2.BackgroundFiller.FillGradientRectangle(g, r, si.SideUnused);
+                Drawing.BackgroundFiller.FillGradientRectangle(g, r, si.SideUnused);
 
             }
             else {
-                Drawing2.BackgroundFiller.FillGradientRectangle(g, r, si.Side);
+                Drawing.BackgroundFiller.FillGradientRectangle(g, r, si.Side);
             }
             if(c.RightToLeft){
                 Point p=new Point(r.X,r.Y);
-                Drawing2.BackgroundFiller.DrawGradientLine(g,p,new Point(p.X,p.Y+r.Height),si.SideBorder,1);
+                Drawing.BackgroundFiller.DrawGradientLine(g,p,new Point(p.X,p.Y+r.Height),si.SideBorder,1);
                 p.X+=1;
-                Drawing2.BackgroundFiller.DrawGradientLine(g,p,new Point(p.X,p.Y+r.Height),si.SideBorderLight,1);
+                Drawing.BackgroundFiller.DrawGradientLine(g,p,new Point(p.X,p.Y+r.Height),si.SideBorderLight,1);
             }
             else
             {
                 // The dark and light border lines take the last two columns: the left two in
                 // right-to-left layout, the right two otherwise.
                 Point p=new Point(r.Right-2,r.Y);
-                Drawing2.BackgroundFiller.DrawGradientLine(g,p,new Point(p.X,p.Y+r.Height),si.SideBorder,1);
+                Drawing.BackgroundFiller.DrawGradientLine(g,p,new Point(p.X,p.Y+r.Height),si.SideBorder,1);
                 p.X+=1;
-                Drawing2.BackgroundFiller.DrawGradientLine(g,p,new Point(p.X,p.Y+r.Height),si.SideBorderLight,1);
+                Drawing.BackgroundFiller.DrawGradientLine(g,p,new Point(p.X,p.Y+r.Height),si.SideBorderLight,1);
             }
             if(savedClip!=null)
                 g.Clip=savedClip;
@@ -661,8 +661,8 @@ namespace Office2007Rendering {
                 Rectangle fillReact = r;
                 // The fill is inset by 1 so the rounded border drawn on r stays visible.
                 fillReact.Inflate(-1, -1);
-                Drawing2.BackgroundFiller.FillRectangle(g, fillReact, c.Colors.ItemCheckedBackground, c.Colors.ItemCheckedBackground2, c.Colors.ItemCheckedBackgroundGradientAngle);
-                Drawing2.BackgroundFiller.DrawRoundRectangle(g, c.Colors.ItemCheckedBorder, r, roundCornerRadius);
+                Drawing.BackgroundFiller.FillRectangle(g, fillReact, c.Colors.ItemCheckedBackground, c.Colors.ItemCheckedBackground2, c.Colors.ItemCheckedBackgroundGradientAngle);
+                Drawing.BackgroundFiller.DrawRoundRectangle(g, c.Colors.ItemCheckedBorder, r, roundCornerRadius);
             }
         }
 

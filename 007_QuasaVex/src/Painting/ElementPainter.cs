@@ -3,7 +3,6 @@ using System.Drawing.Design;
 using System.Windows.Forms;
 using Geometry;
 using Layout;
-using Layout2;
 
 namespace Painting
 {

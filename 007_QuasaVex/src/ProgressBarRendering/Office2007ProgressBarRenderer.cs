@@ -38,17 +38,17 @@ namespace ProgressBarRendering
                 }
             }
             System.Drawing.Graphics graphics = e.Graphics;
-            Drawing2.BackgroundFiller.DrawRoundGradientBorder(graphics, progressBarItem2.OuterBorder, rectangle, 2);
+            Drawing.BackgroundFiller.DrawRoundGradientBorder(graphics, progressBarItem2.OuterBorder, rectangle, 2);
             // Each border takes one pixel, so the rectangle shrinks before the next layer is
             // painted.
             rectangle.Inflate(-1, -1);
-            System.Drawing.Brush brush = Drawing2.BackgroundFiller.CreateBrush(rectangle, progressBarItem2.BackgroundColors);
+            System.Drawing.Brush brush = Drawing.BackgroundFiller.CreateBrush(rectangle, progressBarItem2.BackgroundColors);
             if (brush != null)
             {
                 graphics.FillRectangle(brush, rectangle);
                 brush.Dispose();
             }
-            Drawing2.BackgroundFiller.DrawRoundGradientBorder(graphics, progressBarItem2.InnerBorder, rectangle, 2);
+            Drawing.BackgroundFiller.DrawRoundGradientBorder(graphics, progressBarItem2.InnerBorder, rectangle, 2);
             rectangle.Inflate(-1, -1);
             // The clip is saved and restored in finally, so early returns below still leave the
             // caller's clip intact.
@@ -90,7 +90,7 @@ namespace ProgressBarRendering
                 {
                     return;
                 }
-                brush = Drawing2.BackgroundFiller.CreateBrush(rectangle2, progressBarItem2.Chunk);
+                brush = Drawing.BackgroundFiller.CreateBrush(rectangle2, progressBarItem2.Chunk);
                 if (brush != null)
                 {
                     graphics.FillRectangle(brush, rectangle2);
@@ -109,7 +109,7 @@ namespace ProgressBarRendering
                 {
                     chunkOverlay.LinearGradientAngle = 0;
                 }
-                brush = Drawing2.BackgroundFiller.CreateBrush(rectangle2, chunkOverlay);
+                brush = Drawing.BackgroundFiller.CreateBrush(rectangle2, chunkOverlay);
                 if (brush != null)
                 {
                     graphics.FillRectangle(brush, rectangle2);
@@ -134,7 +134,7 @@ namespace ProgressBarRendering
                 {
                     rectangle2.X = rectangle2.Right;
                     rectangle2.Width = 4;
-                    brush = Drawing2.BackgroundFiller.CreateBrush(rectangle2, progressBarItem2.ChunkShadow);
+                    brush = Drawing.BackgroundFiller.CreateBrush(rectangle2, progressBarItem2.ChunkShadow);
                     if (brush != null)
                     {
                         graphics.FillRectangle(brush, rectangle2);
@@ -148,7 +148,7 @@ namespace ProgressBarRendering
                     // turned 90 degrees to match.
                     rectangle2.Y -= 3;
                     rectangle2.Height = 3;
-                    brush = Drawing2.BackgroundFiller.CreateGradientBrush(rectangle2, progressBarItem2.ChunkShadow.Colors, progressBarItem2.ChunkShadow.LinearGradientAngle - 90, progressBarItem2.ChunkShadow.GradientType);
+                    brush = Drawing.BackgroundFiller.CreateGradientBrush(rectangle2, progressBarItem2.ChunkShadow.Colors, progressBarItem2.ChunkShadow.LinearGradientAngle - 90, progressBarItem2.ChunkShadow.GradientType);
                     if (brush != null)
                     {
                         graphics.FillRectangle(brush, rectangle2);

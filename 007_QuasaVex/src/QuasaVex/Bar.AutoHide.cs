@@ -162,7 +162,7 @@ namespace QuasaVex
 		/// <returns>Item with the specified name or null.</returns>
 		public BaseItem GetItem(string name)
 		{
-			BaseItem item=Drawing3.GradientBrushFactory.GetItem(this.itemContainer, name);
+			BaseItem item=Drawing.GradientBrushFactory.GetItem(this.itemContainer, name);
 			if (item != null)
 			   return item;
 
@@ -194,7 +194,7 @@ namespace QuasaVex
 					items.AddRange(((DotNetBarManager)GlobalParentComponent).GetItems(ItemName));
 			}
 			else
-				Drawing3.GradientBrushFactory.GetItems(this.itemContainer,ItemName,items);
+				Drawing.GradientBrushFactory.GetItems(this.itemContainer,ItemName,items);
 
 			return items;
 		}
@@ -215,7 +215,7 @@ namespace QuasaVex
 					items.AddRange(((DotNetBarManager)GlobalParentComponent).GetItems(ItemName,itemType));
 			}
 			else
-				Drawing3.GradientBrushFactory.GetItems(this.itemContainer, ItemName, items, itemType);
+				Drawing.GradientBrushFactory.GetItems(this.itemContainer, ItemName, items, itemType);
 			return items;
 		}
 
@@ -238,7 +238,7 @@ namespace QuasaVex
 					items.AddRange(((DotNetBarManager)GlobalParentComponent).GetItems(ItemName, itemType, false,useGlobalName));
 			}
 			else
-				Drawing3.GradientBrushFactory.GetItems(this.itemContainer, ItemName, items, itemType, useGlobalName);
+				Drawing.GradientBrushFactory.GetItems(this.itemContainer, ItemName, items, itemType, useGlobalName);
 			return items;
 		}
 		#endregion
@@ -786,7 +786,7 @@ namespace QuasaVex
 			try
 			{
 				this.isAnimating=true;
-				Drawing3.GradientBrushFactory.AnimateBarBounds(this,true,this.autoHideAnimationMs,initialPos,newpos);
+				Drawing.GradientBrushFactory.AnimateBarBounds(this,true,this.autoHideAnimationMs,initialPos,newpos);
 			}
 			finally
 			{

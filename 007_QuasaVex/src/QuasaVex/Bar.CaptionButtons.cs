@@ -47,7 +47,7 @@ namespace QuasaVex {
                         // the text when the bar is inactive.
                         if (this.grabHandleStyle == eGrabHandleStyle.CaptionDotted) {
                             color = pa.Colors.ItemText;
-                        } else if ((this.Style == eDotNetBarStyle.OfficeXP || this.Style == eDotNetBarStyle.Office2003 || this.Style == eDotNetBarStyle.VS2005 || Drawing3.GradientBrushFactory.IsOffice2007Style(this.Style)) && !this.IsActive) {
+                        } else if ((this.Style == eDotNetBarStyle.OfficeXP || this.Style == eDotNetBarStyle.Office2003 || this.Style == eDotNetBarStyle.VS2005 || Drawing.GradientBrushFactory.IsOffice2007Style(this.Style)) && !this.IsActive) {
                             color = pa.Colors.BarCaptionInactiveText;
                         }
                         Runtime.TextDrawingHelper.DrawText(g, this.Text, font, color, rectangle, sf);
@@ -68,10 +68,10 @@ namespace QuasaVex {
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         [System.Runtime.CompilerServices.SpecialName]
         internal bool UseThemedButtons() {
-            if (Drawing3.GradientBrushFactory.IsOffice2007Style(this.Style)) {
+            if (Drawing.GradientBrushFactory.IsOffice2007Style(this.Style)) {
                 return false;
             } else {
-                if (this.IsThemed || this.barState == eBarState.Floating && Drawing3.GradientBrushFactory.IsThemedOS() && ThemeSettings.ThemeRenderer.ThemesActive && this.LayoutType == eLayoutType.DockContainer) {
+                if (this.IsThemed || this.barState == eBarState.Floating && Drawing.GradientBrushFactory.IsThemedOS() && ThemeSettings.ThemeRenderer.ThemesActive && this.LayoutType == eLayoutType.DockContainer) {
                     return true;
                 } else {
                     return false;
@@ -263,7 +263,7 @@ namespace QuasaVex {
                         font.Dispose();
                     }
                 } else {
-                    Drawing3.GradientBrushFactory.DrawBorder(g, this.borderType, this.ClientRectangle, this.borderColor);
+                    Drawing.GradientBrushFactory.DrawBorder(g, this.borderType, this.ClientRectangle, this.borderColor);
                     this.PaintGrip(pa);
                 }
                 this.itemContainer.Paint(pa);
@@ -311,9 +311,9 @@ namespace QuasaVex {
                 System.Drawing.Pen pen = null;
                 if (this.buttons.GetIsCollapsed()) {
                     if (pa.Colors.ItemPressedBackground2.IsEmpty) {
-                        Drawing2.BackgroundFiller.FillRectangle(g, this.buttons.DockedBounds, pa.Colors.ItemPressedBackground);
+                        Drawing.BackgroundFiller.FillRectangle(g, this.buttons.DockedBounds, pa.Colors.ItemPressedBackground);
                     } else {
-                        System.Drawing.Drawing2D.LinearGradientBrush brush = Drawing3.GradientBrushFactory.CreateLinearBrush(this.buttons.DockedBounds, pa.Colors.ItemPressedBackground, pa.Colors.ItemPressedBackground2, pa.Colors.ItemPressedBackgroundGradientAngle);
+                        System.Drawing.Drawing2D.LinearGradientBrush brush = Drawing.GradientBrushFactory.CreateLinearBrush(this.buttons.DockedBounds, pa.Colors.ItemPressedBackground, pa.Colors.ItemPressedBackground2, pa.Colors.ItemPressedBackgroundGradientAngle);
                         g.FillRectangle(brush, this.buttons.DockedBounds);
                         brush.Dispose();
                     }
@@ -328,9 +328,9 @@ namespace QuasaVex {
                 } else if (this.buttons.GetIsOpen()) {
                     pen = new System.Drawing.Pen(pa.Colors.ItemHotText);
                     if (pa.Colors.ItemHotBackground2.IsEmpty) {
-                        Drawing2.BackgroundFiller.FillRectangle(g, this.buttons.DockedBounds, pa.Colors.ItemHotBackground);
+                        Drawing.BackgroundFiller.FillRectangle(g, this.buttons.DockedBounds, pa.Colors.ItemHotBackground);
                     } else {
-                        System.Drawing.Drawing2D.LinearGradientBrush brush = Drawing3.GradientBrushFactory.CreateLinearBrush(this.buttons.DockedBounds, pa.Colors.ItemHotBackground, pa.Colors.ItemHotBackground2, pa.Colors.ItemHotBackgroundGradientAngle);
+                        System.Drawing.Drawing2D.LinearGradientBrush brush = Drawing.GradientBrushFactory.CreateLinearBrush(this.buttons.DockedBounds, pa.Colors.ItemHotBackground, pa.Colors.ItemHotBackground2, pa.Colors.ItemHotBackgroundGradientAngle);
                         g.FillRectangle(brush, this.buttons.DockedBounds);
                         brush.Dispose();
                     }
@@ -420,9 +420,9 @@ namespace QuasaVex {
                 // background.
                 if (this.expandedItem2 != null && this.expandedItem2.Expanded) {
                     if (pa.Colors.ItemExpandedBackground2.IsEmpty) {
-                        Drawing2.BackgroundFiller.FillRectangle(g, rect, pa.Colors.ItemExpandedBackground);
+                        Drawing.BackgroundFiller.FillRectangle(g, rect, pa.Colors.ItemExpandedBackground);
                     } else {
-                        System.Drawing.Drawing2D.LinearGradientBrush brush = Drawing3.GradientBrushFactory.CreateLinearBrush(rect, pa.Colors.ItemExpandedBackground, pa.Colors.ItemExpandedBackground2, pa.Colors.ItemExpandedBackgroundGradientAngle);
+                        System.Drawing.Drawing2D.LinearGradientBrush brush = Drawing.GradientBrushFactory.CreateLinearBrush(rect, pa.Colors.ItemExpandedBackground, pa.Colors.ItemExpandedBackground2, pa.Colors.ItemExpandedBackgroundGradientAngle);
                         g.FillRectangle(brush, rect);
                         brush.Dispose();
                     }
@@ -436,9 +436,9 @@ namespace QuasaVex {
                     }
                 } else if (this.buttons.GetIsLocked()) {
                     if (pa.Colors.ItemPressedBackground2.IsEmpty) {
-                        Drawing2.BackgroundFiller.FillRectangle(g, rect, pa.Colors.ItemPressedBackground);
+                        Drawing.BackgroundFiller.FillRectangle(g, rect, pa.Colors.ItemPressedBackground);
                     } else {
-                        System.Drawing.Drawing2D.LinearGradientBrush brush = Drawing3.GradientBrushFactory.CreateLinearBrush(rect, pa.Colors.ItemPressedBackground, pa.Colors.ItemPressedBackground2, pa.Colors.ItemPressedBackgroundGradientAngle);
+                        System.Drawing.Drawing2D.LinearGradientBrush brush = Drawing.GradientBrushFactory.CreateLinearBrush(rect, pa.Colors.ItemPressedBackground, pa.Colors.ItemPressedBackground2, pa.Colors.ItemPressedBackgroundGradientAngle);
                         g.FillRectangle(brush, rect);
                         brush.Dispose();
                     }
@@ -453,9 +453,9 @@ namespace QuasaVex {
                 } else if (this.buttons.GetIsPinned()) {
                     System.Drawing.Pen pen = new System.Drawing.Pen(pa.Colors.ItemHotText);
                     if (pa.Colors.ItemHotBackground2.IsEmpty) {
-                        Drawing2.BackgroundFiller.FillRectangle(g, rect, pa.Colors.ItemHotBackground);
+                        Drawing.BackgroundFiller.FillRectangle(g, rect, pa.Colors.ItemHotBackground);
                     } else {
-                        System.Drawing.Drawing2D.LinearGradientBrush brush = Drawing3.GradientBrushFactory.CreateLinearBrush(rect, pa.Colors.ItemHotBackground, pa.Colors.ItemHotBackground2, pa.Colors.ItemHotBackgroundGradientAngle);
+                        System.Drawing.Drawing2D.LinearGradientBrush brush = Drawing.GradientBrushFactory.CreateLinearBrush(rect, pa.Colors.ItemHotBackground, pa.Colors.ItemHotBackground2, pa.Colors.ItemHotBackgroundGradientAngle);
                         g.FillRectangle(brush, rect);
                         brush.Dispose();
                     }

@@ -1,6 +1,6 @@
 namespace QuasaVex
 {
-using Drawing2;
+using Drawing;
 using Registration;
 using StringLookup;
 using HostSupport;

@@ -56,7 +56,7 @@ namespace QuasaVex
 							colorScheme.Deserialize(node);
 							break;
 						case "Image":
-							BackgroundImage = Drawing3.GradientBrushFactory.DeserializeImage(node);
+							BackgroundImage = Drawing.GradientBrushFactory.DeserializeImage(node);
 							// Position and Transparency are required here. Transparency must fit a
 							// byte (0 to 255), or XmlConvert throws OverflowException.
 							backgroundImagePosition=(eBackgroundImagePosition)XmlConvert.ToInt32(node.GetAttribute("Position"));
@@ -179,14 +179,14 @@ namespace QuasaVex
 			if(root.HasAttribute(StringTable.j0hS9gXoq(9302))) showCloseButton=XmlConvert.ToBoolean(root.GetAttribute(StringTable.j0hS9gXoq(9302)));				
 			if(root.HasAttribute("DotNetBarSize")) imageSize=(eBarImageSize)XmlConvert.ToInt32(root.GetAttribute("DotNetBarSize"));				
 			if(root.HasAttribute("ItemSpacing")) itemContainer.ItemSpacing=XmlConvert.ToInt32(root.GetAttribute("ItemSpacing"));				
-			if(root.HasAttribute("Background")) itemContainer.BackColor=Drawing3.GradientBrushFactory.GetColorFromHexRGB(root.GetAttribute("Background"));				
+			if(root.HasAttribute("Background")) itemContainer.BackColor=Drawing.GradientBrushFactory.GetColorFromHexRGB(root.GetAttribute("Background"));				
 			if(root.HasAttribute("LayoutType")) itemContainer.LayoutType=(eLayoutType)XmlConvert.ToInt32(root.GetAttribute("LayoutType"));				
 			if(root.HasAttribute("EqualButtonSize")) itemContainer.EqualButtonSize=XmlConvert.ToBoolean(root.GetAttribute("EqualButtonSize"));				
 			if(root.HasAttribute("BorderType")) borderType=(eBorderType)XmlConvert.ToInt32(root.GetAttribute("BorderType"));				
 			if(root.HasAttribute("XPThickBorder")) acceptDropItems=XmlConvert.ToBoolean(root.GetAttribute("XPThickBorder"));				
-			if(root.HasAttribute("BorderColor")) borderColor=Drawing3.GradientBrushFactory.GetColorFromHexRGB(root.GetAttribute("BorderColor"));				
-			if(root.HasAttribute("GlowArcColor")) captionBackColor=Drawing3.GradientBrushFactory.GetColorFromHexRGB(root.GetAttribute("GlowArcColor"));				
-			if(root.HasAttribute("GlowColor")) captionTextColor=Drawing3.GradientBrushFactory.GetColorFromHexRGB(root.GetAttribute("GlowColor"));				
+			if(root.HasAttribute("BorderColor")) borderColor=Drawing.GradientBrushFactory.GetColorFromHexRGB(root.GetAttribute("BorderColor"));				
+			if(root.HasAttribute("GlowArcColor")) captionBackColor=Drawing.GradientBrushFactory.GetColorFromHexRGB(root.GetAttribute("GlowArcColor"));				
+			if(root.HasAttribute("GlowColor")) captionTextColor=Drawing.GradientBrushFactory.GetColorFromHexRGB(root.GetAttribute("GlowColor"));				
 			if(root.HasAttribute("DockTabWidth")) itemContainer.SetTabLayoutType(XmlConvert.ToInt32(root.GetAttribute("DockTabWidth")));
 			if(root.HasAttribute("DockTabHeight")) itemContainer.SetTabFont(XmlConvert.ToInt32(root.GetAttribute("DockTabHeight")));
 			// This value resets to 0 when the attribute is absent. The other attributes keep their

@@ -62,7 +62,7 @@ namespace QuasaVex
                             g.FillRectangle(new SolidBrush(e.Colors.ItemPressedBackground), _layoutState.FloatBounds);
                         else
                         {
-                            LinearGradientBrush backBrush = Drawing3.GradientBrushFactory.CreateLinearBrush(_layoutState.FloatBounds, e.Colors.ItemPressedBackground, e.Colors.ItemPressedBackground2, e.Colors.ItemPressedBackgroundGradientAngle);
+                            LinearGradientBrush backBrush = Drawing.GradientBrushFactory.CreateLinearBrush(_layoutState.FloatBounds, e.Colors.ItemPressedBackground, e.Colors.ItemPressedBackground2, e.Colors.ItemPressedBackgroundGradientAngle);
                             g.FillRectangle(backBrush, _layoutState.FloatBounds);
                             backBrush.Dispose();
                         }
@@ -75,7 +75,7 @@ namespace QuasaVex
 
                         if (!e.Colors.ItemHotBackground2.IsEmpty)
                         {
-                            LinearGradientBrush backBrush = Drawing3.GradientBrushFactory.CreateLinearBrush(_layoutState.FloatBounds, e.Colors.ItemHotBackground, e.Colors.ItemHotBackground2, e.Colors.ItemHotBackgroundGradientAngle);
+                            LinearGradientBrush backBrush = Drawing.GradientBrushFactory.CreateLinearBrush(_layoutState.FloatBounds, e.Colors.ItemHotBackground, e.Colors.ItemHotBackground2, e.Colors.ItemHotBackgroundGradientAngle);
                             g.FillRectangle(backBrush, _layoutState.FloatBounds);
                             backBrush.Dispose();
                         }
@@ -151,9 +151,9 @@ namespace QuasaVex
                 if ((_layoutState.GetIsDefault() && (AutoHide == false)) || (AutoHide == true && !_layoutState.GetIsDefault()))
                 {
                     if (_layoutState.GetIsSelected())
-                        img = Drawing3.GradientBrushFactory.LoadResourceImage(StringLookup.StringTable.j0hS9gXoq(8154));
+                        img = Drawing.GradientBrushFactory.LoadResourceImage(StringLookup.StringTable.j0hS9gXoq(8154));
                     else
-                        img = Drawing3.GradientBrushFactory.LoadResourceImage(StringLookup.StringTable.j0hS9gXoq(8198));
+                        img = Drawing.GradientBrushFactory.LoadResourceImage(StringLookup.StringTable.j0hS9gXoq(8198));
                     // Centre the image in HoverBounds using integer division. For example, bounds
                     // 16 wide and an image 9 wide give an offset of 3.
                     g.DrawImage(img, _layoutState.HoverBounds.X + (_layoutState.HoverBounds.Width - img.Width) / 2,
@@ -162,9 +162,9 @@ namespace QuasaVex
                 else
                 {
                     if (_layoutState.GetIsSelected())
-                        img = Drawing3.GradientBrushFactory.LoadResourceImage(StringLookup.StringTable.j0hS9gXoq(8258));
+                        img = Drawing.GradientBrushFactory.LoadResourceImage(StringLookup.StringTable.j0hS9gXoq(8258));
                     else
-                        img = Drawing3.GradientBrushFactory.LoadResourceImage(StringLookup.StringTable.j0hS9gXoq(8314));
+                        img = Drawing.GradientBrushFactory.LoadResourceImage(StringLookup.StringTable.j0hS9gXoq(8314));
                     g.DrawImage(img, _layoutState.HoverBounds.X + (_layoutState.HoverBounds.Width - img.Width) / 2,
                         _layoutState.HoverBounds.Y + (_layoutState.HoverBounds.Height - img.Height) / 2, img.Width, img.Height);
                 }
@@ -194,13 +194,13 @@ namespace QuasaVex
                     {
                         if (!p.Colors.ItemPressedBackground2.IsEmpty)
                         {
-                            LinearGradientBrush backBrush = Drawing3.GradientBrushFactory.CreateLinearBrush(_layoutState.HoverBounds, p.Colors.ItemPressedBackground, p.Colors.ItemPressedBackground2, p.Colors.ItemPressedBackgroundGradientAngle);
+                            LinearGradientBrush backBrush = Drawing.GradientBrushFactory.CreateLinearBrush(_layoutState.HoverBounds, p.Colors.ItemPressedBackground, p.Colors.ItemPressedBackground2, p.Colors.ItemPressedBackgroundGradientAngle);
                             g.FillRectangle(backBrush, _layoutState.HoverBounds);
                             backBrush.Dispose();
                         }
                         else
                         {
-                            Drawing2.BackgroundFiller.FillRectangle(g, _layoutState.HoverBounds, p.Colors.ItemPressedBackground);
+                            Drawing.BackgroundFiller.FillRectangle(g, _layoutState.HoverBounds, p.Colors.ItemPressedBackground);
                         }
                         using (Pen penBorder = new Pen(p.Colors.ItemPressedBorder))
                             NativeMethods.NativeMethods.DrawRectangleFrame(g, penBorder, _layoutState.HoverBounds);
@@ -209,13 +209,13 @@ namespace QuasaVex
                     {
                         if (!p.Colors.ItemHotBackground2.IsEmpty)
                         {
-                            LinearGradientBrush backBrush = Drawing3.GradientBrushFactory.CreateLinearBrush(_layoutState.HoverBounds, p.Colors.ItemHotBackground, p.Colors.ItemHotBackground2, p.Colors.ItemHotBackgroundGradientAngle);
+                            LinearGradientBrush backBrush = Drawing.GradientBrushFactory.CreateLinearBrush(_layoutState.HoverBounds, p.Colors.ItemHotBackground, p.Colors.ItemHotBackground2, p.Colors.ItemHotBackgroundGradientAngle);
                             g.FillRectangle(backBrush, _layoutState.HoverBounds);
                             backBrush.Dispose();
                         }
                         else
                         {
-                            Drawing2.BackgroundFiller.FillRectangle(g, _layoutState.HoverBounds, p.Colors.ItemHotBackground);
+                            Drawing.BackgroundFiller.FillRectangle(g, _layoutState.HoverBounds, p.Colors.ItemHotBackground);
                         }
                         using (Pen penBorder = new Pen(p.Colors.ItemHotBorder))
                             NativeMethods.NativeMethods.DrawRectangleFrame(g, penBorder, _layoutState.HoverBounds);
@@ -312,14 +312,14 @@ namespace QuasaVex
             if ((_sideBarImageState.GradientColor1.IsEmpty == false) && (_sideBarImageState.GradientColor2.IsEmpty == false))
             {
                 // Gradient
-                LinearGradientBrush brush = Drawing3.GradientBrushFactory.CreateLinearBrush(_sideBarImageBounds, _sideBarImageState.GradientColor1, _sideBarImageState.GradientColor2, _sideBarImageState.GradientAngle);
+                LinearGradientBrush brush = Drawing.GradientBrushFactory.CreateLinearBrush(_sideBarImageBounds, _sideBarImageState.GradientColor1, _sideBarImageState.GradientColor2, _sideBarImageState.GradientAngle);
                 g.FillRectangle(brush, _sideBarImageBounds);
             }
             else
             {
                 // Back color
                 if (_sideBarImageState.BackColor.Equals(Color.Empty) == false)
-                    Drawing2.BackgroundFiller.FillRectangle(g, _sideBarImageBounds, _sideBarImageState.BackColor);
+                    Drawing.BackgroundFiller.FillRectangle(g, _sideBarImageBounds, _sideBarImageState.BackColor);
             }
 
 			if(_sideBarImageState.StretchPicture==true)
@@ -438,7 +438,7 @@ namespace QuasaVex
             // area.
             rBounds.Width -= 1; rBounds.Height -= 1;
 
-            System.Drawing.Drawing2D.GraphicsPath gp = Drawing2.BackgroundFiller.GetRoundRectanglePath(rBounds, _cornerRadius);
+            System.Drawing.Drawing2D.GraphicsPath gp = Drawing.BackgroundFiller.GetRoundRectanglePath(rBounds, _cornerRadius);
             Region r = new Region();
             r.MakeEmpty();
             r.Union(gp);

@@ -443,7 +443,7 @@ namespace QuasaVex
 							// No target site was found and the bar is already floating, so the
 							// host only follows the cursor, less the grip offset.
 							Point ptBoxLocation = new Point(ptLocation.X - this.dragGripOffset.X, ptLocation.Y - this.dragGripOffset.Y);
-							DockHitInfo hitInfo = Drawing3.GradientBrushFactory.bgd(this.floatingHost);
+							DockHitInfo hitInfo = Drawing.GradientBrushFactory.bgd(this.floatingHost);
 							if (hitInfo != null)
 							{
 								// The floating window is kept so that at least 8 pixels stay above

@@ -82,7 +82,7 @@ namespace QuasaVex
                                 OnPreRender(args);
 
                                 if (!args.Cancel)
-                                    Drawing3.GradientBrushFactory.DrawBorder3D(e.Graphics, bounds, Border3DStyle.RaisedInner, Border3DSide.All, backColor);
+                                    Drawing.GradientBrushFactory.DrawBorder3D(e.Graphics, bounds, Border3DStyle.RaisedInner, Border3DSide.All, backColor);
                             }
                             else
                             {
@@ -92,7 +92,7 @@ namespace QuasaVex
                                 OnPreRender(args);
 
                                 if (!args.Cancel)
-                                    Drawing3.GradientBrushFactory.DrawBorder3D(e.Graphics, bounds, Border3DStyle.RaisedInner, Border3DSide.All, backColor);
+                                    Drawing.GradientBrushFactory.DrawBorder3D(e.Graphics, bounds, Border3DStyle.RaisedInner, Border3DSide.All, backColor);
                             }
 
                             break;
@@ -104,26 +104,26 @@ namespace QuasaVex
                                 // offset 3 px from it. The DoubleThin style below follows the same
                                 // order.
                                 bounds = new Rectangle(this.BarBounds.X + 1, this.BarBounds.Top + 1, 3, this.BarBounds.Height - 2);
-                                Drawing3.GradientBrushFactory.DrawBorder3D(e.Graphics, bounds, Border3DStyle.RaisedInner, Border3DSide.All, backColor);
+                                Drawing.GradientBrushFactory.DrawBorder3D(e.Graphics, bounds, Border3DStyle.RaisedInner, Border3DSide.All, backColor);
                                 bounds.Offset(3, 0);
 
                                 RenderBarEventArgs args = new RenderBarEventArgs(this,e.Graphics, eBarRenderPart.GrabHandle, bounds);
                                 OnPreRender(args);
 
                                 if (!args.Cancel)
-                                    Drawing3.GradientBrushFactory.DrawBorder3D(e.Graphics, bounds, Border3DStyle.RaisedInner, Border3DSide.All, backColor);
+                                    Drawing.GradientBrushFactory.DrawBorder3D(e.Graphics, bounds, Border3DStyle.RaisedInner, Border3DSide.All, backColor);
                             }
                             else
                             {
                                 bounds = new Rectangle(this.BarBounds.X + 1, this.BarBounds.Top + 1, this.BarBounds.Width - 2, 3);
-                                Drawing3.GradientBrushFactory.DrawBorder3D(e.Graphics, bounds, Border3DStyle.RaisedInner, Border3DSide.All, backColor);
+                                Drawing.GradientBrushFactory.DrawBorder3D(e.Graphics, bounds, Border3DStyle.RaisedInner, Border3DSide.All, backColor);
                                 bounds.Offset(0, 3);
 
                                 RenderBarEventArgs args = new RenderBarEventArgs(this,e.Graphics, eBarRenderPart.GrabHandle, bounds);
                                 OnPreRender(args);
 
                                 if (!args.Cancel)
-                                    Drawing3.GradientBrushFactory.DrawBorder3D(e.Graphics, bounds, Border3DStyle.RaisedInner, Border3DSide.All, backColor);
+                                    Drawing.GradientBrushFactory.DrawBorder3D(e.Graphics, bounds, Border3DStyle.RaisedInner, Border3DSide.All, backColor);
                             }
                             break;
                         case eGrabHandleStyle.DoubleThin:
@@ -132,26 +132,26 @@ namespace QuasaVex
                                 bounds = new Rectangle(this.BarBounds.X + 1, this.BarBounds.Top + 2, 3, this.BarBounds.Height - 4);
                                 // The thin variant draws only the two long edges of each bar, not
                                 // a full border.
-                                Drawing3.GradientBrushFactory.DrawBorder3D(e.Graphics, bounds, Border3DStyle.RaisedInner, Border3DSide.Left | Border3DSide.Right, backColor);
+                                Drawing.GradientBrushFactory.DrawBorder3D(e.Graphics, bounds, Border3DStyle.RaisedInner, Border3DSide.Left | Border3DSide.Right, backColor);
                                 bounds.Offset(3, 0);
 
                                 RenderBarEventArgs args = new RenderBarEventArgs(this,e.Graphics, eBarRenderPart.GrabHandle, bounds);
                                 OnPreRender(args);
 
                                 if (!args.Cancel)
-                                    Drawing3.GradientBrushFactory.DrawBorder3D(e.Graphics, bounds, Border3DStyle.RaisedInner, Border3DSide.Left | Border3DSide.Right, backColor);
+                                    Drawing.GradientBrushFactory.DrawBorder3D(e.Graphics, bounds, Border3DStyle.RaisedInner, Border3DSide.Left | Border3DSide.Right, backColor);
                             }
                             else
                             {
                                 bounds = new Rectangle(this.BarBounds.X + 2, this.BarBounds.Top + 1, this.BarBounds.Width - 4, 2);
-                                Drawing3.GradientBrushFactory.DrawBorder3D(e.Graphics, bounds, Border3DStyle.RaisedInner, Border3DSide.Top | Border3DSide.Bottom, backColor);
+                                Drawing.GradientBrushFactory.DrawBorder3D(e.Graphics, bounds, Border3DStyle.RaisedInner, Border3DSide.Top | Border3DSide.Bottom, backColor);
                                 bounds.Offset(0, 3);
 
                                 RenderBarEventArgs args = new RenderBarEventArgs(this,e.Graphics, eBarRenderPart.GrabHandle, bounds);
                                 OnPreRender(args);
 
                                 if (!args.Cancel)
-                                    Drawing3.GradientBrushFactory.DrawBorder3D(e.Graphics, bounds, Border3DStyle.RaisedInner, Border3DSide.Top | Border3DSide.Bottom, backColor);
+                                    Drawing.GradientBrushFactory.DrawBorder3D(e.Graphics, bounds, Border3DStyle.RaisedInner, Border3DSide.Top | Border3DSide.Bottom, backColor);
                             }
 
 
@@ -238,12 +238,12 @@ namespace QuasaVex
                                     // Raised 5x2 bars are drawn every 3 px. A bar shorter than 5
                                     // px draws nothing.
                                     for (int i = 0; i < this.BarBounds.Height - 4; i += 3)
-                                        Drawing3.GradientBrushFactory.DrawBorder3DRect(e.Graphics, this.BarBounds.X + 2, this.BarBounds.Top + i + 2, 5, 2, Border3DStyle.RaisedInner, Border3DSide.Top | Border3DSide.Bottom, backColor);
+                                        Drawing.GradientBrushFactory.DrawBorder3DRect(e.Graphics, this.BarBounds.X + 2, this.BarBounds.Top + i + 2, 5, 2, Border3DStyle.RaisedInner, Border3DSide.Top | Border3DSide.Bottom, backColor);
                                 }
                                 else
                                 {
                                     for (int i = 0; i < this.BarBounds.Width - 4; i += 3)
-                                        Drawing3.GradientBrushFactory.DrawBorder3DRect(e.Graphics, this.BarBounds.Left + i + 2, this.BarBounds.Y + 2, 2, 5, Border3DStyle.RaisedInner, Border3DSide.Left | Border3DSide.Right, backColor);
+                                        Drawing.GradientBrushFactory.DrawBorder3DRect(e.Graphics, this.BarBounds.Left + i + 2, this.BarBounds.Y + 2, 2, 5, Border3DStyle.RaisedInner, Border3DSide.Left | Border3DSide.Right, backColor);
                                 }
                             }
 
@@ -294,7 +294,7 @@ namespace QuasaVex
                                 // gradient and ignores CaptionBackColor.
                                 if (this.barState == eBarState.Floating)
                                 {
-                                    Drawing2.BackgroundFiller.FillRectangle(e.Graphics, taskPaneRect, e.Colors.BarCaptionBackground, e.Colors.BarCaptionBackground2, e.Colors.BarCaptionBackgroundGradientAngle);
+                                    Drawing.BackgroundFiller.FillRectangle(e.Graphics, taskPaneRect, e.Colors.BarCaptionBackground, e.Colors.BarCaptionBackground2, e.Colors.BarCaptionBackgroundGradientAngle);
                             
                                 }
                                 else
@@ -313,7 +313,7 @@ namespace QuasaVex
                                             backBrush = new SolidBrush(e.Colors.BarBackground);
                                     }
                                     else
-                                        backBrush = Drawing3.GradientBrushFactory.CreateLinearBrush(taskPaneRect, e.Colors.BarBackground, e.Colors.BarBackground2, e.Colors.BarBackgroundGradientAngle);
+                                        backBrush = Drawing.GradientBrushFactory.CreateLinearBrush(taskPaneRect, e.Colors.BarBackground, e.Colors.BarBackground2, e.Colors.BarBackgroundGradientAngle);
 
                                     e.Graphics.FillRectangle(backBrush, taskPaneRect);
                                     backBrush.Dispose();
@@ -424,20 +424,20 @@ namespace QuasaVex
                                             // otherwise a gradient at the table's angle. The
                                             // inactive branch below follows the same rule.
                                             if (e.Colors.BarCaptionBackground2.IsEmpty)
-                                                Drawing2.BackgroundFiller.FillRectangle(e.Graphics, captionRect, e.Colors.BarCaptionBackground);
+                                                Drawing.BackgroundFiller.FillRectangle(e.Graphics, captionRect, e.Colors.BarCaptionBackground);
                                             else
                                             {
-                                                using (LinearGradientBrush activeBrush = Drawing3.GradientBrushFactory.CreateLinearBrush(captionRect, e.Colors.BarCaptionBackground, e.Colors.BarCaptionBackground2, e.Colors.BarCaptionBackgroundGradientAngle))
+                                                using (LinearGradientBrush activeBrush = Drawing.GradientBrushFactory.CreateLinearBrush(captionRect, e.Colors.BarCaptionBackground, e.Colors.BarCaptionBackground2, e.Colors.BarCaptionBackgroundGradientAngle))
                                                     e.Graphics.FillRectangle(activeBrush, captionRect);
                                             }
                                         }
                                         else
                                         {
                                             if (e.Colors.BarCaptionInactiveBackground2.IsEmpty)
-                                                Drawing2.BackgroundFiller.FillRectangle(e.Graphics, captionRect, e.Colors.BarCaptionInactiveBackground);
+                                                Drawing.BackgroundFiller.FillRectangle(e.Graphics, captionRect, e.Colors.BarCaptionInactiveBackground);
                                             else
                                             {
-                                                using (LinearGradientBrush inactiveBrush = Drawing3.GradientBrushFactory.CreateLinearBrush(captionRect, e.Colors.BarCaptionInactiveBackground, e.Colors.BarCaptionInactiveBackground2, e.Colors.BarCaptionInactiveBackgroundGradientAngle))
+                                                using (LinearGradientBrush inactiveBrush = Drawing.GradientBrushFactory.CreateLinearBrush(captionRect, e.Colors.BarCaptionInactiveBackground, e.Colors.BarCaptionInactiveBackground2, e.Colors.BarCaptionInactiveBackgroundGradientAngle))
                                                     e.Graphics.FillRectangle(inactiveBrush, captionRect);
                                             }
                                             // Outside VS2005, an inactive caption gets a 1 px
@@ -456,7 +456,7 @@ namespace QuasaVex
                                     }
                                 }
                                 else
-                                    Drawing2.BackgroundFiller.FillRectangle(e.Graphics, captionRect, this.captionBackColor);
+                                    Drawing.BackgroundFiller.FillRectangle(e.Graphics, captionRect, this.captionBackColor);
                             }
                             // The 1 px inset keeps the buttons and text off the caption edge.
                             captionRect.Inflate(-1, -1);

@@ -28,7 +28,7 @@ namespace QuasaVex
             //General: this routine should get called when size of the bar or its items changes
             // to recalculate the bar and items size correctly and restructure the bar.            
 
-            if(!Drawing3.GradientBrushFactory.IsValid(this))
+            if(!Drawing.GradientBrushFactory.IsValid(this))
                 return;
 
             // Grab-handle bounds are cleared before any early return, so a skipped layout never

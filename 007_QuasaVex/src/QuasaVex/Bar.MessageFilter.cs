@@ -117,7 +117,7 @@ namespace QuasaVex
 
 			// A shortcut is reported as handled only when the form is active and the bar is not
 			// wrapped, even if the lookup matched it.
-			bool bHandled=Drawing3.GradientBrushFactory.HandleShortcut(s,shortcutTable);
+			bool bHandled=Drawing.GradientBrushFactory.HandleShortcut(s,shortcutTable);
 			if(isWrapped)
 				return false;
 			return bHandled;
@@ -255,7 +255,7 @@ namespace QuasaVex
 				this.CloseAllPopups();
 			
 			Form frm=FindForm();
-			if(frm!=null && Drawing3.GradientBrushFactory.IsFormKeyboardActive(frm)==true)
+			if(frm!=null && Drawing.GradientBrushFactory.IsFormKeyboardActive(frm)==true)
 			{
 				Bar mb=null;
 				if(MenuBar)
@@ -332,7 +332,7 @@ namespace QuasaVex
 		bool HostSupport.IBarLayoutSupport.OnSysKeyUp(System.IntPtr hWnd,System.IntPtr wParam, System.IntPtr lParam)
 		{
 			Form frm=FindForm();
-			if(frm!=null && this.DesignMode==false && Drawing3.GradientBrushFactory.IsFormKeyboardActive(frm)==true)
+			if(frm!=null && this.DesignMode==false && Drawing.GradientBrushFactory.IsFormKeyboardActive(frm)==true)
 			{
 				if((int)wParam==18 || (int)wParam==121)
 				{

@@ -76,7 +76,7 @@ namespace QuasaVex
                         bHideOutline = false;
                         // Show outline Window here...
                         if (this.ownerForm == null)
-                            this.ownerForm = Drawing3.GradientBrushFactory.CreateOutlineForm();
+                            this.ownerForm = Drawing.GradientBrushFactory.CreateOutlineForm();
 
                         // The outline window is created once, on first need, and reused.
                         // Afterwards it is only moved and sized to the outline rectangle.
@@ -159,7 +159,7 @@ namespace QuasaVex
                 // repainting on every mouse move.
                 if (itemContainer.Style == eDotNetBarStyle.StyleManagerControlled ||
                     itemContainer.Style == eDotNetBarStyle.Office2003 ||
-                    itemContainer.Style == eDotNetBarStyle.VS2005 || Drawing3.GradientBrushFactory.IsOffice2007Style(Style))
+                    itemContainer.Style == eDotNetBarStyle.VS2005 || Drawing.GradientBrushFactory.IsOffice2007Style(Style))
                 {
                     if (!buttons.DockedBounds.IsEmpty && buttons.DockedBounds.Contains(e.X, e.Y))
                     {

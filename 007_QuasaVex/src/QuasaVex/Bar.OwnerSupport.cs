@@ -455,7 +455,7 @@ namespace QuasaVex
     /// <returns>Returns the MdiClient for MDI form.</returns>
     System.Windows.Forms.MdiClient IOwner.GetMdiClient(System.Windows.Forms.Form MdiForm)
     {
-      return Drawing3.GradientBrushFactory.GetMdiClient(MdiForm);
+      return Drawing.GradientBrushFactory.GetMdiClient(MdiForm);
     }
 
     /// <summary>

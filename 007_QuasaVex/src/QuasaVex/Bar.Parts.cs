@@ -276,7 +276,7 @@ namespace QuasaVex
 		private ColorScheme GetColors()
 		{
 			QuasaVex.Rendering.Office2007Renderer renderer = GetRenderer() as QuasaVex.Rendering.Office2007Renderer;
-			if (renderer != null && Drawing3.GradientBrushFactory.IsRenderedStyle(Style))
+			if (renderer != null && Drawing.GradientBrushFactory.IsRenderedStyle(Style))
 				return renderer.ColorTable.LegacyColors;
 			if (owner is DotNetBarManager && !colorScheme.SchemeChanged)
 				return ((DotNetBarManager)owner).ColorScheme;
@@ -383,7 +383,7 @@ namespace QuasaVex
 		{
 			if (BackgroundImage == null)
 				return;
-			Drawing3.GradientBrushFactory.DrawBackgroundImage(g, ClientRectangle, BackgroundImage, backgroundImagePosition, backgroundImageAlpha);
+			Drawing.GradientBrushFactory.DrawBackgroundImage(g, ClientRectangle, BackgroundImage, backgroundImagePosition, backgroundImageAlpha);
 		}
 
 		/// <summary>

@@ -7,7 +7,7 @@ using QuasaVex.Design;
 using System.Drawing;
 using System.Drawing.Design;
 using Xml = System.Xml;
-using Drawing3;
+using Drawing;
 using Runtime;
 using HostSupport;
 

@@ -4,7 +4,7 @@ using System.Windows.Forms;
 using System.Drawing.Design;
 using System.Xml;
 using QuasaVex.Design;
-using Drawing3;
+using Drawing;
 using StringLookup;
 
 namespace QuasaVex

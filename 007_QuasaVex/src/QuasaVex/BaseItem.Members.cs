@@ -3,7 +3,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Xml;
-using Elements2;
+using Elements;
 
 namespace QuasaVex
 {

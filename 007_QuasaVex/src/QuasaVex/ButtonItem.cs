@@ -2,8 +2,8 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using ButtonLayout;
-using Elements2;
-using Imaging2;
+using Elements;
+using Imaging;
 using QuasaVex.Rendering;
 
 namespace QuasaVex
@@ -256,7 +256,7 @@ namespace QuasaVex
 			BaseRenderer renderer = p.GetRenderer();
 			// The rendered styles paint through the renderer, the others in the standard look
 			// from the colours of the paint args.
-			if (!Drawing3.GradientBrushFactory.IsRenderedStyle(Style))
+			if (!Drawing.GradientBrushFactory.IsRenderedStyle(Style))
 				renderer = new BaseRenderer();
 			else if (renderer == null)
 				renderer = GlobalManager.Renderer;

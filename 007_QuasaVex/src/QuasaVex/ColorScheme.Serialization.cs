@@ -35,7 +35,7 @@ namespace QuasaVex
 				if (Equals(value, info.GetValue(defaults)))
 					continue;
 				if (value is Color)
-					element.SetAttribute(info.Name, Drawing3.GradientBrushFactory.ColorToHexString((Color)value));
+					element.SetAttribute(info.Name, Drawing.GradientBrushFactory.ColorToHexString((Color)value));
 				else if (value is int)
 					element.SetAttribute(info.Name, XmlConvert.ToString((int)value));
 			}

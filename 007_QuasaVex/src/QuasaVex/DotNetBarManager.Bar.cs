@@ -300,7 +300,7 @@ namespace QuasaVex
 
 		MdiClient IOwner.GetMdiClient(Form MdiForm)
 		{
-			return Drawing3.GradientBrushFactory.GetMdiClient(MdiForm);
+			return Drawing.GradientBrushFactory.GetMdiClient(MdiForm);
 		}
 
 		/// <summary>

@@ -7,7 +7,7 @@ using System.Windows.Forms;
 using System.Drawing.Design;
 using System.Xml.XPath;
 using System.Resources;
-using Drawing3;
+using Drawing;
 using Button = System.Windows.Forms.Button;
 namespace QuasaVex
 {

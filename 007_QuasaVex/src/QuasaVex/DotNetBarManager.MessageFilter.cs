@@ -254,7 +254,7 @@ namespace QuasaVex {
         private bool IsShortcutEnabled(eShortcut key) {
             // A shortcut listed in disabledShortcuts is reported as not handled, even if an item
             // processed it.
-            bool m = Drawing3.GradientBrushFactory.ProcessShortcut(key, itemLookup);
+            bool m = Drawing.GradientBrushFactory.ProcessShortcut(key, itemLookup);
             if (disabledShortcuts != null && disabledShortcuts.Contains(key))
                 m = false;
             return allowAutoHide ? false : m;

@@ -40,7 +40,7 @@ namespace QuasaVex
 				return;
 			int corner = style.CornerType == eCornerType.Rounded ? style.CornerDiameter / 2 : 0;
 			Graphics g = e.Graphics;
-			using (GraphicsPath path = Drawing2.BackgroundFiller.GetRoundRectanglePath(r, corner))
+			using (GraphicsPath path = Drawing.BackgroundFiller.GetRoundRectanglePath(r, corner))
 			{
 				if (!style.BackColor.IsEmpty)
 				{

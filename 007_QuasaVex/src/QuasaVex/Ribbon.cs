@@ -137,23 +137,23 @@ namespace QuasaVex
 			// The top strip sits between the two corner bitmaps. The bottom, left and right strips
 			// are found by shifting this rectangle and reversing the gradient.
 			Rectangle r = new Rectangle(b.X + info.Size, b.Y + 1, b.Width - info.Size * 2, info.Size - 1);
-			using (LinearGradientBrush gb = Drawing2.BackgroundFiller.CreateLinearGradientBrush(r, Color.Transparent, c, 90f))
+			using (LinearGradientBrush gb = Drawing.BackgroundFiller.CreateLinearGradientBrush(r, Color.Transparent, c, 90f))
 			{
 				g.FillRectangle(gb, r);
 			}
 			r.Offset(0, b.Height - info.Size - 1);
-			using (LinearGradientBrush gb = Drawing2.BackgroundFiller.CreateLinearGradientBrush(r, c, Color.Transparent, 90f))
+			using (LinearGradientBrush gb = Drawing.BackgroundFiller.CreateLinearGradientBrush(r, c, Color.Transparent, 90f))
 			{
 				g.FillRectangle(gb, r);
 			}
 
 			r = new Rectangle(b.X, b.Y + info.Size, info.Size, b.Height - info.Size * 2);
-			using (LinearGradientBrush gb = Drawing2.BackgroundFiller.CreateLinearGradientBrush(r, Color.Transparent, c, 0f))
+			using (LinearGradientBrush gb = Drawing.BackgroundFiller.CreateLinearGradientBrush(r, Color.Transparent, c, 0f))
 			{
 				g.FillRectangle(gb, r);
 			}
 			r.Offset(b.Width - info.Size - 1, 0);
-			using (LinearGradientBrush gb = Drawing2.BackgroundFiller.CreateLinearGradientBrush(r, c, Color.Transparent, 0f))
+			using (LinearGradientBrush gb = Drawing.BackgroundFiller.CreateLinearGradientBrush(r, c, Color.Transparent, 0f))
 			{
 				g.FillRectangle(gb, r);
 			}

@@ -37,7 +37,7 @@ namespace QuasaVex
 			{
 				Bar bar = c as Bar;
 				if (bar != null)
-					Drawing3.GradientBrushFactory.FindItem(bar.ItemsContainer, name, list, itemType, useGlobalName);
+					Drawing.GradientBrushFactory.FindItem(bar.ItemsContainer, name, list, itemType, useGlobalName);
 			}
 			return list;
 		}

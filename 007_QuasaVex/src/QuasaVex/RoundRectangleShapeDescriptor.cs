@@ -28,12 +28,12 @@ namespace QuasaVex
 
 		public GraphicsPath GetShape(Rectangle bounds)
 		{
-			return Drawing2.BackgroundFiller.GetRoundRectanglePath(bounds, m_CornerSize);
+			return Drawing.BackgroundFiller.GetRoundRectanglePath(bounds, m_CornerSize);
 		}
 
 		public GraphicsPath GetInnerShape(Rectangle bounds, int borderSize)
 		{
-			return Drawing2.BackgroundFiller.GetRoundRectanglePath(bounds, m_CornerSize > borderSize ? m_CornerSize - borderSize : 0);
+			return Drawing.BackgroundFiller.GetRoundRectanglePath(bounds, m_CornerSize > borderSize ? m_CornerSize - borderSize : 0);
 		}
 	}
 }

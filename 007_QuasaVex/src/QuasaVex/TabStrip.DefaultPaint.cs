@@ -25,7 +25,7 @@ namespace QuasaVex
         {
             // The gradient is only built for a non-empty size, since a zero-sized rectangle cannot
             // define a linear gradient.
-            using(Brush brush = Drawing3.GradientBrushFactory.CreateLinearBrush(this.ClientRectangle, colorScheme.TabBackground, colorScheme.TabBackground2, colorScheme.TabBackgroundGradientAngle) )
+            using(Brush brush = Drawing.GradientBrushFactory.CreateLinearBrush(this.ClientRectangle, colorScheme.TabBackground, colorScheme.TabBackground2, colorScheme.TabBackgroundGradientAngle) )
             {                
                 b.FillRectangle(brush, ClientRectangle);
             }
@@ -226,7 +226,7 @@ namespace QuasaVex
                         }
                         else
                         {
-                            using( Brush brush = Drawing3.GradientBrushFactory.CreateLinearBrush(bounds, 
+                            using( Brush brush = Drawing.GradientBrushFactory.CreateLinearBrush(bounds, 
                                 tabColors.BackColor, tabColors.BackColor2, tabColors.BackColorGradientAngle))
                             {                            
                                 b.FillRectangle(brush, bounds);
@@ -255,7 +255,7 @@ namespace QuasaVex
                         }
                         else
                         {
-                            using( Brush brush = Drawing3.GradientBrushFactory.CreateLinearBrush( new Rectangle(bounds.X, bounds.Y, bounds.Width, bounds.Height+1), 
+                            using( Brush brush = Drawing.GradientBrushFactory.CreateLinearBrush( new Rectangle(bounds.X, bounds.Y, bounds.Width, bounds.Height+1), 
                                 tabColors.BackColor, tabColors.BackColor2, tabColors.BackColorGradientAngle))
                             {                            
                                 b.FillRectangle(brush, bounds.X, bounds.Y, bounds.Width, bounds.Height+1);
@@ -280,7 +280,7 @@ namespace QuasaVex
 					{
 						if(tabColors.BackColor2.IsEmpty == false)
 						{
-							using( Brush brush = Drawing3.GradientBrushFactory.CreateLinearBrush(bounds, 
+							using( Brush brush = Drawing.GradientBrushFactory.CreateLinearBrush(bounds, 
 								tabColors.BackColor, tabColors.BackColor2, tabColors.BackColorGradientAngle))
 							{							
 								b.FillRectangle(brush, bounds);
@@ -452,7 +452,7 @@ namespace QuasaVex
                         }
                         else
                         {
-                            using( Brush brush = Drawing3.GradientBrushFactory.CreateLinearBrush(bounds, 
+                            using( Brush brush = Drawing.GradientBrushFactory.CreateLinearBrush(bounds, 
                                 tabColors.BackColor, tabColors.BackColor2, tabColors.BackColorGradientAngle))
                             {							
                                 b.FillRectangle(brush, bounds);
@@ -479,7 +479,7 @@ namespace QuasaVex
                         }
                         else
                         {
-                            using( Brush brush = Drawing3.GradientBrushFactory.CreateLinearBrush( new Rectangle(bounds.X, bounds.Y, bounds.Width, bounds.Height + 1), 
+                            using( Brush brush = Drawing.GradientBrushFactory.CreateLinearBrush( new Rectangle(bounds.X, bounds.Y, bounds.Width, bounds.Height + 1), 
                                 tabColors.BackColor, tabColors.BackColor2, tabColors.BackColorGradientAngle))
                             {                            
                                 b.FillRectangle(brush, bounds.X, bounds.Y, bounds.Width, bounds.Height + 1);
@@ -511,7 +511,7 @@ namespace QuasaVex
                         lrctngl.Y +=1;	
 						if(tabColors.BackColor2.IsEmpty == false)
 						{
-							using( Brush brush = Drawing3.GradientBrushFactory.CreateLinearBrush(bounds, 
+							using( Brush brush = Drawing.GradientBrushFactory.CreateLinearBrush(bounds, 
 								tabColors.BackColor, tabColors.BackColor2, tabColors.BackColorGradientAngle))
 							{							
 								b.FillRectangle(brush, lrctngl);

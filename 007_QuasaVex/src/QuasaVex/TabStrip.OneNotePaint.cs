@@ -41,7 +41,7 @@ namespace QuasaVex
 					angle = angle - 90;
 				else if (this.alignment == eTabStripAlignment.Right)
 					angle = angle + 90;
-				using (System.Drawing.Drawing2D.LinearGradientBrush b = Drawing3.GradientBrushFactory.CreateLinearBrush(this.DisplayRectangle, colorScheme.TabBackground, colorScheme.TabBackground2, angle))
+				using (System.Drawing.Drawing2D.LinearGradientBrush b = Drawing.GradientBrushFactory.CreateLinearBrush(this.DisplayRectangle, colorScheme.TabBackground, colorScheme.TabBackground2, angle))
 					g.FillRectangle(b, this.DisplayRectangle);
 			}
 			else
@@ -275,7 +275,7 @@ namespace QuasaVex
 					}
 					else
 					{
-						using (LinearGradientBrush b = Drawing3.GradientBrushFactory.CreateLinearBrush(path.GetBounds(), c.BackColor, c.BackColor2, (this.alignment == eTabStripAlignment.Left ? c.BackColorGradientAngle - 90 : c.BackColorGradientAngle + 90)))
+						using (LinearGradientBrush b = Drawing.GradientBrushFactory.CreateLinearBrush(path.GetBounds(), c.BackColor, c.BackColor2, (this.alignment == eTabStripAlignment.Left ? c.BackColorGradientAngle - 90 : c.BackColorGradientAngle + 90)))
 							g.FillPath(b, path);
 					}
 
@@ -505,7 +505,7 @@ namespace QuasaVex
 					{
 						// Bottom tabs invert the gradient angle so the gradient mirrors the Top
 						// layout.
-						using (LinearGradientBrush b = Drawing3.GradientBrushFactory.CreateLinearBrush(path.GetBounds(), c.BackColor, c.BackColor2, (this.alignment == eTabStripAlignment.Top ? c.BackColorGradientAngle : -c.BackColorGradientAngle)))
+						using (LinearGradientBrush b = Drawing.GradientBrushFactory.CreateLinearBrush(path.GetBounds(), c.BackColor, c.BackColor2, (this.alignment == eTabStripAlignment.Top ? c.BackColorGradientAngle : -c.BackColorGradientAngle)))
 							g.FillPath(b, path);
 					}
 

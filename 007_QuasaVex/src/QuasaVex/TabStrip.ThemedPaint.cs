@@ -128,7 +128,7 @@ namespace QuasaVex
 				if(!colorScheme.TabBackground2.IsEmpty && this.Width > 0
 					&& this.Height > 0)
 				{
-					Brush b = Drawing3.GradientBrushFactory.CreateLinearBrush(this.ClientRectangle, colorScheme.TabBackground, colorScheme.TabBackground2, colorScheme.TabBackgroundGradientAngle);
+					Brush b = Drawing.GradientBrushFactory.CreateLinearBrush(this.ClientRectangle, colorScheme.TabBackground, colorScheme.TabBackground2, colorScheme.TabBackgroundGradientAngle);
 					
 					try
 					{

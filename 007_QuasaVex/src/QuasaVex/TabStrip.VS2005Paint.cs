@@ -12,7 +12,7 @@ namespace QuasaVex {
 			// size, because a linear gradient brush cannot be built on an empty rectangle.
 			// Otherwise the background is a solid fill.
 			if(!colorScheme.TabBackground2.IsEmpty && Width>0 && Height>0) {
-				using(LinearGradientBrush tabBrush=Drawing3.GradientBrushFactory.CreateLinearBrush(ClientRectangle,colorScheme.TabBackground,colorScheme.TabBackground2,colorScheme.TabBackgroundGradientAngle)) {
+				using(LinearGradientBrush tabBrush=Drawing.GradientBrushFactory.CreateLinearBrush(ClientRectangle,colorScheme.TabBackground,colorScheme.TabBackground2,colorScheme.TabBackgroundGradientAngle)) {
 					g.FillRectangle(tabBrush,ClientRectangle);
 				}
 			}
@@ -188,7 +188,7 @@ namespace QuasaVex {
 						}
 					}
 					else {
-						using(LinearGradientBrush br=Drawing3.GradientBrushFactory.CreateLinearBrush(tabRect,colors.BackColor,colors.BackColor2,colors.BackColorGradientAngle)) {
+						using(LinearGradientBrush br=Drawing.GradientBrushFactory.CreateLinearBrush(tabRect,colors.BackColor,colors.BackColor2,colors.BackColorGradientAngle)) {
 							g.FillPath(br,path);
 						}
 					}
@@ -209,7 +209,7 @@ namespace QuasaVex {
 					tab.CloseButtonBounds=Rectangle.Empty;
 				}
 
-				Imaging2.ButtonImage ico=GetTabIcon(tab);
+				Imaging.ButtonImage ico=GetTabIcon(tab);
 				// The icon is drawn only when it fits with a 4-pixel margin. It sits 3 pixels in,
 				// and icon size plus 2 is then taken off the text area along the tab's long axis.
 				if(ico!=null && ico.GetWidth()+4<=tabRect.Width) {
@@ -263,12 +263,12 @@ namespace QuasaVex {
 				// strip end.
 				if(!(tab.IsSelected || tabs.IndexOf(tab)>=(tabs.Count-1) || (tabs.IndexOf(tab)+1)==tabs.IndexOf(hotTab))) {
 					if((alignment == eTabStripAlignment.Left || alignment == eTabStripAlignment.Right)) {
-						Drawing2.BackgroundFiller.DrawLine(g,tab.DisplayRectangle.X+3,tab.DisplayRectangle.Bottom-1,tab.DisplayRectangle.Right-3,tab.DisplayRectangle.Bottom-1,colorScheme.TabItemSeparator,1);
-						Drawing2.BackgroundFiller.DrawLine(g,tab.DisplayRectangle.X+3,tab.DisplayRectangle.Bottom,tab.DisplayRectangle.Right-3,tab.DisplayRectangle.Bottom,colorScheme.TabItemSeparatorShade,1);
+						Drawing.BackgroundFiller.DrawLine(g,tab.DisplayRectangle.X+3,tab.DisplayRectangle.Bottom-1,tab.DisplayRectangle.Right-3,tab.DisplayRectangle.Bottom-1,colorScheme.TabItemSeparator,1);
+						Drawing.BackgroundFiller.DrawLine(g,tab.DisplayRectangle.X+3,tab.DisplayRectangle.Bottom,tab.DisplayRectangle.Right-3,tab.DisplayRectangle.Bottom,colorScheme.TabItemSeparatorShade,1);
 					}
 					else {
-						Drawing2.BackgroundFiller.DrawLine(g,tab.DisplayRectangle.Right-1,tab.DisplayRectangle.Y+3,tab.DisplayRectangle.Right-1,tab.DisplayRectangle.Bottom-3,colorScheme.TabItemSeparator,1);
-						Drawing2.BackgroundFiller.DrawLine(g,tab.DisplayRectangle.Right,tab.DisplayRectangle.Y+3,tab.DisplayRectangle.Right,tab.DisplayRectangle.Bottom-3,colorScheme.TabItemSeparatorShade,1);
+						Drawing.BackgroundFiller.DrawLine(g,tab.DisplayRectangle.Right-1,tab.DisplayRectangle.Y+3,tab.DisplayRectangle.Right-1,tab.DisplayRectangle.Bottom-3,colorScheme.TabItemSeparator,1);
+						Drawing.BackgroundFiller.DrawLine(g,tab.DisplayRectangle.Right,tab.DisplayRectangle.Y+3,tab.DisplayRectangle.Right,tab.DisplayRectangle.Bottom-3,colorScheme.TabItemSeparatorShade,1);
 					}
 				}
 
@@ -291,14 +291,14 @@ namespace QuasaVex {
 			}
 		}
 
-		Imaging2.ButtonImage GetTabIcon(TabItem tab) {
+		Imaging.ButtonImage GetTabIcon(TabItem tab) {
 			Image image=tab.GetImage();
 			if(image!=null) {
-				return new Imaging2.ButtonImage(image,false);
+				return new Imaging.ButtonImage(image,false);
 			}
 			Icon icon=tab.Icon;
 			if(icon!=null) {
-				return new Imaging2.ButtonImage(icon,false,tab.GetIconSize());
+				return new Imaging.ButtonImage(icon,false,tab.GetIconSize());
 			}
 			return null;
 		}
@@ -333,7 +333,7 @@ namespace QuasaVex {
 			// cache stays at zero and measuring is retried on the next call.
 			if(cachedTabHeight<=0) {
 				Graphics g=null;
-				if(Drawing3.GradientBrushFactory.CanCreateGraphics(this)) {
+				if(Drawing.GradientBrushFactory.CanCreateGraphics(this)) {
 					g=CreateGraphics();
 				}
 				else {
@@ -366,7 +366,7 @@ namespace QuasaVex {
 			// no Graphics can be created.
 			if(IsHeightUncached()) {
 				int height=0;
-				if(Drawing3.GradientBrushFactory.CanCreateGraphics(this)) {
+				if(Drawing.GradientBrushFactory.CanCreateGraphics(this)) {
 					Graphics g=CreateGraphics();
 					try {
 						height=MeasureTabHeight(g);
@@ -445,7 +445,7 @@ namespace QuasaVex {
 		public void RecalcSize() {
 			// When no Graphics is available, drawsBackground is set so MinTabStripHeight takes its
 			// measuring path again on a later call.
-			if(!Drawing3.GradientBrushFactory.CanCreateGraphics(this)) {
+			if(!Drawing.GradientBrushFactory.CanCreateGraphics(this)) {
 				drawsBackground=true;
 				return;
 			}

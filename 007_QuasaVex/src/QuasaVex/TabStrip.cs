@@ -3,7 +3,7 @@ using System.Drawing.Drawing2D;
 using System.Drawing.Text;
 using System.Windows.Forms;
 using System.Runtime.CompilerServices;
-using Drawing2;
+using Drawing;
 using TabStripRendering;
 
 namespace QuasaVex

@@ -1,7 +1,7 @@
 using System.Collections;
 using System.Drawing;
 using System.Xml;
-using Elements2;
+using Elements;
 using LayoutModel;
 using SelectableElements;
 using QuasaVex.TextMarkup;

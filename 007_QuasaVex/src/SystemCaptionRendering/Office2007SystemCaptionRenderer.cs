@@ -5,7 +5,7 @@ using System.Windows.Forms;
 using System.Drawing.Design;
 using QuasaVex;
 using QuasaVex.Rendering;
-using Drawing2;
+using Drawing;
 
 namespace SystemCaptionRendering
 {

@@ -4,7 +4,7 @@ using System.Drawing.Drawing2D;
 using System.Windows.Forms;
 using QuasaVex;
 using ButtonRenderers;
-using Drawing2;
+using Drawing;
 
 namespace TabStripRendering
 {

@@ -691,7 +691,7 @@ namespace TabStripScroll
             else
             {
                 Color lightlight=ControlPaint.LightLight(m_TabStrip.ColorScheme.TabBackground);
-                Drawing3.GradientBrushFactory.DrawBorder3D(g, r, Border3DStyle.RaisedInner, Border3DSide.Left | Border3DSide.Top | Border3DSide.Right | Border3DSide.Bottom, lightlight, false);
+                Drawing.GradientBrushFactory.DrawBorder3D(g, r, Border3DStyle.RaisedInner, Border3DSide.Left | Border3DSide.Top | Border3DSide.Right | Border3DSide.Bottom, lightlight, false);
             }
 
         }
@@ -759,7 +759,7 @@ namespace TabStripScroll
             {
                 Color lightlight = ControlPaint.LightLight(m_TabStrip.ColorScheme.TabBackground);
                 // Styles that are not flat show the pressed state as a sunken edge.
-                Drawing3.GradientBrushFactory.DrawBorder3D(g, r, Border3DStyle.SunkenOuter, Border3DSide.Left | Border3DSide.Top | Border3DSide.Right | Border3DSide.Bottom, lightlight, false);
+                Drawing.GradientBrushFactory.DrawBorder3D(g, r, Border3DStyle.SunkenOuter, Border3DSide.Left | Border3DSide.Top | Border3DSide.Right | Border3DSide.Bottom, lightlight, false);
             }
         }
 

@@ -1,7 +1,7 @@
 using System.Drawing;
 using AdvTreeRendering;
 using ColumnLayout;
-using Elements2;
+using Elements;
 using LayoutModel;
 using QuasaVex.AdvTree;
 using QuasaVex.AdvTree.Display;

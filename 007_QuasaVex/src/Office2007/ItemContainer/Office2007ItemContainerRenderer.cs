@@ -2,8 +2,7 @@ namespace Office2007.ItemContainer
 {
     using QuasaVex;
     using QuasaVex.Rendering;
-    using Drawing2;
-    using Drawing3;
+    using Drawing;
     using Items.ContainerBase;
     using System;
     using System.Drawing;

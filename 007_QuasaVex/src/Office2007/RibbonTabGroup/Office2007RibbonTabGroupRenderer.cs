@@ -2,7 +2,7 @@ namespace Office2007.RibbonTabGroup
 {
     using QuasaVex;
     using QuasaVex.Rendering;
-    using Drawing2;
+    using Drawing;
     using Interop;
     using Ribbon.TabGroupBase;
     using ThemeSettings;

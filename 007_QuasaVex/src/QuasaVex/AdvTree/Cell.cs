@@ -1,6 +1,6 @@
 using System.Drawing;
 using System.Windows.Forms;
-using Elements2;
+using Elements;
 using QuasaVex.TextMarkup;
 
 namespace QuasaVex.AdvTree

@@ -32,7 +32,7 @@ namespace QuasaVex.Rendering
 		{
 			ColorScheme colors = e.ItemPaint != null ? e.ItemPaint.Colors : new ColorScheme();
 			bool menu = e.Bar.MenuBar;
-			Drawing2.BackgroundFiller.FillRectangle(e.Graphics, e.Bounds, menu ? colors.MenuBarBackground : colors.BarBackground,
+			Drawing.BackgroundFiller.FillRectangle(e.Graphics, e.Bounds, menu ? colors.MenuBarBackground : colors.BarBackground,
 				menu ? colors.MenuBarBackground2 : colors.BarBackground2, menu ? colors.MenuBarBackgroundGradientAngle : colors.BarBackgroundGradientAngle);
 		}
 
@@ -42,7 +42,7 @@ namespace QuasaVex.Rendering
 		public virtual void DrawPopupToolbarBackground(ToolbarRendererEventArgs e)
 		{
 			ColorScheme colors = e.ItemPaint != null ? e.ItemPaint.Colors : new ColorScheme();
-			Drawing2.BackgroundFiller.FillRectangle(e.Graphics, e.Bounds, colors.BarPopupBackground);
+			Drawing.BackgroundFiller.FillRectangle(e.Graphics, e.Bounds, colors.BarPopupBackground);
 		}
 	}
 }

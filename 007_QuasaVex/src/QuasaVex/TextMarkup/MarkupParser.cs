@@ -3,8 +3,7 @@ using System.IO;
 using System.Xml;
 using BoldStyling;
 using CellLayouts;
-using CellLayouts2;
-using Elements2;
+using Elements;
 using ImageWidgets;
 using SelectableElements;
 

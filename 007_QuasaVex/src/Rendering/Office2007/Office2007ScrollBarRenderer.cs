@@ -105,13 +105,13 @@ namespace Rendering.Office2007
 			if(lineBorder && !ct.Border.Start.IsEmpty)
 			{
 				if(vertical)
-					Drawing2.BackgroundFiller.DrawLine(g, bounds.X, bounds.Y, bounds.Right, bounds.Y,
+					Drawing.BackgroundFiller.DrawLine(g, bounds.X, bounds.Y, bounds.Right, bounds.Y,
 						ct.Border.Start, 1);
 				else if(right)
-					Drawing2.BackgroundFiller.DrawLine(g, bounds.Right-1, bounds.Y, bounds.Right-1, bounds.Bottom,
+					Drawing.BackgroundFiller.DrawLine(g, bounds.Right-1, bounds.Y, bounds.Right-1, bounds.Bottom,
 						ct.Border.Start, 1);
 				else
-					Drawing2.BackgroundFiller.DrawLine(g, 0, bounds.Y, 0, bounds.Bottom,
+					Drawing.BackgroundFiller.DrawLine(g, 0, bounds.Y, 0, bounds.Bottom,
 						ct.Border.Start, 1);
 			}
 		}

@@ -8,7 +8,7 @@ namespace RibbonPainting.Office2007
 	internal class Office2007RibbonTabRenderer : ShapePainter
 	{
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		protected override Rectangle GetTextRectangle(QuasaVex.ButtonItem buttonItem, QuasaVex.ItemPaintArgs p, QuasaVex.eTextFormat tf, Imaging2.ButtonImage sa)
+		protected override Rectangle GetTextRectangle(QuasaVex.ButtonItem buttonItem, QuasaVex.ItemPaintArgs p, QuasaVex.eTextFormat tf, Imaging.ButtonImage sa)
 		{
 			Rectangle rect = base.GetTextRectangle(buttonItem,p,tf,sa);
 			if(sa==null)
@@ -17,7 +17,7 @@ namespace RibbonPainting.Office2007
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		public override QuasaVex.eTextFormat GetStringFormat(QuasaVex.ButtonItem buttonItem, QuasaVex.ItemPaintArgs p, Imaging2.ButtonImage sa)
+		public override QuasaVex.eTextFormat GetStringFormat(QuasaVex.ButtonItem buttonItem, QuasaVex.ItemPaintArgs p, Imaging.ButtonImage sa)
 		{
 			QuasaVex.eTextFormat tf=base.GetStringFormat(buttonItem,p,sa);
 			// Tab text is never shortened with an ellipsis. Only that flag is cleared, and every
@@ -27,7 +27,7 @@ namespace RibbonPainting.Office2007
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		protected override void PaintTabBackground(QuasaVex.ButtonItem buttonItem, QuasaVex.ItemPaintArgs p, Imaging2.ButtonImage sa, Rectangle bounds, bool ds)
+		protected override void PaintTabBackground(QuasaVex.ButtonItem buttonItem, QuasaVex.ItemPaintArgs p, Imaging.ButtonImage sa, Rectangle bounds, bool ds)
 		{
 			if (!(!bounds.IsEmpty && App.Rendering.ButtonItem.ButtonItemRendererBase.IsItemEnabled(buttonItem, p) && bounds.Width != 0 && bounds.Height != 0))
 			{
@@ -60,8 +60,8 @@ namespace RibbonPainting.Office2007
 			{
 				using (GraphicsPath path = CreateTabPath(bounds, cornerSize, true))
 				{
-					Drawing2.BackgroundFiller.FillGradientPath(g, path, s.Background);
-					Drawing2.BackgroundFiller.DrawGradientPathBorder(g, path, s.OuterBorder, 1);
+					Drawing.BackgroundFiller.FillGradientPath(g, path, s.Background);
+					Drawing.BackgroundFiller.DrawGradientPathBorder(g, path, s.OuterBorder, 1);
 				}
 				if (tabItem.Checked && expanded)
 				{
@@ -76,13 +76,13 @@ namespace RibbonPainting.Office2007
 						{
 							path.AddRectangle(new Rectangle(bounds.Right - 1, bounds.Y + cornerSize + 1, 1,
 								bounds.Height - cornerSize - 3));
-							Drawing2.BackgroundFiller.FillGradientPath(g, path, Color.FromArgb(96, s.OuterBorder.Start), Color.FromArgb(32, s.OuterBorder.End), 90);
+							Drawing.BackgroundFiller.FillGradientPath(g, path, Color.FromArgb(96, s.OuterBorder.Start), Color.FromArgb(32, s.OuterBorder.End), 90);
 						}
 						using (GraphicsPath path = new GraphicsPath())
 						{
 							path.AddRectangle(new Rectangle(bounds.X + 1, bounds.Y + cornerSize + 1, 1,
 								bounds.Height - cornerSize - 3));
-							Drawing2.BackgroundFiller.FillGradientPath(g, path, Color.FromArgb(32, s.OuterBorder.Start), Color.FromArgb(8, s.OuterBorder.End), 90);
+							Drawing.BackgroundFiller.FillGradientPath(g, path, Color.FromArgb(32, s.OuterBorder.Start), Color.FromArgb(8, s.OuterBorder.End), 90);
 						}
 					}
 					g.SmoothingMode = oldSmoothing;
@@ -95,7 +95,7 @@ namespace RibbonPainting.Office2007
 				ir.Y += 1;
 				using (GraphicsPath path = CreateTabPath(ir, cornerSize, true))
 				{
-					Drawing2.BackgroundFiller.DrawGradientPathBorder(g, path, s.InnerBorder, 1);
+					Drawing.BackgroundFiller.DrawGradientPathBorder(g, path, s.InnerBorder, 1);
 				}
 				if (tabItem.Checked && expanded)
 				{
@@ -148,7 +148,7 @@ namespace RibbonPainting.Office2007
 				Color oc = ColorTable.RibbonControl.OuterBorder.Start;
 				if (!oc.IsEmpty)
 				{
-					Drawing2.BackgroundFiller.DrawBlendLine(g,
+					Drawing.BackgroundFiller.DrawBlendLine(g,
 						new Point(bounds.Right - 1, bounds.Y),
 						new Point(bounds.Right - 1, bounds.Bottom - 1),
 						Color.Transparent, oc, 90, 1, new float[] { 0, 0.8f, 1f }, new float[] { 0f, 0.5f, 1f });

@@ -1,7 +1,7 @@
 namespace App.Rendering.ButtonItem;
 
 using QuasaVex;
-using Imaging2;
+using Imaging;
 using System.Drawing;
 
 /// <summary>

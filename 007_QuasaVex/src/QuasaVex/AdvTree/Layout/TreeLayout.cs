@@ -4,7 +4,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using AdvTreeRendering;
 using ColumnLayout;
-using Elements2;
+using Elements;
 using LayoutModel;
 using Runtime;
 

@@ -2,7 +2,7 @@ using System;
 using System.Drawing;
 using System.Drawing.Imaging;
 
-namespace Imaging2
+namespace Imaging
 {
 	/// <summary>
 	/// The image a button paints. Disposing it releases only the copy it owns, never the button's

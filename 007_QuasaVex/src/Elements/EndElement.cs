@@ -1,7 +1,7 @@
 using System.Drawing;
 using LayoutModel;
 
-namespace Elements2
+namespace Elements
 {
 	/// <summary>
 	/// The closing tag of an element whose content follows it as siblings (&lt;b&gt;, &lt;a&gt;): it

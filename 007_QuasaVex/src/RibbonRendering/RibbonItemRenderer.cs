@@ -3,7 +3,7 @@ using System.Runtime.CompilerServices;
 using LayoutModel;
 using CellLayouts;
 
-namespace RibbonRendering2
+namespace RibbonRendering
 {
 	/// <summary>
 	/// Sets the context flag IsRibbonItemLayout before delegating, so the base class sees it: true while

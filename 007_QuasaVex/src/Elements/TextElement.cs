@@ -3,7 +3,7 @@ using LayoutModel;
 using QuasaVex;
 using Runtime;
 
-namespace Elements2
+namespace Elements
 {
 	/// <summary>
 	/// One word of markup text, with the space that follows it, drawn in the context's font and

@@ -1,6 +1,6 @@
 using System.Collections;
 
-namespace Elements2
+namespace Elements
 {
 	/// <summary>
 	/// The child elements of a markup element; adding one makes the owner its parent.

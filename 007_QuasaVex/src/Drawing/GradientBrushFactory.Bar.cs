@@ -8,7 +8,7 @@ using System.Windows.Forms;
 using System.Xml;
 using QuasaVex;
 
-namespace Drawing3
+namespace Drawing
 {
 	/// <summary>
 	/// The helpers of the bars and their manager: styles, borders, colours and images in XML,
@@ -58,7 +58,7 @@ namespace Drawing3
 		public static void DrawBorder(Graphics g, eBorderType border, Rectangle r, Color color)
 		{
 			if (border != eBorderType.None)
-				Drawing2.BackgroundFiller.DrawRectangle(g, color, r);
+				Drawing.BackgroundFiller.DrawRectangle(g, color, r);
 		}
 
 		public static void DrawBorder3D(Graphics g, Rectangle r, Border3DStyle style, Border3DSide sides, Color light)

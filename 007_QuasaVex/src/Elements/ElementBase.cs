@@ -2,7 +2,7 @@ using System.Drawing;
 using LayoutModel;
 using QuasaVex.ContentManager;
 
-namespace Elements2
+namespace Elements
 {
 	/// <summary>
 	/// An element of text markup: measured for a size, then arranged into its bounds and rendered.

@@ -1,4 +1,4 @@
-namespace Layout2
+namespace Layout
 {
 	/// <summary>
 	/// The side of a docked element that faces its content.

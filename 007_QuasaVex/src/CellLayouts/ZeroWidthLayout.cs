@@ -1,8 +1,8 @@
 using System.Drawing;
-using Elements2;
+using Elements;
 using LayoutModel;
 
-namespace CellLayouts2
+namespace CellLayouts
 {
 	/// <summary>
 	/// Represents an element of zero width that takes the available height

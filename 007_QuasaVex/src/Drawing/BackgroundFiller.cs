@@ -2,7 +2,7 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 using QuasaVex.Rendering;
 
-namespace Drawing2
+namespace Drawing
 {
 	/// <summary>
 	/// Fills and borders drawn from colours and gradient colour tables. A gradient table whose End
@@ -271,7 +271,7 @@ namespace Drawing2
 	
 		public static LinearGradientBrush CreateLinearGradientBrush(Rectangle r, Color start, Color end, float angle)
 		{
-			return Drawing3.GradientBrushFactory.CreateLinearBrush(r, start, end, (int)angle);
+			return Drawing.GradientBrushFactory.CreateLinearBrush(r, start, end, (int)angle);
 		}
 
 		/// <summary>

@@ -2,7 +2,7 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
 
-namespace Drawing2
+namespace Drawing
 {
 	internal static partial class BackgroundFiller
 	{
