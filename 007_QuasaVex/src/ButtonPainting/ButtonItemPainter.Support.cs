@@ -1,8 +1,7 @@
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
-using DR6QQfSUZd3VZPPLVtu;
-using Imaging2;
+using Imaging;
 using QuasaVex;
 
 namespace ButtonPainting
@@ -28,7 +27,7 @@ namespace ButtonPainting
     /// <summary>
     /// Whether a tab is painted by the standard look rather than the Office 2007 one.
     /// </summary>
-    protected bool dc2rkAygxD(QuasaVex.ButtonItem button, ItemPaintArgs pa)
+    protected bool UseStandardTabLook(QuasaVex.ButtonItem button, ItemPaintArgs pa)
     {
       return button.ColorTable == eButtonColor.Flat || pa.Owner is DotNetBarManager;
     }
@@ -98,9 +97,9 @@ namespace ButtonPainting
   /// </summary>
   internal static class TextDrawer
   {
-    public static void DrawGlowText(Graphics g, string text, Font font, Rectangle bounds, TextFormatFlags2 format)
+    public static void DrawGlowText(Graphics g, string text, Font font, Rectangle bounds, TextFormatFlags format)
     {
-      TextRenderer.DrawText(g, text, font, bounds, SystemColors.ActiveCaptionText, (TextFormatFlags)format);
+      TextRenderer.DrawText(g, text, font, bounds, SystemColors.ActiveCaptionText, format);
     }
   }
 }

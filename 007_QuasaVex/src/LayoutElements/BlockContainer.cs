@@ -2,10 +2,9 @@ using System.Drawing;
 using System.Runtime.CompilerServices;
 
 using Runtime;
-using Elements2;
+using Elements;
 using QuasaVex.ContentManager;
 using BoldStyling;
-using PlIiDfbLD8qYxvP2qSp;
 using LayoutModel;
 
 namespace LayoutElements
@@ -17,7 +16,7 @@ namespace LayoutElements
     class BlockContainer : ElementBase
     {
         private SerialContentLayoutManager serialLayoutManager;
-        private dgWvilb1r0ApryQUhqL contentManager;
+        private ElementBlockLayout contentManager;
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override void ArrangeInSize(Size availableSize, RenderContext context)
@@ -43,11 +42,11 @@ namespace LayoutElements
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private dgWvilb1r0ApryQUhqL GetContentManager()
+        private ElementBlockLayout GetContentManager()
         {
             if (contentManager == null)
             {
-                contentManager = new dgWvilb1r0ApryQUhqL();
+                contentManager = new ElementBlockLayout();
             }
             return contentManager;
         }
@@ -59,7 +58,7 @@ namespace LayoutElements
             // Children are laid out relative to the origin, so the context is moved by this
             // element's location while they paint. The finally block undoes the offset, so an
             // exception thrown by a child never leaves it shifted.
-            context.yGfwaGgCF.Offset(originOffset.X, originOffset.Y);
+            context.CurrentOffset.Offset(originOffset.X, originOffset.Y);
             try
             {
                 foreach (ElementBase element in Elements)
@@ -69,7 +68,7 @@ namespace LayoutElements
             }
             finally
             {
-                context.yGfwaGgCF.Offset(-originOffset.X, -originOffset.Y);
+                context.CurrentOffset.Offset(-originOffset.X, -originOffset.Y);
             }
         }
 
@@ -92,16 +91,16 @@ namespace LayoutElements
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected virtual void LayoutContent(Rectangle new_bounds, RenderContext context)
         {
-            SerialContentLayoutManager layoutManager = GetLayoutManager(context.X0AdKBbo1);
-            layoutManager.RightToLeft = context.tu1OXU1ri;
+            SerialContentLayoutManager layoutManager = GetLayoutManager(context.MultiLine);
+            layoutManager.RightToLeft = context.RightToLeft;
 
-            dgWvilb1r0ApryQUhqL dummyContentManager = GetContentManager();
-            dummyContentManager.xo(context);
+            ElementBlockLayout dummyContentManager = GetContentManager();
+            dummyContentManager.SetContext(context);
 
             // The children are copied into an array, so the layout works on a snapshot of
             // Elements.
             ElementBase[] children = new ElementBase[Elements.Count];
-            Elements.JESWu2PWV(children);
+            Elements.CopyTo(children);
 
             // Layout works in local coordinates starting at Point.Empty. The result keeps the
             // requested location but takes the laid-out size, which can differ from the requested

@@ -13,41 +13,36 @@ namespace QuasaVex
 	public partial class Bar
 	{
 		#region Other names of declared fields
-		// Bar.6 and some other files use these names for fields Bar.cs declares.
+		// Bar.DockedSize.cs and some other files use these names for fields Bar.cs declares.
 		private ref BarLayoutInfo _layoutState { get { return ref buttons; } }
 		private ref GenericItemContainer _genericItemContainer { get { return ref itemContainer; } }
 		private ref eBarState _barState { get { return ref barState; } }
 		private ref eGrabHandleStyle _grabHandleStyle { get { return ref grabHandleStyle; } }
 		private ref bool _hasFocus { get { return ref IsActive; } }
-		private ref Color op { get { return ref captionTextColor; } }
 		private ref SideBarImage _sideBarImageState { get { return ref sideImage; } }
-		private ref Rectangle pJ9ZFtvsRq { get { return ref clientBounds; } }
+		private ref Rectangle _sideBarImageBounds { get { return ref clientBounds; } }
 		private ref BaseItem _customizeItem { get { return ref rootItem; } }
-		private ref object IkGZj3S4A7 { get { return ref containerControl; } }
-		private ref Point tJGZEg0EPn { get { return ref dragStartPoint; } }
-		private ref DockSiteInfo yYkwkIJRL6 { get { return ref dockSiteInfo2; } }
-		private ref int WZEtl4XLbQ { get { return ref cornerRadius; } }
+		private ref object _originalContainerControl { get { return ref containerControl; } }
+		private ref Point _parentItemScreenLocation { get { return ref dragStartPoint; } }
+		private ref DockSiteInfo _autoHideDockSiteInfo { get { return ref dockSiteInfo2; } }
+		private ref int _cornerRadius { get { return ref cornerRadius; } }
 		private ref Point m_SizingStartPoint { get { return ref mouseDownLocation; } }
 		private ref eTabStripAlignment tabStripAlignment { get { return ref tabAlignment; } }
-		private ref eTabStripAlignment Lb3tG0STYH { get { return ref tabAlignment; } }
 		private ref BarAnimator helperWindow { get { return ref animator; } }
-		internal ref BarAnimator K5Awe3ncco { get { return ref animator; } }
 		private ref bool isCustomizing { get { return ref isDeferred; } }
 		private ref System.ComponentModel.Component hotItem { get { return ref hostComponent; } }
-		private ref System.ComponentModel.Component FyutrRaQ76 { get { return ref hostComponent; } }
-		private ref Hashtable shortcutTable { get { return ref imageCache; } }
 		private ref Hashtable shortcuts { get { return ref imageCache; } }
-		private ref Hashtable WbitJse2Ou { get { return ref imageCache; } }
+		private ref Hashtable shortcutTable { get { return ref imageCache; } }
 		private ref EventHandler popupContainerUnload { get { return ref popupContainerUnloadHandler; } }
 
 		/// <summary>Width of the auto-hide pin glyph.</summary>
-		private const int F4rZAeH290 = 10;
+		private const int PinGlyphWidth = 10;
 		/// <summary>Set while layout must not run (the bar is being set up or changed).</summary>
-		private bool vx4t4POstg;
+		private bool isShowInProgress;
 		private bool _isCreatingParams;
 		private bool initializing;
 		/// <summary>Docked height and width of the bar as a share of its line, in thousandths.</summary>
-		private int ot, qZTwzQWBAu;
+		private int heightRatio, widthRatio;
 		private bool m_LockDockPosition, m_SaveLayoutChanges = true, m_MenuFocused;
 		private int m_UserWidth, m_UserHeight;
 		#endregion
@@ -281,7 +276,7 @@ namespace QuasaVex
 		private ColorScheme GetColors()
 		{
 			QuasaVex.Rendering.Office2007Renderer renderer = GetRenderer() as QuasaVex.Rendering.Office2007Renderer;
-			if (renderer != null && Drawing3.GradientBrushFactory.IsRenderedStyle(Style))
+			if (renderer != null && Drawing.GradientBrushFactory.IsRenderedStyle(Style))
 				return renderer.ColorTable.LegacyColors;
 			if (owner is DotNetBarManager && !colorScheme.SchemeChanged)
 				return ((DotNetBarManager)owner).ColorScheme;
@@ -294,7 +289,7 @@ namespace QuasaVex
 			pa.IsOnMenuBar = MenuBar;
 			pa.IsOnPopupBar = barState == eBarState.Popup;
 			pa.IsOnMenu = barState == eBarState.Popup;
-			pa.Efrbuuekl(GetRenderer());
+			pa.SetRenderer(GetRenderer());
 			return pa;
 		}
 
@@ -388,7 +383,7 @@ namespace QuasaVex
 		{
 			if (BackgroundImage == null)
 				return;
-			Drawing3.GradientBrushFactory.DrawBackgroundImage(g, ClientRectangle, BackgroundImage, backgroundImagePosition, backgroundImageAlpha);
+			Drawing.GradientBrushFactory.DrawBackgroundImage(g, ClientRectangle, BackgroundImage, backgroundImagePosition, backgroundImageAlpha);
 		}
 
 		/// <summary>
@@ -557,7 +552,7 @@ namespace QuasaVex
 		/// <summary>
 		/// The bar after the given one on its dock line, or null.
 		/// </summary>
-		private Bar KHYEebWE8(Bar bar)
+		private Bar GetNextBar(Bar bar)
 		{
 			bool found = false;
 			if (bar.Parent == null)
@@ -576,7 +571,7 @@ namespace QuasaVex
 		/// <summary>
 		/// After a change of layout: the form lays its docked controls out again.
 		/// </summary>
-		private void UMXGdKKAoh()
+		private void PerformParentLayout()
 		{
 			if (barState == eBarState.Docked && Parent != null && Parent.Parent != null)
 				Parent.Parent.PerformLayout();
@@ -584,7 +579,7 @@ namespace QuasaVex
 
 		internal void RefreshParentLayout()
 		{
-			UMXGdKKAoh();
+			PerformParentLayout();
 		}
 		#endregion
 
@@ -685,7 +680,7 @@ namespace QuasaVex
 		/// <summary>
 		/// Refreshes the dock container after its tabs changed; an empty one hides when hideWhenEmpty.
 		/// </summary>
-		private void ZdeGT96D93(bool refresh)
+		private void RefreshDockContainer(bool refresh)
 		{
 			RefreshTabStrip(refresh);
 			if (hideWhenEmpty && itemContainer.VisibleSubItems == 0 && barState != eBarState.Floating)
@@ -695,7 +690,7 @@ namespace QuasaVex
 		/// <summary>
 		/// True when the bar stays hidden after it leaves auto-hide (it has nothing to show).
 		/// </summary>
-		private bool FmJbTIx0Gt()
+		private bool ShouldStayHiddenWhenEmpty()
 		{
 			return hideWhenEmpty && itemContainer.VisibleSubItems == 0;
 		}
@@ -703,7 +698,7 @@ namespace QuasaVex
 		/// <summary>
 		/// Before the bar is auto-hidden: the size it had docked is kept.
 		/// </summary>
-		private void qm()
+		private void SaveAutoHideDockedSize()
 		{
 			dockSiteInfo2.DockedWidth = Width;
 			dockSiteInfo2.DockedHeight = Height;
@@ -712,7 +707,7 @@ namespace QuasaVex
 		/// <summary>
 		/// After the bar is auto-hidden: its tab on the auto-hide panel is shown.
 		/// </summary>
-		private void u76SgMN45M()
+		private void InvalidateAutoHidePanel()
 		{
 			AutoHidePanel panel = GetAutoHidePanel();
 			if (panel != null)
@@ -830,7 +825,7 @@ namespace QuasaVex
 		/// <summary>
 		/// Ends a drag of the bar: the outline goes and a floating bar returns where it was.
 		/// </summary>
-		private void a0QzRiKgn(bool restore, Point location)
+		private void EndDrag(bool restore, Point location)
 		{
 			isLayoutSuspended = false;
 			Capture = false;
@@ -889,7 +884,7 @@ namespace QuasaVex
 		/// <summary>
 		/// Activates the menu bar from the keyboard.
 		/// </summary>
-		internal void evNZZJYE3()
+		internal void ActivateMenuBar()
 		{
 			SetMenuFocus(true);
 		}

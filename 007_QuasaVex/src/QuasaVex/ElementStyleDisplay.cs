@@ -40,7 +40,7 @@ namespace QuasaVex
 				return;
 			int corner = style.CornerType == eCornerType.Rounded ? style.CornerDiameter / 2 : 0;
 			Graphics g = e.Graphics;
-			using (GraphicsPath path = Drawing2.BackgroundFiller.lX72c9gNG(r, corner))
+			using (GraphicsPath path = Drawing.BackgroundFiller.GetRoundRectanglePath(r, corner))
 			{
 				if (!style.BackColor.IsEmpty)
 				{
@@ -88,7 +88,7 @@ namespace QuasaVex
 		/// <summary>
 		/// Adds the arc of one round corner of the rectangle to the path.
 		/// </summary>
-		public static void Ps3BXaivo(GraphicsPath path, Rectangle r, int cornerSize, RoundedCorner corner)
+		public static void AddCornerArc(GraphicsPath path, Rectangle r, int cornerSize, RoundedCorner corner)
 		{
 			int d = cornerSize * 2;
 			if (d <= 0)

@@ -42,7 +42,7 @@ namespace QuasaVex
 		/// <summary>
 		/// The renderer the items paint through; null paints them with the defaults.
 		/// </summary>
-		internal BaseRenderer g1eGovyq3()
+		internal BaseRenderer GetRenderer()
 		{
 			return m_Renderer;
 		}
@@ -50,7 +50,7 @@ namespace QuasaVex
 		/// <summary>
 		/// Sets the renderer the items paint through.
 		/// </summary>
-		internal void Efrbuuekl(BaseRenderer renderer)
+		internal void SetRenderer(BaseRenderer renderer)
 		{
 			m_Renderer = renderer;
 		}

@@ -9,7 +9,7 @@ namespace QuasaVex
 		/// <summary>
 		/// Suspends (false) or resumes (true) the notifications of a bulk change.
 		/// </summary>
-		internal void NjctlhneA(bool notify)
+		internal void SetNotificationsEnabled(bool notify)
 		{
 			m_NotificationsSuspended = !notify;
 		}
@@ -17,7 +17,7 @@ namespace QuasaVex
 		/// <summary>
 		/// Copies the items to a list.
 		/// </summary>
-		internal void xvowcnyGG(ArrayList list)
+		internal void CopyToList(ArrayList list)
 		{
 			list.AddRange(InnerList);
 		}

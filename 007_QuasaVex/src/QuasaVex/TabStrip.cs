@@ -3,12 +3,8 @@ using System.Drawing.Drawing2D;
 using System.Drawing.Text;
 using System.Windows.Forms;
 using System.Runtime.CompilerServices;
-using Drawing2;
-using h;
-using LSu0i9U58gH80l6DpJX;
+using Drawing;
 using TabStripRendering;
-using UaSRTgkFCnSovn40RWS;
-using l7qMLPomQleEYlYmHMt;
 
 namespace QuasaVex
 {

@@ -3,11 +3,7 @@ using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 
 using Runtime;
-using SelectableElements;
 using LayoutElements;
-using vyLRfBUqSVmwsCvXrQG;
-using pNpkM8Wi4dCyuRW2Xfv;
-using XQ9jcdWs7brcN6iXOQv;
 
 namespace SelectableElements
 {
@@ -47,7 +43,7 @@ namespace SelectableElements
         {
             if (hoveredItem != null)
             {
-                hoveredItem.lG7rP0NOIe(owner);
+                hoveredItem.InternalMouseLeave(owner);
             }
             hoveredItem = null;
         }
@@ -63,7 +59,7 @@ namespace SelectableElements
             }
             if (hoveredItem != null)
             {
-                hoveredItem.lG7rP0NOIe(owner);
+                hoveredItem.InternalMouseLeave(owner);
             }
             hoveredItem = null;
             // The loop does not stop at the first hit. If items overlap, the last matching item
@@ -73,7 +69,7 @@ namespace SelectableElements
                 if (link.HitTest(e.X, e.Y))
                 {
                     hoveredItem = link;
-                    hoveredItem.fcnryv88aT(owner);
+                    hoveredItem.InternalMouseEnter(owner);
                 }
             }
         }
@@ -83,7 +79,7 @@ namespace SelectableElements
         {
             if (hoveredItem != null)
             {
-                hoveredItem.UUmriXph6r(owner, e);
+                hoveredItem.InternalMouseDown(owner, e);
             }
         }
 
@@ -92,7 +88,7 @@ namespace SelectableElements
         {
             if (hoveredItem != null)
             {
-                hoveredItem.bdi(owner, e);
+                hoveredItem.InternalMouseUp(owner, e);
             }
         }
 
@@ -101,7 +97,7 @@ namespace SelectableElements
         {
             if (hoveredItem != null)
             {
-                hoveredItem.bdj(owner);
+                hoveredItem.InternalClick(owner);
                 // The item's own click handling runs first, and the event is raised only
                 // afterwards, with the item as sender.
                 if (hoveredItem is ClickableElement)

@@ -3,12 +3,9 @@ using System.IO;
 using System.Xml;
 using BoldStyling;
 using CellLayouts;
-using CellLayouts2;
-using Elements2;
+using Elements;
 using ImageWidgets;
-using pNpkM8Wi4dCyuRW2Xfv;
 using SelectableElements;
-using XQ9jcdWs7brcN6iXOQv;
 
 namespace QuasaVex.TextMarkup
 {

@@ -1,9 +1,0 @@
-namespace am
-{
-	/// <summary>
-	/// A style shared by the manager's buttons.
-	/// </summary>
-	internal class ButtonStyle
-	{
-	}
-}

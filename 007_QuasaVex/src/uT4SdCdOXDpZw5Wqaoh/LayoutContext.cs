@@ -1,9 +1,0 @@
-namespace uT4SdCdOXDpZw5Wqaoh
-{
-	/// <summary>
-	/// What a layout pass of the manager's bars shares.
-	/// </summary>
-	internal class LayoutContext
-	{
-	}
-}
