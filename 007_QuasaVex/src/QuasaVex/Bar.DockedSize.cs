@@ -438,7 +438,7 @@ namespace QuasaVex
             // area.
             rBounds.Width -= 1; rBounds.Height -= 1;
 
-            System.Drawing.Drawing2D.GraphicsPath gp = Drawing.BackgroundFiller.GetRoundRectanglePath(rBounds, _cornerRadius);
+            System.Drawing.Drawing2D.GraphicsPath gp = Drawing.BackgroundFiller.GetRoundRectanglePath(rBounds, cornerRadius);
             Region r = new Region();
             r.MakeEmpty();
             r.Union(gp);

@@ -25,7 +25,6 @@ namespace QuasaVex
 		private ref object _originalContainerControl { get { return ref containerControl; } }
 		private ref Point _parentItemScreenLocation { get { return ref dragStartPoint; } }
 		private ref DockSiteInfo _autoHideDockSiteInfo { get { return ref dockSiteInfo2; } }
-		private ref int _cornerRadius { get { return ref cornerRadius; } }
 		private ref Point m_SizingStartPoint { get { return ref mouseDownLocation; } }
 		private ref eTabStripAlignment tabStripAlignment { get { return ref tabAlignment; } }
 		private ref BarAnimator helperWindow { get { return ref animator; } }
