@@ -221,7 +221,7 @@ namespace CyraRa.Addin
                 _useDefaultPassword = useDefaultPwd;
                 // This is the text used when the key is missing. It must pass the same ToInt32
                 // parse on the next line.
-                this.maxBackSetsPageVariateTextBox.Text = settings.GetKeyString("RemovableDiskBackup", "MaxBackupDepth", string.Format("{0}{1}", (object)"RST_NetworkProvider_maxBackSetsPageVariateTextBox", (object)_culture));
+                this.maxBackSetsPageVariateTextBox.Text = settings.GetKeyString("RemovableDiskBackup", "MaxBackupDepth", "3");
                 _maxBackupDepth = System.Convert.ToInt32(string.Format(this.maxBackSetsPageVariateTextBox.Text, (object)"", (object)_culture));
             }
             

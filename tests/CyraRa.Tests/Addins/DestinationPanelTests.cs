@@ -155,6 +155,12 @@ namespace CyraRa.Tests.Addins
 				// The drive by its root: the text shown also holds the free space, which may change between the two reads.
 				Assert.Equal(((DriveInfo)drives.Items[0]).Name, ((DriveInfo)((ComboBox)Find(second, "backupPathComboBox")).SelectedItem).Name);
 				Assert.Equal("4", Find(second, "maxBackSetsPageVariateTextBox").Text);
+
+				// Settings that hold no count yet give the panel's default count.
+				USBDeviceConfigPanel fresh = new USBDeviceConfigPanel();
+				form.Controls.Add(fresh);
+				fresh.SetInitializeData(new Settings(Path.Combine(NewFolder(), "BckupJob4.xml")));
+				Assert.Equal("3", Find(fresh, "maxBackSetsPageVariateTextBox").Text);
 			}
 		}
 
