@@ -184,6 +184,7 @@ namespace CyraRa.Utility
 		private delegate void SetMsgCallback(string text);
 		public void SetCaption(string text)
 		{
+			statusInitEvent.WaitOne();
 			object[] parameters = new object[1];
 			parameters[0] = text;
 			Invoke(new SetMsgCallback(SetLabelText), parameters);
@@ -197,6 +198,7 @@ namespace CyraRa.Utility
 		private delegate void GoToCallback(int val);
 		public void GoTo(int val)
 		{
+			statusInitEvent.WaitOne();
 			object[] parameters = new object[1];
 			parameters[0] = val;
             Invoke(new GoToCallback(GoTo_ProgressBar), parameters);
@@ -211,6 +213,7 @@ namespace CyraRa.Utility
 		public void End()
 		{
 			// Closes the form once, only while closing has not begun.
+			statusInitEvent.WaitOne();
 			if (stopped)
 				Invoke(new MethodInvoker(EndProgress));
 		}

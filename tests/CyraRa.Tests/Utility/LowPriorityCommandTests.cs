@@ -119,6 +119,25 @@ namespace CyraRa.Tests.Utility
 			cancelled.Go.Set();
 			Assert.True(cancelled.Finished.WaitOne(5000));
 			Assert.Null(cancelled.EndError);
+
+			// A worker may report before the dialog has loaded: it waits for the dialog.
+			DlgProgress early = new DlgProgress();
+			Exception error = null;
+			Thread worker = new Thread(() =>
+			{
+				try { early.SetCaption("copying"); early.GoTo(50); early.End(); }
+				catch (Exception x) { error = x; }
+			});
+			worker.IsBackground = true;
+			worker.Start();
+			Thread.Sleep(200);
+			ui = new Thread(() => early.ShowDialog());
+			ui.SetApartmentState(ApartmentState.STA);
+			ui.IsBackground = true;
+			ui.Start();
+			Assert.True(worker.Join(5000) && ui.Join(5000));
+			Assert.Null(error);
+			Assert.Equal("copying", early.Controls["lblCaption"].Text);
 		}
 	}
 }
