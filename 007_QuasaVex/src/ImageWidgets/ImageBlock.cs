@@ -56,7 +56,13 @@ namespace ImageWidgets
                 // For "Assembly/name", element 0 is the assembly name and element 1 the resource
                 // name; any further segments are ignored.
                 string[] fileHierarchy = mImageFile.Split('/');
-                asm = System.Reflection.Assembly.Load(fileHierarchy[0]);
+                // An assembly that cannot be loaded leaves asm null, and the full src string is
+                // tried below.
+                try
+                {
+                    asm = System.Reflection.Assembly.Load(fileHierarchy[0]);
+                }
+                catch { }
                 if (asm != null)
                 {
                     mImage = LoadFromResource(fileHierarchy[1], asm);

@@ -82,6 +82,11 @@ namespace CyraRa.Tests.QuasaVex
 				Assert.True(plain.Bounds.Y >= bold.Bounds.Bottom);
 
 				Assert.Null(MarkupParser.Parse("plain text"));
+
+				// An image from an assembly that is not there is measured as the placeholder.
+				ElementBase missing = MarkupParser.Parse("<img src=\"NoSuchAssembly/picture.png\"/>");
+				missing.Measure(new Size(400, 100), context);
+				Assert.Equal(new Size(16, 16), missing.Elements[0].Bounds.Size);
 			}
 		}
 
