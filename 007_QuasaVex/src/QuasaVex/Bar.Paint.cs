@@ -374,6 +374,7 @@ namespace QuasaVex
                             }
                             else
                                 TextDrawingHelper.DrawText(g, this.Text, f, this.captionTextColor, wr, fmt);
+                            f.Dispose();
                         }
                     }
                 }
@@ -554,6 +555,9 @@ namespace QuasaVex
                     PaintGrip(pa);
                 }
             }
+
+            if (p != null)
+                p.Dispose();
 
             // Paint bar's items
             itemContainer.Paint(pa);
