@@ -3,8 +3,7 @@ using System.Runtime.CompilerServices;
 namespace ButtonStates
 {
     /// <summary>
-    /// Typed set of button states. The number passed to the base is the value the theme receives,
-    /// and several fields here share a number.
+    /// Typed set of button states. The number passed to the base is the value the theme receives.
     /// </summary>
     internal class ButtonState2 : ThemeStates.ThemeElement
     {
@@ -26,12 +25,12 @@ namespace ButtonStates
         /// <summary>
         /// Disabled.
         /// </summary>
-        public static ButtonState2 Disabled = new ButtonState2(1);
+        public static ButtonState2 Disabled = new ButtonState2(4);
 
         /// <summary>
-        /// State value 2, the same number Hot uses.
+        /// The default button.
         /// </summary>
-        public static ButtonState2 Default = new ButtonState2(2);
+        public static ButtonState2 Default = new ButtonState2(5);
 
         /// <summary>
         /// Protected, so the fields above are the only instances.

@@ -4,7 +4,7 @@ using ThemeParts;
 namespace SpinnerStates
 {
 	/// <summary>
-	/// All three members hold 1, so they paint identically.
+	/// Each member holds its own number, so hot and pressed spinners paint differently from normal ones.
 	/// </summary>
 	internal class SpinnerState : ThemePart
 	{
@@ -22,10 +22,9 @@ namespace SpinnerStates
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		static SpinnerState()
 		{
-			// Hot and Pressed give no visual change unless they are given separate numbers.
 			Normal = new SpinnerState(1);
-			Hot = new SpinnerState(1);
-			Pressed = new SpinnerState(1);
+			Hot = new SpinnerState(2);
+			Pressed = new SpinnerState(3);
 		}
 	}
 }

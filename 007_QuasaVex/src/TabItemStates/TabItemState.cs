@@ -32,13 +32,13 @@ namespace TabItemStates
 		{
 			Normal = new TabItemState(1);
 			Hot = new TabItemState(2);
-			// Selected, Disabled and their hot forms reuse 1 and 2, so they paint exactly like
+			// The hot forms of Selected and Disabled reuse 1 and 2, so they paint exactly like
 			// Normal and Hot.
-			Selected = new TabItemState(1);
+			Selected = new TabItemState(3);
 			SelectedHot = new TabItemState(2);
-			Disabled = new TabItemState(1);
+			Disabled = new TabItemState(4);
 			DisabledHot = new TabItemState(2);
-			Focused = new TabItemState(3);
+			Focused = new TabItemState(5);
 		}
 	}
 }
