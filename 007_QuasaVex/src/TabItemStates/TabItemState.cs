@@ -32,8 +32,7 @@ namespace TabItemStates
 		{
 			Normal = new TabItemState(1);
 			Hot = new TabItemState(2);
-			// The hot forms of Selected and Disabled reuse 1 and 2, so they paint exactly like
-			// Normal and Hot.
+			// The hot forms of Selected and Disabled reuse 2, so they paint exactly like Hot.
 			Selected = new TabItemState(3);
 			SelectedHot = new TabItemState(2);
 			Disabled = new TabItemState(4);
